@@ -228,19 +228,19 @@ namespace SP_Editor
             // at whatever FileContent.NewFile set.
             switch (_pgSetup.MaterialType)
             {
-                case MaterialTypes.爱普生卷筒:
+                case MaterialTypes.ContinuumLabel:
                     fc.material_type = 1;
                     break;
-                case MaterialTypes.支持定长:
+                case MaterialTypes.Plate_1MM:
                     fc.material_type = 2;
                     break;
-                case MaterialTypes.支持定高定长:
+                case MaterialTypes.Plate_2MM:
                     fc.material_type = 3;
                     break;
-                case MaterialTypes.手撕品板1:		//5号针
+                case MaterialTypes.Plate_3MM:		//5号针
                     fc.material_type = 4;
                     break;
-                case MaterialTypes.手撕品板2:
+                case MaterialTypes.GapLabel_Hole:
                     fc.material_type = 5;
                     break;
             }
@@ -267,13 +267,13 @@ namespace SP_Editor
             {
                 switch (_pgSetup.HoleStyle)
                 {
-                    case HoleStyles.一孔:
+                    case HoleStyles.Single:
                         fc.hole_quantity = 1;
                         break;
-                    case HoleStyles.两孔:
+                    case HoleStyles.Double:
                         fc.hole_quantity = 2;
                         break;
-                    case HoleStyles.四孔:
+                    case HoleStyles.Four:
                         fc.hole_quantity = 4;
                         break;
                 }
@@ -284,29 +284,29 @@ namespace SP_Editor
                 // on the left turns a 59 left margin into 94 and dot_length 1062 into 1027.
                 switch (_pgSetup.HoleLayout)
                 {
-                    case HoleLayouts.孔在左:
+                    case HoleLayouts.Left:
                         fc.hole_pos = 0;
                         fc.left_margin += w;
                         fc.dot_length -= w;
                         break;
-                    case HoleLayouts.孔在右:
+                    case HoleLayouts.Right:
                         fc.hole_pos = 1;
                         fc.right_margin += w;
                         fc.dot_length -= w;
                         break;
-                    case HoleLayouts.孔在上:
+                    case HoleLayouts.Top:
                         fc.hole_pos = 2;
                         fc.up_margin += w;
                         fc.dot_high -= w;
                         break;
-                    case HoleLayouts.孔在下:
+                    case HoleLayouts.Bottom:
                         fc.hole_pos = 3;
                         fc.down_margin += w;
                         fc.dot_high -= w;
                         break;
                     // When both sides have holes, both margins grow and dot_length loses 2 * w.
                     // With four holes, hole_pos is rewritten from 4 to 0.
-                    case HoleLayouts.左右各孔:
+                    case HoleLayouts.LeftRight:
                         fc.hole_pos = 4;
                         if (fc.hole_quantity == 4)
                         {
@@ -318,7 +318,7 @@ namespace SP_Editor
                         break;
                     // Same as the left-right case but vertical; with four holes, hole_pos becomes
                     // 1 instead of 5.
-                    case HoleLayouts.上下各孔:
+                    case HoleLayouts.TopBottom:
                         fc.hole_pos = 5;
                         if (fc.hole_quantity == 4)
                         {
@@ -330,7 +330,7 @@ namespace SP_Editor
                         break;
                     // Corner holes reserve w on all four sides, so each printable dimension loses
                     // 2 * w.
-                    case HoleLayouts.四角:
+                    case HoleLayouts.TBLR:
                         fc.hole_pos = 2;
                         fc.left_margin += w;
                         fc.right_margin += w;
@@ -347,7 +347,7 @@ namespace SP_Editor
         }
 
         /// <summary>
-        /// Encodes with Encoding.Default, the system ANSI code page, through an Encoder. The buffer
+        /// Encodes in the printer's code page 936 (GBK) through an Encoder. The buffer
         /// allows 3 bytes per char, and only the iByte bytes actually produced are copied out, so
         /// the result is exactly as long as the encoded text.
         /// </summary>
@@ -358,7 +358,7 @@ namespace SP_Editor
             int iByte;
             int iChar;
             bool bComplted;
-            System.Text.Encoder encoder = System.Text.Encoding.Default.GetEncoder();
+            System.Text.Encoder encoder = System.Text.Encoding.GetEncoding(936).GetEncoder();
             encoder.Convert(str.ToCharArray(), 0, str.Length, b, 0, b.Length, false, out iChar, out iByte, out bComplted);
 
             byte[] bn = new byte[iByte];
@@ -416,7 +416,7 @@ namespace SP_Editor
                         {
                             break;
                         }
-                        if (gItem.ObjectID == MyGraphics.ObjectIDs.GText)
+                        if (gItem.ObjectID == MyGraphics.ObjectIDs.Text)
                         {
                             if (bExceed || chkAllText.Checked)
                             {

@@ -200,7 +200,7 @@ namespace SP_Editor
                 {
                     GBase item = (GBase)pageItem.GraphicsItems[_nItemIndex];
 
-                    if (item.ObjectID == ObjectIDs.LABELTEXT)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         GText text = item as GText;
                         // Find is given the view panel as Parent before it is called.
@@ -210,7 +210,7 @@ namespace SP_Editor
                             break;
                         }
                     }
-                    else if (item.ObjectID == ObjectIDs.TABLE)
+                    else if (item.ObjectID == ObjectIDs.Table)
                     {
                         GTable table = (GTable)item;
                         table.Parent = _pnlView;
@@ -238,7 +238,7 @@ namespace SP_Editor
                 while (_nItemIndex < pageItem.GraphicsItems.Count)
                 {
                     GBase item = (GBase)pageItem.GraphicsItems[_nItemIndex];
-                    if (item.ObjectID == ObjectIDs.LABELTEXT)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         GText text = item as GText;
                         text.Parent = _pnlView;
@@ -324,7 +324,7 @@ namespace SP_Editor
                 while (_nItemIndex < pageItem.GraphicsItems.Count)
                 {
                     GBase item = (GBase)pageItem.GraphicsItems[_nItemIndex];
-                    if (item.ObjectID == ObjectIDs.LABELTEXT)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         GText text = item as GText;
                         text.Parent = _pnlView;
@@ -348,7 +348,7 @@ namespace SP_Editor
                 while (_nItemIndex < pageItem.GraphicsItems.Count)
                 {
                     GBase item = (GBase)pageItem.GraphicsItems[_nItemIndex];
-                    if (item.ObjectID == ObjectIDs.LABELTEXT)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         GText text = item as GText;
                         text.Parent = _pnlView;
@@ -396,7 +396,7 @@ namespace SP_Editor
             {
                 GBase item = (GBase)pageItem.GraphicsItems[_nItemIndex];
 
-                if (item.ObjectID == ObjectIDs.LABELTEXT)
+                if (item.ObjectID == ObjectIDs.Text)
                 {
                     GText text = item as GText;
                     text.Parent = _pnlView;
@@ -427,7 +427,7 @@ namespace SP_Editor
                     }
                 }
 
-                else if (item.ObjectID == ObjectIDs.TABLE)
+                else if (item.ObjectID == ObjectIDs.Table)
                 {
                     GTable table = item as GTable;
                     table.Parent = _pnlView;
@@ -499,7 +499,7 @@ namespace SP_Editor
             GPageItem pageItem = (GPageItem)_pageItems[_nCurrrentPage];
             foreach (GBase item in pageItem.GraphicsItems)
             {
-                if (item.ObjectID == ObjectIDs.LABELTEXT || item.ObjectID == ObjectIDs.TABLE)
+                if (item.ObjectID == ObjectIDs.Text || item.ObjectID == ObjectIDs.Table)
                 {
                     item.IsSelected = false;
                 }
@@ -523,7 +523,7 @@ namespace SP_Editor
                 for (int i = 0; i < pageItem.GraphicsItems.Count; i++)
                 {
                     GBase item = (GBase)pageItem.GraphicsItems[i];
-                    if (item.ObjectID == ObjectIDs.LABELTEXT)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         GText text = item as GText;
                         text.Parent = _pnlView;
@@ -540,7 +540,7 @@ namespace SP_Editor
                         text.ResetFindStartIndex();
                     }
 
-                    else if (item.ObjectID == ObjectIDs.TABLE)
+                    else if (item.ObjectID == ObjectIDs.Table)
                     {
                         GTable table = (GTable)item;
                         table.Parent = _pnlView;

@@ -116,7 +116,7 @@ namespace SP_Editor
 							nDy1 = _ptOrg.Y - _ptPre.Y;
 							// The undo snapshot is taken before EndDrag, so it still holds the old
 							// positions.
-							AddUndo(DataRecordType.eGItemEx, _selectedItems);
+							AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 							Region rgn1 = new Region(Rectangle.Empty);
 							foreach(GBase gTmp in _selectedItems)
 							{
@@ -144,7 +144,7 @@ namespace SP_Editor
 							nDx1 = _ptOrg.X - _ptPre.X;
 							nDy1 = _ptOrg.Y - _ptPre.Y;
 							// As with a move, undo is recorded before EndSize changes any item.
-							AddUndo(DataRecordType.eGItemEx, _selectedItems);
+							AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 
 							Region rgn1 = new Region(Rectangle.Empty);
 							foreach(GBase gTmp in _selectedItems)
@@ -245,7 +245,7 @@ namespace SP_Editor
 								_gItems.Add(line);
 								// After Add, the new item's index is Count - 1. The undo record
 								// needs that index to remove the item again.
-								AddUndo(DataRecordType.eGItemAdd, _gItems.Count - 1, line);
+								AddUndo(DataRecordType.DRTObjectAdd, _gItems.Count - 1, line);
 								SetSelectedItems(line, Keys.None);
 								rgnTmp.Dispose();
 							}
@@ -287,7 +287,7 @@ namespace SP_Editor
 								rgnTmp = RegionToClient(rectangle.GetRgn());
 								pnlView.Invalidate(rgnTmp);
 								_gItems.Add(rectangle);
-								AddUndo(DataRecordType.eGItemAdd, _gItems.Count - 1, rectangle);
+								AddUndo(DataRecordType.DRTObjectAdd, _gItems.Count - 1, rectangle);
 								SetSelectedItems(rectangle, Keys.None);
 								rgnTmp.Dispose();
 							}
@@ -327,7 +327,7 @@ namespace SP_Editor
 								rgnTmp = RegionToClient(ellip.GetRgn());
 								pnlView.Invalidate(rgnTmp);
 								_gItems.Add(ellip);
-								AddUndo(DataRecordType.eGItemAdd, _gItems.Count - 1, ellip);
+								AddUndo(DataRecordType.DRTObjectAdd, _gItems.Count - 1, ellip);
 								SetSelectedItems(ellip, Keys.None);
 								rgnTmp.Dispose();
 							}
@@ -368,7 +368,7 @@ namespace SP_Editor
 							pnlView.Invalidate(rgnTmp);
 							rgnTmp.Dispose();
 							_gItems.Add(line);
-							AddUndo(DataRecordType.eGItemAdd, _gItems.Count - 1, line);
+							AddUndo(DataRecordType.DRTObjectAdd, _gItems.Count - 1, line);
 							SetSelectedItems(line, Keys.None);
 							RefreshPreview(_nCurrentPage);
 							// The point buffer is emptied once the path is built, so the next
@@ -422,7 +422,7 @@ namespace SP_Editor
 					else
 					{ // 添加Undo记录，如果修改前是空字符的话，则添加的就是修改后的文字了
 						// The undo record uses the item's current index in _gItems.
-						AddUndo(DataRecordType.eGItemAdd, _gItems.IndexOf(_curGText), _curGText);
+						AddUndo(DataRecordType.DRTObjectAdd, _gItems.IndexOf(_curGText), _curGText);
 					}
 					SetCursor(-1);
 					// The text's region is invalidated while _curGText still refers to it. The
@@ -458,7 +458,7 @@ namespace SP_Editor
 					_curGTable.SelectedCellsChangedCallBack = null;
 
 					// 添加Undo记录，如果修改前是空字符的话，则添加的就是修改后的文字了
-					AddUndo(DataRecordType.eGItemAdd, _gItems.IndexOf(_curGTable), _curGTable);
+					AddUndo(DataRecordType.DRTObjectAdd, _gItems.IndexOf(_curGTable), _curGTable);
 					pnlView.Invalidate(RegionToClient(_curGTable.GetRgn()));
 					_curGTable = null;
 
@@ -535,11 +535,11 @@ namespace SP_Editor
 						// example Left calls EndDrag(-1, 0). A single undo record covers the whole
 						// group.
 						Region rgnTmp = new Region(Rectangle.Empty);
-						AddUndo(DataRecordType.eGItemEx, _selectedItems);
+						AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 						foreach(GBase gTmp in _selectedItems)
 						{
 							rgnTmp.Union(gTmp.GetRgn());
-							if(gTmp.ObjectID == ObjectIDs.eGTable && _curGTable != null)
+							if(gTmp.ObjectID == ObjectIDs.Table && _curGTable != null)
 							{
 								GTable gTable = (GTable)gTmp;
 								gTable.OnCmdKeyDown(nChar, nRepCnt, nFlags);
@@ -583,8 +583,7 @@ namespace SP_Editor
 			
 			if(nChar == (uint)Keys.Delete)
 			{
-				// Undo is recorded before the items are removed, so the deletion can be undone.
-				AddUndo(DataRecordType.eGItemDel, _selectedItems);
+				// DeleteSelectedItems records the undo step itself, as for Edit > Delete.
 				DeleteSelectedItems();
 			}
 		}

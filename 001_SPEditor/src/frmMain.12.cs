@@ -92,7 +92,7 @@ namespace SP_Editor
                     {
                         // The cases from here down to BASETEXT differ only in the concrete type
                         // they cast to.
-                        case ObjectIDs.BARBOLA:
+                        case ObjectIDs.Barbola:
                             {
                                 GBarbola _newobj = (GBarbola)gBaseNew;
                                 GBarbola _oldobj = (GBarbola)gBaseOld;
@@ -103,7 +103,7 @@ namespace SP_Editor
 
                             }
                             break;
-                        case ObjectIDs.BARBOLAS:
+                        case ObjectIDs.Barbolas:
                             {
                                 GBarbolas _newobj = (GBarbolas)gBaseNew;
                                 GBarbolas _oldobj = (GBarbolas)gBaseOld;
@@ -114,7 +114,7 @@ namespace SP_Editor
 
                             }
                             break;
-                        case ObjectIDs.BASEBARCODE:
+                        case ObjectIDs.BarCode:
                             {
                                 BarCode _newobj = (BarCode)gBaseNew;
                                 BarCode _oldobj = (BarCode)gBaseOld;
@@ -125,7 +125,7 @@ namespace SP_Editor
 
                             }
                             break;
-                        case ObjectIDs.BASEDATE:
+                        case ObjectIDs.Calendar:
                             {
                                 GCalendar _newobj = (GCalendar)gBaseNew;
                                 GCalendar _oldobj = (GCalendar)gBaseOld;
@@ -135,7 +135,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEDATETIME:
+                        case ObjectIDs.DateTime:
                             {
                                 GDateTime _newobj = (GDateTime)gBaseNew;
                                 GDateTime _oldobj = (GDateTime)gBaseOld;
@@ -145,7 +145,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEELLIPSE:
+                        case ObjectIDs.Ellipse:
                             {
                                 GEllipse _newobj = (GEllipse)gBaseNew;
                                 GEllipse _oldobj = (GEllipse)gBaseOld;
@@ -155,7 +155,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEFLOWTEXT:
+                        case ObjectIDs.FlowText:
                             {
                                 GFlowText _newobj = (GFlowText)gBaseNew;
                                 GFlowText _oldobj = (GFlowText)gBaseOld;
@@ -165,7 +165,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEFREELINE:
+                        case ObjectIDs.FreeLine:
                             {
                                 GFreeLine _newobj = (GFreeLine)gBaseNew;
                                 GFreeLine _oldobj = (GFreeLine)gBaseOld;
@@ -175,7 +175,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEIMAGE:
+                        case ObjectIDs.Image:
                             {
                                 GImage _newobj = (GImage)gBaseNew;
                                 GImage _oldobj = (GImage)gBaseOld;
@@ -185,7 +185,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASELINE:
+                        case ObjectIDs.Line:
                             {
                                 MyGraphics.Line _newobj = (MyGraphics.Line)gBaseNew;
                                 MyGraphics.Line _oldobj = (MyGraphics.Line)gBaseOld;
@@ -195,7 +195,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEMAKEPICTURE:
+                        case ObjectIDs.MakePicture:
                             {
                                 GMakePicture _newobj = (GMakePicture)gBaseNew;
                                 GMakePicture _oldobj = (GMakePicture)gBaseOld;
@@ -205,7 +205,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEPAGEFRAME:
+                        case ObjectIDs.PageFrame:
                             {
                                 MyGraphics.PageFrame _newobj = (MyGraphics.PageFrame)gBaseNew;
                                 MyGraphics.PageFrame _oldobj = (MyGraphics.PageFrame)gBaseOld;
@@ -215,7 +215,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEPOLYGON:
+                        case ObjectIDs.Polygon:
                             {
                                 GPolygon _newobj = (GPolygon)gBaseNew;
                                 GPolygon _oldobj = (GPolygon)gBaseOld;
@@ -225,7 +225,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASEPORTRAIT:
+                        case ObjectIDs.Portrait:
                             {
                                 GPortrait _newobj = (GPortrait)gBaseNew;
                                 GPortrait _oldobj = (GPortrait)gBaseOld;
@@ -235,7 +235,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASERECTANGLE:
+                        case ObjectIDs.Rectangle:
                             {
                                 GRectangle _newobj = (GRectangle)gBaseNew;
                                 GRectangle _oldobj = (GRectangle)gBaseOld;
@@ -245,7 +245,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASESERIALNUMBER:
+                        case ObjectIDs.SerialNumber:
                             {
                                 SerialNumber _newobj = (SerialNumber)gBaseNew;
                                 SerialNumber _oldobj = (SerialNumber)gBaseOld;
@@ -255,7 +255,7 @@ namespace SP_Editor
                                 }
                             }
                             break;
-                        case ObjectIDs.BASESIGNS:
+                        case ObjectIDs.Signs:
                             {
                                 GSigns _newobj = (GSigns)gBaseNew;
                                 GSigns _oldobj = (GSigns)gBaseOld;
@@ -268,7 +268,7 @@ namespace SP_Editor
                         // A table is compared in layers: first its own fields, then vertical lines
                         // and their cells, horizontal lines and their cells, table cells with
                         // their paragraphs, rows and characters, and finally the font set.
-                        case ObjectIDs.BASETABLE:
+                        case ObjectIDs.Table:
                             {
                                 GTable _newobj = (GTable)gBaseNew;
                                 GTable _oldobj = (GTable)gBaseOld;
@@ -382,7 +382,7 @@ namespace SP_Editor
                             break;
                         // Text objects compare their own fields, then their font set, then
                         // paragraphs, rows and characters in that order.
-                        case ObjectIDs.BASETEXT:
+                        case ObjectIDs.Text:
                             {
                                 GText _newobj = (GText)gBaseNew;
                                 GText _oldobj = (GText)gBaseOld;
@@ -438,7 +438,7 @@ namespace SP_Editor
                             }
                         // Word objects are compared only through their own MyEquals, with no
                         // nested lists.
-                        case ObjectIDs.BASEWORD:
+                        case ObjectIDs.Word:
                             {
                                 GWord _newobj = (GWord)gBaseNew;
                                 GWord _oldobj = (GWord)gBaseOld;
@@ -986,7 +986,7 @@ namespace SP_Editor
 
             foreach(GBase gBase in items)
             {
-                if(gBase.ObjectID == ObjectIDs.BASEDYNIMAGE)
+                if(gBase.ObjectID == ObjectIDs.DynImage)
                 {
                     rect = gBase.GetBound();
 
@@ -1000,7 +1000,7 @@ namespace SP_Editor
                         return true;
                     }
                     
-                }else if(gBase.ObjectID == ObjectIDs.BASEGROUP)
+                }else if(gBase.ObjectID == ObjectIDs.Group)
                 {
                     GGroup gg = (GGroup)gBase;
 
@@ -1032,7 +1032,7 @@ namespace SP_Editor
 
                     // A barcode counts only when its HasSN is set, while a serial-number object
                     // always counts.
-                    if (gBase.ObjectID == ObjectIDs.BASEBARCODE)
+                    if (gBase.ObjectID == ObjectIDs.BarCode)
                     {
                         if (((BarCode)gBase).HasSN)
                         {
@@ -1040,12 +1040,12 @@ namespace SP_Editor
                             break;
                         }
                     }
-                    else if (gBase.ObjectID == ObjectIDs.BASESERIALNUMBER)
+                    else if (gBase.ObjectID == ObjectIDs.SerialNumber)
                     {
                         _bHasSN = true;
                         break;
                     }
-                    else if (gBase.ObjectID == ObjectIDs.BASEGROUP)
+                    else if (gBase.ObjectID == ObjectIDs.Group)
                     {
                         // The group's result overwrites the flag, which is still false at this
                         // point because any earlier match would already have broken out of the
@@ -1053,7 +1053,7 @@ namespace SP_Editor
                         _bHasSN = HasSN((GGroup)gBase);
                         if (_bHasSN) break;
                     }
-                    else if (gBase.ObjectID == ObjectIDs.BASEDYNBARCODE)
+                    else if (gBase.ObjectID == ObjectIDs.DbBarcode)
                     {
                         // Dynamic barcodes and dynamic text count only while IsConnected is true.
                         GDbBarcode dbb = (GDbBarcode)gBase;
@@ -1063,7 +1063,7 @@ namespace SP_Editor
                             break;
                         }
                     }
-                    else if (gBase.ObjectID == ObjectIDs.BASEDYNTEXT)
+                    else if (gBase.ObjectID == ObjectIDs.DbText)
                     {
                         GDbText dbt = (GDbText)gBase;
                         if (dbt.IsConnected)
@@ -1090,7 +1090,7 @@ namespace SP_Editor
             bool _bHasSN = false;
             foreach (GBase gBase in gg.Items)
             {
-                if (gBase.ObjectID == ObjectIDs.BASEBARCODE)
+                if (gBase.ObjectID == ObjectIDs.BarCode)
                 {
                     if (((BarCode)gBase).HasSN)
                     {
@@ -1098,17 +1098,17 @@ namespace SP_Editor
                         break;
                     }
                 }
-                else if (gBase.ObjectID == ObjectIDs.BASESERIALNUMBER)
+                else if (gBase.ObjectID == ObjectIDs.SerialNumber)
                 {
                     _bHasSN = true;
                     break;
                 }
-                else if (gBase.ObjectID == ObjectIDs.BASEGROUP)
+                else if (gBase.ObjectID == ObjectIDs.Group)
                 {
                     _bHasSN = HasSN((GGroup)gBase);
                     if (_bHasSN) break;
                 }
-                else if (gBase.ObjectID == ObjectIDs.BASEDYNBARCODE)
+                else if (gBase.ObjectID == ObjectIDs.DbBarcode)
                 {
                     GDbBarcode dbb = (GDbBarcode)gBase;
                     if (dbb.IsConnected)
@@ -1117,7 +1117,7 @@ namespace SP_Editor
                         break;
                     }
                 }
-                else if (gBase.ObjectID == ObjectIDs.BASEDYNTEXT)
+                else if (gBase.ObjectID == ObjectIDs.DbText)
                 {
                     GDbText dbt = (GDbText)gBase;
                     if (dbt.IsConnected)

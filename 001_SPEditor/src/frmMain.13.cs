@@ -176,10 +176,10 @@ namespace SP_Editor
             count += index;
             for (int i = index; i < count; i++)
             {
-                List<GBase> list = ((GPageItem)_pageItems[i]).GraphicsItems;
+                System.Collections.ArrayList list = ((GPageItem)_pageItems[i]).GraphicsItems;
                 foreach (GBase gras in list)
                 {
-                    if (gras.ObjectID == ObjectIDs.idText)
+                    if (gras.ObjectID == ObjectIDs.Text)
                     {
                         GText gtx = (GText)gras;
                         if (gtx.paragraphitem.Count > 0)
@@ -231,7 +231,7 @@ namespace SP_Editor
                         int num = 0;
                         foreach (GBase graphicsItem in gPageItem.GraphicsItems)
                         {
-                            if (graphicsItem.ObjectID == ObjectIDs.idText)
+                            if (graphicsItem.ObjectID == ObjectIDs.Text)
                             {
                                 GText gText = (GText)(object)graphicsItem;
                                 if (gText.Length > 0)
@@ -317,7 +317,7 @@ namespace SP_Editor
                 for (num = 0; num < pageItem.GraphicsItems.Count; num++)
                 {
                     gBase = (GBase)pageItem.GraphicsItems[num];
-                    if (gBase.ObjectID == ObjectIDs.idBarCode)
+                    if (gBase.ObjectID == ObjectIDs.BarCode)
                     {
                         if (((BarCode)(object)gBase).HasSN)
                         {
@@ -326,7 +326,7 @@ namespace SP_Editor
                         }
                         continue;
                     }
-                    if (gBase.ObjectID == ObjectIDs.idText)
+                    if (gBase.ObjectID == ObjectIDs.Text)
                     {
                         if (((GText)(object)gBase).HasSN)
                         {
@@ -335,12 +335,12 @@ namespace SP_Editor
                         }
                         continue;
                     }
-                    if (gBase.ObjectID == ObjectIDs.idSN)
+                    if (gBase.ObjectID == ObjectIDs.SerialNumber)
                     {
                         flag = true;
                         break;
                     }
-                    if (gBase.ObjectID == ObjectIDs.idDbText)
+                    if (gBase.ObjectID == ObjectIDs.DbText)
                     {
                         if (((GDbText)(object)gBase).IsConnected && dataTable != null && dataTable.Rows.Count > 0)
                         {
@@ -349,7 +349,7 @@ namespace SP_Editor
                         }
                         continue;
                     }
-                    if (gBase.ObjectID == ObjectIDs.idDbBarCode && dataTable != null && dataTable.Rows.Count > 0 && ((GDbBarcode)(object)gBase).IsConnected)
+                    if (gBase.ObjectID == ObjectIDs.DbBarcode && dataTable != null && dataTable.Rows.Count > 0 && ((GDbBarcode)(object)gBase).IsConnected)
                     {
                         flag = true;
                         break;
@@ -367,7 +367,7 @@ namespace SP_Editor
                 for (num = 0; num < pageItem2.GraphicsItems.Count; num++)
                 {
                     gBase = (GBase)pageItem2.GraphicsItems[num];
-                    if (gBase.ObjectID == ObjectIDs.idImage)
+                    if (gBase.ObjectID == ObjectIDs.Image)
                     {
                         if (!flag2)
                         {
@@ -914,11 +914,11 @@ namespace SP_Editor
                 foreach (GBase item in frmCreateFromTemplates.Items)
                 {
                     // Text and table items must belong to the view panel before OnReload.
-                    if (item.ObjectID == ObjectIDs.idText)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         ((GText)(object)item).Parent = (Panel)pnlView;
                     }
-                    else if (item.ObjectID == ObjectIDs.idTable)
+                    else if (item.ObjectID == ObjectIDs.Table)
                     {
                         ((GTable)(object)item).Parent = (Panel)pnlView;
                     }
@@ -948,11 +948,11 @@ namespace SP_Editor
             {
                 foreach (GBase item in frmCreateFromTemplates.Items)
                 {
-                    if (item.ObjectID == ObjectIDs.idText)
+                    if (item.ObjectID == ObjectIDs.Text)
                     {
                         ((GText)(object)item).Parent = (Panel)pnlView;
                     }
-                    else if (item.ObjectID == ObjectIDs.idTable)
+                    else if (item.ObjectID == ObjectIDs.Table)
                     {
                         ((GTable)(object)item).Parent = (Panel)pnlView;
                     }

@@ -71,11 +71,11 @@ namespace SP_Editor
 			// already had.
 			switch (fc.material_type)
             {
-                case 1: _pgSetup.MaterialType = MaterialTypes.Line; break;
-                case 2: _pgSetup.MaterialType = MaterialTypes.Label; break;
-                case 3: _pgSetup.MaterialType = MaterialTypes.Card; break;
-                case 4: _pgSetup.MaterialType = MaterialTypes.BindingPaper; break;
-                case 5: _pgSetup.MaterialType = MaterialTypes.Ticket; break;
+                case 1: _pgSetup.MaterialType = MaterialTypes.ContinuumLabel; break;
+                case 2: _pgSetup.MaterialType = MaterialTypes.Plate_1MM; break;
+                case 3: _pgSetup.MaterialType = MaterialTypes.Plate_2MM; break;
+                case 4: _pgSetup.MaterialType = MaterialTypes.Plate_3MM; break;
+                case 5: _pgSetup.MaterialType = MaterialTypes.GapLabel_Hole; break;
             }
 			#endregion
 
@@ -105,13 +105,13 @@ namespace SP_Editor
                 // of 5, while left 8 and right 5 give width 6.
                 if (fc.hole_quantity == 1)
                 {
-                    _pgSetup.HoleStyle = HoleStyles.OneHole;
+                    _pgSetup.HoleStyle = HoleStyles.Single;
                     switch (fc.hole_pos)
                     {
-                        case 0: _pgSetup.HoleLayout = HoleLayouts.LeftTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fLeft - _pgSetup.PageMargin.fRight); _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight; break;
-                        case 1: _pgSetup.HoleLayout = HoleLayouts.RightTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fRight - _pgSetup.PageMargin.fLeft); _pgSetup.PageMargin.fRight = _pgSetup.PageMargin.fLeft; break;
-                        case 2: _pgSetup.HoleLayout = HoleLayouts.TopTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fTop - _pgSetup.PageMargin.fBottom); _pgSetup.PageMargin.fTop = _pgSetup.PageMargin.fBottom; break;
-                        case 3: _pgSetup.HoleLayout = HoleLayouts.BottomTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fBottom - _pgSetup.PageMargin.fTop); _pgSetup.PageMargin.fBottom = _pgSetup.PageMargin.fTop; break;
+                        case 0: _pgSetup.HoleLayout = HoleLayouts.Left; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fLeft - _pgSetup.PageMargin.fRight); _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight; break;
+                        case 1: _pgSetup.HoleLayout = HoleLayouts.Right; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fRight - _pgSetup.PageMargin.fLeft); _pgSetup.PageMargin.fRight = _pgSetup.PageMargin.fLeft; break;
+                        case 2: _pgSetup.HoleLayout = HoleLayouts.Top; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fTop - _pgSetup.PageMargin.fBottom); _pgSetup.PageMargin.fTop = _pgSetup.PageMargin.fBottom; break;
+                        case 3: _pgSetup.HoleLayout = HoleLayouts.Bottom; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fBottom - _pgSetup.PageMargin.fTop); _pgSetup.PageMargin.fBottom = _pgSetup.PageMargin.fTop; break;
                     }
                 }
 				#endregion
@@ -119,15 +119,15 @@ namespace SP_Editor
 				#region 两个孔
                 else if (fc.hole_quantity == 2)
                 {
-                    _pgSetup.HoleStyle = HoleStyles.TwoHoles;
+                    _pgSetup.HoleStyle = HoleStyles.Double;
                     switch (fc.hole_pos)
                     {
                         // Cases 0 to 3 apply the same margin rules as a single hole; only the hole
                         // style differs.
-                        case 0: _pgSetup.HoleLayout = HoleLayouts.LeftTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fLeft - _pgSetup.PageMargin.fRight); _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight; break;
-                        case 1: _pgSetup.HoleLayout = HoleLayouts.RightTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fRight - _pgSetup.PageMargin.fLeft); _pgSetup.PageMargin.fRight = _pgSetup.PageMargin.fLeft; break;
-                        case 2: _pgSetup.HoleLayout = HoleLayouts.TopTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fTop - _pgSetup.PageMargin.fBottom); _pgSetup.PageMargin.fTop = _pgSetup.PageMargin.fBottom; break;
-                        case 3: _pgSetup.HoleLayout = HoleLayouts.BottomTo; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fBottom - _pgSetup.PageMargin.fTop); _pgSetup.PageMargin.fBottom = _pgSetup.PageMargin.fTop; break;
+                        case 0: _pgSetup.HoleLayout = HoleLayouts.Left; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fLeft - _pgSetup.PageMargin.fRight); _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight; break;
+                        case 1: _pgSetup.HoleLayout = HoleLayouts.Right; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fRight - _pgSetup.PageMargin.fLeft); _pgSetup.PageMargin.fRight = _pgSetup.PageMargin.fLeft; break;
+                        case 2: _pgSetup.HoleLayout = HoleLayouts.Top; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fTop - _pgSetup.PageMargin.fBottom); _pgSetup.PageMargin.fTop = _pgSetup.PageMargin.fBottom; break;
+                        case 3: _pgSetup.HoleLayout = HoleLayouts.Bottom; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fBottom - _pgSetup.PageMargin.fTop); _pgSetup.PageMargin.fBottom = _pgSetup.PageMargin.fTop; break;
                         // With holes on two opposite sides the top margin is the reference: the
                         // width is left minus top, at least 6, and both side margins become the
                         // top margin. Case 5 mirrors this, using the left margin for top and
@@ -140,7 +140,7 @@ namespace SP_Editor
                 else
                 {
                     // Any count other than 1 or 2, including 3 or more, is treated as four holes.
-                    _pgSetup.HoleStyle = HoleStyles.FourHoles;
+                    _pgSetup.HoleStyle = HoleStyles.Four;
                     switch (fc.hole_pos)
                     {
                         case 0: _pgSetup.HoleLayout = HoleLayouts.LeftRight; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fLeft - _pgSetup.PageMargin.fTop); _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight = _pgSetup.PageMargin.fTop; break;
@@ -149,7 +149,7 @@ namespace SP_Editor
                         // least 6, and every margin is forced to 2; a top margin of 10 gives width
                         // 8. A hole_pos with no matching case leaves the layout unchanged while
                         // HasHoleOrSpace stays true.
-                        case 2: _pgSetup.HoleLayout = HoleLayouts.LeftRightBottomTop; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fTop - 2); _pgSetup.PageMargin.fTop = _pgSetup.PageMargin.fBottom = _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight = 2; break;
+                        case 2: _pgSetup.HoleLayout = HoleLayouts.TBLR; _pgSetup.HoleOrSpaceWidth = Math.Max(6, _pgSetup.PageMargin.fTop - 2); _pgSetup.PageMargin.fTop = _pgSetup.PageMargin.fBottom = _pgSetup.PageMargin.fLeft = _pgSetup.PageMargin.fRight = 2; break;
                     }
                 }
             }
@@ -238,13 +238,14 @@ namespace SP_Editor
                                 BarCodeStr BarData = BarCodeStr.FromByteArray(fc.text, nText + 7, nTemp);
                                 BarCode barcode = new BarCode();
 
-                                // Code128 is the default and protocol 1 switches to Code128C. A
+                                // Code128 is the default and protocol 1, which the export writes for
+                                // Code 39, switches to Code39. A
                                 // dis value outside 0 to 4 leaves ShowText and TextAlignment as
                                 // the new BarCode set them.
                                 barcode.Symbology = BarCodeSymbology.Code128;
                                 if (BarData.protcol == 1)
                                 {
-                                    barcode.Symbology = BarCodeSymbology.Code128C;
+                                    barcode.Symbology = BarCodeSymbology.Code39;
                                 }
                                 barcode.WideNarrowRatio = 2;
                                 barcode.Module = 1;
@@ -259,8 +260,8 @@ namespace SP_Editor
                                 }
                                 // For Code128 the data skips buf[0] and the final byte, and drops
                                 // one more byte when a checksum is stored; a data_len of 10
-                                // without checksum copies buf[1] to buf[8]. Code128C always copies
-                                // exactly 12 bytes starting at buf[0].
+                                // without checksum copies buf[1] to buf[8]. Code39 copies the
+                                // data_len bytes starting at buf[0].
                                 if (barcode.Symbology == BarCodeSymbology.Code128)
                                 {
                                     int nLen = BarData.data_len - 2;
@@ -272,7 +273,7 @@ namespace SP_Editor
                                 }
                                 else
                                 {
-                                    for (int k = 0; k < 12; k++)
+                                    for (int k = 0; k < BarData.data_len; k++)
                                     {
                                         barcode.CodeData += (char)BarData.buf[k];
                                     }
@@ -520,7 +521,7 @@ namespace SP_Editor
         
 		string BytesToString(byte[] bytes, int nIndex, int nCnt)
         {
-            // The decoder uses the system's default ANSI code page. A multi-byte character turns
+            // The decoder uses the printer's code page 936 (GBK). A multi-byte character turns
             // several bytes into one char, so a char buffer as long as the byte count is enough,
             // and only the nCharUsed chars actually produced are returned. Flush is true, so a
             // trailing partial character is not held back.
@@ -530,7 +531,7 @@ namespace SP_Editor
             bool bCompleted;
             string sRES = "";
 
-            Encoding.Default.GetDecoder().Convert(bytes, nIndex, nCnt, chars, 0, nCnt, true,
+            Encoding.GetEncoding(936).GetDecoder().Convert(bytes, nIndex, nCnt, chars, 0, nCnt, true,
                 out nUsed, out nCharUsed, out bCompleted);
             for (int i = 0; i < nCharUsed; i++)
             {
@@ -580,7 +581,7 @@ namespace SP_Editor
             Region r = new Region();
             foreach (GBase gItem in _gItems)
             {
-                if (gItem.ObjectID == ObjectIDs.GDbText)
+                if (gItem.ObjectID == ObjectIDs.DbText)
                 {
                     GDbText gText = (GDbText)gItem;
                     if (gText.IsConnected)
@@ -601,7 +602,7 @@ namespace SP_Editor
                     }
                 }
                 else
-                        if (gItem.ObjectID == ObjectIDs.GDbBarcode)
+                        if (gItem.ObjectID == ObjectIDs.DbBarcode)
                         {
                             GDbBarcode gBarcode = (GDbBarcode)gItem;
                             if (gBarcode.IsConnected)
@@ -637,7 +638,7 @@ namespace SP_Editor
             {
                 foreach (GBase gItem in gpg.GraphicsItems)
                 {
-                    if (gItem.ObjectID == ObjectIDs.GDbText)
+                    if (gItem.ObjectID == ObjectIDs.DbText)
                     {
                         GDbText gText = (GDbText)gItem;
                         if (gText.IsConnected)
@@ -646,7 +647,7 @@ namespace SP_Editor
                         }
                     }
                     else
-                        if (gItem.ObjectID == ObjectIDs.GDbBarcode)
+                        if (gItem.ObjectID == ObjectIDs.DbBarcode)
                         {
                             GDbBarcode gBarcode = (GDbBarcode)gItem;
                             if (gBarcode.IsConnected)
@@ -904,7 +905,7 @@ namespace SP_Editor
             Region r = new Region();
             foreach (GBase gItem in _selectedItems)
             {
-                if (gItem.ObjectID == ObjectIDs.GDbText)
+                if (gItem.ObjectID == ObjectIDs.DbText)
                 {
                     GDbText gText = (GDbText)gItem;
                     r.Union(gText.GetRgn());

@@ -36,7 +36,7 @@ namespace SP_Editor
             {
                 // Only selected data-bound text items are adjusted; other selected item types are
                 // skipped.
-                if (gbase.ObjectID == ObjectIDs.SpDbText)
+                if (gbase.ObjectID == ObjectIDs.DbText)
                 {
                     GDbText dbText = gbase as GDbText;
 
@@ -81,7 +81,7 @@ namespace SP_Editor
 
             foreach (GBase gbase in _selectedItems)
             {
-                if (gbase.ObjectID == ObjectIDs.SpDbText)
+                if (gbase.ObjectID == ObjectIDs.DbText)
                 {
                     GDbText dbText = gbase as GDbText;
 
@@ -134,7 +134,7 @@ namespace SP_Editor
 
                     foreach (GBase gbase in item.GraphicsItems)
                     {
-                        if (ObjectIDs.SpDbText == gbase.ObjectID)
+                        if (ObjectIDs.DbText == gbase.ObjectID)
                         {
                             GDbText dbText = gbase as GDbText;
 
@@ -156,7 +156,7 @@ namespace SP_Editor
                 {
                     foreach (GBase gbase in item.GraphicsItems)
                     {
-                        if (ObjectIDs.SpDbText == gbase.ObjectID)
+                        if (ObjectIDs.DbText == gbase.ObjectID)
                         {
                             GDbText dbText = gbase as GDbText;
 
@@ -183,7 +183,7 @@ namespace SP_Editor
 
             foreach (GBase gbase in item.GraphicsItems)
             {
-                if (ObjectIDs.SpDbText == gbase.ObjectID)
+                if (ObjectIDs.DbText == gbase.ObjectID)
                 {
                     GDbText dbText = gbase as GDbText;
 
@@ -216,7 +216,7 @@ namespace SP_Editor
 
                 foreach (GBase gbase in item.GraphicsItems)
                 {
-                    if (ObjectIDs.SpDbText == gbase.ObjectID)
+                    if (ObjectIDs.DbText == gbase.ObjectID)
                     {
                         GDbText dbText = gbase as GDbText;
 
@@ -266,7 +266,7 @@ namespace SP_Editor
             {
                 GBase gb = obj as GBase;
 
-                if (gb.ObjectID == ObjectIDs.SpDbText)
+                if (gb.ObjectID == ObjectIDs.DbText)
                 {
                     GDbText gDbText = obj as GDbText;
 
@@ -275,7 +275,7 @@ namespace SP_Editor
                         gDbText.HasTitle = isTitle;
                     }
                 }
-                else if (gb.ObjectID == ObjectIDs.SpDbBarCode)
+                else if (gb.ObjectID == ObjectIDs.DbBarcode)
                 {
                     GDbBarcode gDbBarcode = obj as GDbBarcode;
 
@@ -564,14 +564,14 @@ namespace SP_Editor
         {
             // Only tables and text items get pnlView as their parent, and the method returns after
             // the first match; any other item type is left untouched.
-            if (gb.ObjectID == ObjectIDs.SpTable)
+            if (gb.ObjectID == ObjectIDs.Table)
             {
                 (gb as GTable).Parent = pnlView;
 
                 return;
             }
 
-            if (gb.ObjectID == ObjectIDs.SpText)
+            if (gb.ObjectID == ObjectIDs.Text)
             {
                 (gb as GText).Parent = pnlView;
 
@@ -1175,13 +1175,18 @@ namespace SP_Editor
 
                         DropSelection();
 
-                        // Walking the indices in descending order and inserting each item at 0
-                        // puts the items at the front in their original order. Example: for items
-                        // p and q, q is inserted first, then p, giving [p, q, ...].
+                        // All the recorded items are removed first, so no insert shifts an index
+                        // still to be removed. Then walking the indices in descending order and
+                        // inserting each item at 0 puts the items at the front in their original
+                        // order. Example: for items p and q, q is inserted first, then p, giving
+                        // [p, q, ...].
                         for (int i = redoDr.IndexList.Count - 1; i >= 0; i--)
                         {
                             _gItems.RemoveAt(redoDr.IndexList[i]);
+                        }
 
+                        for (int i = redoDr.IndexList.Count - 1; i >= 0; i--)
+                        {
                             gb = redoDr.ItemList[i];
 
                             SetParent(ref gb);
@@ -1240,6 +1245,26 @@ namespace SP_Editor
             _bWorkComplete = true;
         }
         /// <summary>
+        /// The items last cut or copied here. Mono's clipboard keeps no objects of the program's own
+        /// types and then holds nothing (no data object, or one with no format); these items stand
+        /// in for it only then.
+        /// </summary>
+        private static ArrayList _clipItems = null;
+        private static ArrayList GetClipboardItems()
+        {
+            IDataObject data = Clipboard.GetDataObject();
+            if (data == null)
+            {
+                return _clipItems;
+            }
+            ArrayList items = (ArrayList)data.GetData(typeof(ArrayList));
+            if (items == null && data.GetFormats().Length == 0)
+            {
+                items = _clipItems;
+            }
+            return items;
+        }
+        /// <summary>
         /// 处理剪切方法
         /// </summary>
         private void mniEditCut_Click(object sender, EventArgs e)
@@ -1281,6 +1306,7 @@ namespace SP_Editor
                 }
 
                 Clipboard.SetDataObject(arrayX);
+                _clipItems = arrayX;
 
                 // The delete runs after the clipboard is filled, because it empties the selection
                 // being copied.
@@ -1334,6 +1360,7 @@ namespace SP_Editor
                 }
 
                 Clipboard.SetDataObject(arrayX);
+                _clipItems = arrayX;
 
                 mniEditPaste.Enabled = true;
                 tsbComPaste.Enabled = true;
@@ -1371,11 +1398,11 @@ namespace SP_Editor
 
                         // A copied text or table gets pnlView as its parent, as SetParent would
                         // do.
-                        if (newGb.ObjectID == ObjectIDs.SpText)
+                        if (newGb.ObjectID == ObjectIDs.Text)
                         {
                             (newGb as GText).Parent = pnlView;
                         }
-                        else if (newGb.ObjectID == ObjectIDs.SpTable)
+                        else if (newGb.ObjectID == ObjectIDs.Table)
                         {
                             (newGb as GTable).Parent = pnlView;
                         }
@@ -1423,11 +1450,11 @@ namespace SP_Editor
                     {
                         GBase newGb = gb.Copy();
 
-                        if (newGb.ObjectID == ObjectIDs.SpText)
+                        if (newGb.ObjectID == ObjectIDs.Text)
                         {
                             (newGb as GText).Parent = pnlView;
                         }
-                        else if (newGb.ObjectID == ObjectIDs.SpTable)
+                        else if (newGb.ObjectID == ObjectIDs.Table)
                         {
                             (newGb as GTable).Parent = pnlView;
                         }

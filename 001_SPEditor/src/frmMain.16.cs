@@ -156,7 +156,7 @@ namespace SP_Editor
                 {
                     // The clipboard is expected to hold an ArrayList of GBase items. A null or
                     // empty list ends the paste with nothing added.
-                    ArrayList data = (ArrayList) Clipboard.GetDataObject().GetData(typeof(ArrayList));
+                    ArrayList data = GetClipboardItems();
                     if (data == null)
                     {
                         return;
@@ -178,9 +178,9 @@ namespace SP_Editor
                     this._selectedItems.Clear();
                     this._selectedItems.TrimToSize();
                     GC.Collect();
-                    // One undo record of type GItems is added for the whole pasted batch, before
+                    // One undo record of type DRTObjectAdd is added for the whole pasted batch, before
                     // any copy is appended.
-                    this.AddUndo(MyGraphics.DataRecordType.GItems, data.ToArray());
+                    this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, data.ToArray());
                     // remainingChecks limits the overlap search for one pasted item to Count
                     // squared comparisons, so repeated shifting cannot loop without end. It is
                     // recomputed after each insert from the grown Count. For example, with 3 items
@@ -193,11 +193,11 @@ namespace SP_Editor
                         inst = ((GBase) data[j]).Copy();
                         // Text and table copies get the view panel as Parent; other item kinds get
                         // no parent here.
-                        if (inst.ObjectID == MyGraphics.ObjectIDs.GTEXT)
+                        if (inst.ObjectID == MyGraphics.ObjectIDs.Text)
                         {
                             ((GText) inst).Parent = this.pnlView;
                         }
-                        else if (inst.ObjectID == MyGraphics.ObjectIDs.GTABLE)
+                        else if (inst.ObjectID == MyGraphics.ObjectIDs.Table)
                         {
                             ((GTable) inst).Parent = this.pnlView;
                         }
@@ -422,7 +422,7 @@ namespace SP_Editor
                 barCodeOutput.IsSelected = false;
                 barCodeOutput.Zoom(this._fZoom);
                 this._gItems.Add(barCodeOutput);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, barCodeOutput);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, barCodeOutput);
                 this.pnlView.Invalidate(this.RegionToClient(barCodeOutput.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -445,7 +445,7 @@ namespace SP_Editor
                 calendar2.Size = this._pgSetup.GetSubPageValidSize();
                 calendar2.Zoom(this._fZoom);
                 this._gItems.Add(calendar2);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, calendar2);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, calendar2);
                 this.pnlView.Invalidate(this.RegionToClient(calendar2.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -471,7 +471,7 @@ namespace SP_Editor
                 inst.IsSelected = false;
                 inst.Zoom(this._fZoom);
                 this._gItems.Add(inst);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, inst);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, inst);
                 this.pnlView.Invalidate(this.RegionToClient(inst.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
             }
@@ -492,7 +492,7 @@ namespace SP_Editor
                 output.ResetSize();
                 output.Zoom(this._fZoom);
                 this._gItems.Add(output);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, output);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, output);
                 this.pnlView.Invalidate(this.RegionToClient(output.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -513,7 +513,7 @@ namespace SP_Editor
                 output.IsSelected = false;
                 output.Zoom(this._fZoom);
                 this._gItems.Add(output);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, output);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, output);
                 this.pnlView.Invalidate(this.RegionToClient(output.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -685,7 +685,7 @@ namespace SP_Editor
                     return;
                 }
                 this._gItems.Add(inst);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, inst);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, inst);
                 this.SetSelectedItems(inst, Keys.None);
                 this.pnlView.Invalidate();
             }
@@ -716,7 +716,7 @@ namespace SP_Editor
                     frame2.IsSelected = false;
                     frame2.Zoom(this._fZoom);
                     this._gItems.Add(frame2);
-                    this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, frame2);
+                    this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, frame2);
                     this.pnlView.Invalidate(this.RegionToClient(frame2.GetRgn()));
                 }
                 else if (!this._pgSetup.UniteSubPages)
@@ -737,7 +737,7 @@ namespace SP_Editor
                         frame3.IsSelected = false;
                         frame3.Zoom(this._fZoom);
                         this._gItems.Add(frame3);
-                        this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, frame2);
+                        this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, frame2);
                         region.Union(frame3.GetRgn());
                     }
                     this.pnlView.Invalidate(this.RegionToClient(region));
@@ -754,7 +754,7 @@ namespace SP_Editor
                     frame2.IsSelected = false;
                     frame2.Zoom(this._fZoom);
                     this._gItems.Add(frame2);
-                    this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, frame2);
+                    this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, frame2);
                     this.pnlView.Invalidate(this.RegionToClient(frame2.GetRgn()));
                 }
                 // SIGNED_MAIL and DELIVERY_NOTICES frames trigger UpdataPageLen. All other frame
@@ -785,7 +785,7 @@ namespace SP_Editor
                 snOutput.IsSelected = false;
                 snOutput.Zoom(this._fZoom);
                 this._gItems.Add(snOutput);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, snOutput);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, snOutput);
                 this.pnlView.Invalidate(this.RegionToClient(snOutput.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -835,7 +835,7 @@ namespace SP_Editor
                     text.Position = new Point(this._ptMargin.X + this._ptOffset.X + 3, this._ptMargin.Y + this._ptOffset.Y + 3);
                     text.EndEdit();
                     this._gItems.Add(text);
-                    this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, text);
+                    this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, text);
                     this.SetSelectedItems(text, Keys.None);
                     this.pnlView.Invalidate(this.RegionToClient(text.GetRgn()));
                 }
@@ -880,7 +880,7 @@ namespace SP_Editor
                 output.IsSelected = false;
                 output.Zoom(this._fZoom);
                 this._gItems.Add(output);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, output);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, output);
                 this.pnlView.Invalidate(this.RegionToClient(output.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -907,7 +907,7 @@ namespace SP_Editor
                     output.IsSelected = false;
                     output.Zoom(this._fZoom);
                     this._gItems.Add(output);
-                    this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, output);
+                    this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, output);
                     this.pnlView.Invalidate(this.RegionToClient(output.GetRgn()));
                     this.RefreshPreview(this._nCurrentPage);
                     this.UpdataPageLen();
@@ -929,7 +929,7 @@ namespace SP_Editor
                 output.IsSelected = false;
                 output.Zoom(this._fZoom);
                 this._gItems.Add(output);
-                this.AddUndo(MyGraphics.DataRecordType.GItems, this._gItems.Count - 1, output);
+                this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, output);
                 this.pnlView.Invalidate(this.RegionToClient(output.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();

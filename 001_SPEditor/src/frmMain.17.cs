@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using MyGraphics;
-using MyGraphics.WndAPI;
+using HatchStyles = MyGraphics.WndAPI.HatchStyles;
 namespace SP_Editor {
 	public partial class frmMain : System.Windows.Forms.Form {
         #region  成员函数
@@ -76,7 +76,7 @@ namespace SP_Editor {
                     // Calling Add before AddUndo makes Count - 1 the new block's index in _gItems,
                     // which the undo record needs.
                     this._gItems.Add(NewText);
-                    this.AddUndo(DataRecordType.Add, this._gItems.Count - 1, NewText);
+                    this.AddUndo(DataRecordType.DRTObjectAdd, this._gItems.Count - 1, NewText);
                     this.SetSelectedItems(NewText, Keys.None);
                     this.pnlView.Invalidate(this.RegionToClient(NewText.GetRgn()));
                 }
@@ -130,7 +130,7 @@ namespace SP_Editor {
                 this._gItems.Add(b);
                 // After Add, Count - 1 is the barcode's index, which the undo record needs to
                 // remove it again.
-                this.AddUndo(DataRecordType.Add, this._gItems.Count - 1, b);
+                this.AddUndo(DataRecordType.DRTObjectAdd, this._gItems.Count - 1, b);
                 this.pnlView.Invalidate(this.RegionToClient(b.GetRgn()));
                 this.RefreshPreview(this._nCurrentPage);
                 this.UpdataPageLen();
@@ -376,10 +376,10 @@ namespace SP_Editor {
                 // _lstStrFontSize and _lstFloatFontSize are parallel lists: the label at an index
                 // in the first has its point size at the same index in the second, so a typed
                 // preset label maps straight to a size.
-                int nIndex = this._lstStrFontSize.IndexOf(strFontSize);
+                int nIndex = _lstStrFontSize.IndexOf(strFontSize);
                 if (nIndex >= 0)
                 {
-                    this._fCurrentFontSize = this._lstFloatFontSize[nIndex];
+                    this._fCurrentFontSize = _lstFloatFontSize[nIndex];
                     if (this._curGText != null && this._bNeedChangeFont)
                     {
                         this._curGText.FontSize = this._fCurrentFontSize;
@@ -445,8 +445,8 @@ namespace SP_Editor {
                         this._bNeedChangeFont = false;
                         if (this._fCurrentFontSize != 0)
                         {
-                            if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
-                                this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                            if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
+                                this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                             else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
                             this.tsbTextFontSizeCmb.SelectAll();
                             this.tsbTextFontSizeCmb.Focus();
@@ -493,8 +493,8 @@ namespace SP_Editor {
                 // on empty text.
                 if (this._fCurrentFontSize != 0)
                 {
-                    if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
-                        this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                    if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
+                        this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                     else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
                 }
                 else this.tsbTextFontSizeCmb.Text = "";
@@ -543,8 +543,8 @@ namespace SP_Editor {
                 {
                     if (this.tsbTextFontSizeCmb.Text == "")
                     {
-                        if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
-                            this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                        if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
+                            this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                         else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
                     }
                     else
@@ -554,8 +554,8 @@ namespace SP_Editor {
                         // size of 14 and "20" typed but not confirmed, the combo shows "14" again.
                         // Char.IsDigit at index 0 needs a non-empty string, which the empty check
                         // above guarantees.
-                        if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0 && !Char.IsDigit(this.tsbTextFontSizeCmb.Text, 0))
-                            this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                        if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0 && !Char.IsDigit(this.tsbTextFontSizeCmb.Text, 0))
+                            this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                         else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
                     }
                 }
@@ -575,14 +575,14 @@ namespace SP_Editor {
                 {
                     if (this.tsbTextFontSizeCmb.Text == "")
                     {
-                        if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
-                            this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                        if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
+                            this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                         else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
                     }
                     else
                     {
-                        if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0 && !Char.IsDigit(this.tsbTextFontSizeCmb.Text, 0))
-                            this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                        if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0 && !Char.IsDigit(this.tsbTextFontSizeCmb.Text, 0))
+                            this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                         else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
                     }
                 }
@@ -605,9 +605,9 @@ namespace SP_Editor {
                 // With nothing in edit and no positive size stored, the combo falls back to 10.5,
                 // the same default used when the list has no selection.
                 if (this._fCurrentFontSize <= 0) this._fCurrentFontSize = 10.5f;
-                if (this._lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
+                if (_lstFloatFontSize.IndexOf(this._fCurrentFontSize) >= 0)
                 {
-                    this.tsbTextFontSizeCmb.Text = this._lstStrFontSize[this._lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
+                    this.tsbTextFontSizeCmb.Text = _lstStrFontSize[_lstFloatFontSize.IndexOf(this._fCurrentFontSize)];
                 }
                 else this.tsbTextFontSizeCmb.Text = this._fCurrentFontSize.ToString();
             }
@@ -622,7 +622,7 @@ namespace SP_Editor {
             // SelectedIndex indexes _lstFloatFontSize directly, so the combo's items must be in
             // the same order as the parallel lists; an index of -1 gives the 10.5 default.
             if (this.tsbTextFontSizeCmb.SelectedIndex != -1)
-                this._fCurrentFontSize = this._lstFloatFontSize[this.tsbTextFontSizeCmb.SelectedIndex];
+                this._fCurrentFontSize = _lstFloatFontSize[this.tsbTextFontSizeCmb.SelectedIndex];
             else this._fCurrentFontSize = 10.5f;
             // The text branch applies the size without clearing _bNeedChangeFont, while the table
             // branch clears both its flags around the refocus.
@@ -1030,7 +1030,7 @@ namespace SP_Editor {
                 rgn.Union(this._curGTable.GetRgn());
                 this.InvalidateView(rgn);
                 // The undo index comes from IndexOf, which equals Count - 1 right after Add.
-                this.AddUndo(DataRecordType.Add, this._gItems.IndexOf(this._curGTable), this._curGTable);
+                this.AddUndo(DataRecordType.DRTObjectAdd, this._gItems.IndexOf(this._curGTable), this._curGTable);
                 // Drawing tools are disabled while a table is in edit; cut and copy start off, and
                 // paste depends on what the table can accept.
                 this.EnableTools(false);

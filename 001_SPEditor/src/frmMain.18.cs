@@ -335,15 +335,11 @@ namespace SP_Editor
         }
 
         /// <summary>
-        /// Finds the help file next to the executable by cutting the path at its last backslash.
-        /// For example, X:\dir\app.exe becomes X:\dir and then X:\dir\help.chm.
+        /// Finds the help file next to the executable: X:\dir\app.exe gives X:\dir\help.chm.
         /// </summary>
         private void mniHelpHelp_Click(object sender, System.EventArgs e)
         {
-            string path = Application.ExecutablePath;
-            int spit = path.LastIndexOf("\\");
-            path = path.Substring(0, spit);
-            string help = path + "\\help.chm";
+            string help = Path.Combine(Application.StartupPath, "help.chm");
             if (!File.Exists(help))
             {
                 MessageBox.Show(this, "无法打开帮助文件！指定的文件不存在！", "提示");
@@ -1088,7 +1084,7 @@ namespace SP_Editor
                     _gItems.Add(item);
                     // The undo record stores the index the item was just added at, which is always
                     // the last position in _gItems.
-                    AddUndo(DataRecordType.Add, _gItems.Count - 1, item);
+                    AddUndo(DataRecordType.DRTObjectAdd, _gItems.Count - 1, item);
                     SetSelectedItems(item, System.Windows.Forms.Keys.None);
                     pnlView.Invalidate(RegionToClient(item.GetRgn()));
 
@@ -1120,7 +1116,7 @@ namespace SP_Editor
                     item.Size = item.Image.Size;
                     item.Zoom(_fZoom);
                     _gItems.Add(item);
-                    AddUndo(DataRecordType.Add, _gItems.Count - 1, item);
+                    AddUndo(DataRecordType.DRTObjectAdd, _gItems.Count - 1, item);
                     SetSelectedItems(item, System.Windows.Forms.Keys.None);
                     pnlView.Invalidate(RegionToClient(item.GetRgn()));
 

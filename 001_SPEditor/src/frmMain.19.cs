@@ -42,7 +42,7 @@ namespace SP_Editor
 
 			// The undo snapshot is taken before any EndDrag call, so the whole alignment is undone
 			// as one step.
-			AddUndo(DataRecordType.Drawing, _selectedItems);
+			AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 			Region rgn = new Region(Rectangle.Empty);
 			GBase gItem = (GBase)_selectedItems[0];
 			RectangleF bound = gItem.GetTransformedBound();
@@ -75,7 +75,7 @@ namespace SP_Editor
 			if (_selectedItems.Count <= 1)
 				return;
 
-			AddUndo(DataRecordType.Drawing, _selectedItems);
+			AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 			Region rgn = new Region(Rectangle.Empty);
 			GBase gItem = (GBase)_selectedItems[0];
 			PointF point0 = gItem.GetTransformedCenter(), point1 = Point.Empty;
@@ -99,7 +99,7 @@ namespace SP_Editor
 			if (_selectedItems.Count <= 1)
 				return;
 
-			AddUndo(DataRecordType.Drawing, _selectedItems);
+			AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 			Region rgn = new Region(Rectangle.Empty);
 			GBase gItem = (GBase)_selectedItems[0];
 			// Right edges are compared, so items of different widths end flush on the right:
@@ -124,7 +124,7 @@ namespace SP_Editor
 			if (_selectedItems.Count <= 1)
 				return;
 
-			AddUndo(DataRecordType.Drawing, _selectedItems);
+			AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 			Region rgn = new Region(Rectangle.Empty);
 			GBase gItem = (GBase)_selectedItems[0];
 			RectangleF bound = gItem.GetTransformedBound();
@@ -151,7 +151,7 @@ namespace SP_Editor
 			if (_selectedItems.Count <= 1)
 				return;
 
-			AddUndo(DataRecordType.Drawing, _selectedItems);
+			AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 			Region rgn = new Region(Rectangle.Empty);
 			GBase gItem = (GBase)_selectedItems[0];
 			// Matches vertical centres against the first selected item's transformed centre; X is
@@ -177,7 +177,7 @@ namespace SP_Editor
 			if (_selectedItems.Count <= 1)
 				return;
 
-			AddUndo(DataRecordType.Drawing, _selectedItems);
+			AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 			Region rgn = new Region(Rectangle.Empty);
 			GBase gItem = (GBase)_selectedItems[0];
 			// Bottom edges are compared: anchor bottom 500 and item bottom 520 move the item up by
@@ -228,7 +228,7 @@ namespace SP_Editor
 					tsbComPaste.Enabled = mniEditPaste.Enabled;
 				}
 
-				AddUndo(DataRecordType.Drawing, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 				Region rgn = new Region(Rectangle.Empty);
 
 				// Sub-page mode builds one rectangle per sub-page at its rounded location, shifted
@@ -356,7 +356,7 @@ namespace SP_Editor
 					tsbComPaste.Enabled = mniEditPaste.Enabled;
 				}
 
-				AddUndo(DataRecordType.Drawing, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 				Region rgn = new Region(Rectangle.Empty);
 
 				if (_pgSetup.SubPageCount > 1 && !_pgSetup.UniteSubPages)
@@ -460,7 +460,7 @@ namespace SP_Editor
 					tsbComPaste.Enabled = mniEditPaste.Enabled;
 				}
 
-				AddUndo(DataRecordType.Drawing, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 
 				Region rgn = new Region(Rectangle.Empty);
 
@@ -562,7 +562,7 @@ namespace SP_Editor
 					tsbComPaste.Enabled = mniEditPaste.Enabled;
 				}
 
-				AddUndo(DataRecordType.Drawing, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 
 				Region rgn = new Region(Rectangle.Empty);
 
@@ -677,7 +677,7 @@ namespace SP_Editor
 					tsbComPaste.Enabled = mniEditPaste.Enabled;
 				}
 
-				AddUndo(DataRecordType.Drawing, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 
 				Region rgn = new Region(Rectangle.Empty);
 
@@ -785,7 +785,7 @@ namespace SP_Editor
 					tsbComPaste.Enabled = mniEditPaste.Enabled;
 				}
 
-				AddUndo(DataRecordType.Drawing, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 
 				Region rgn = new Region(Rectangle.Empty);
 
@@ -895,7 +895,7 @@ namespace SP_Editor
 			Int32 idx = 0;
 			Region rgn = new Region(Rectangle.Empty);
 
-			DataRecord drs = new DataRecord(DataRecordType.Raise);
+			DataRecord drs = new DataRecord(DataRecordType.DRTObjectList1);
 			// Walking the selection backwards and appending each item puts the first selected item
 			// last: with _gItems A,B,C,D and B,D selected, D is moved first (still A,B,C,D), then
 			// B, giving A,C,D,B.

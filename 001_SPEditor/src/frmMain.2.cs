@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using SP_Controls;
+using SPControls;
 namespace SP_Editor
 {
     // 编辑器主窗体类，负责承载菜单栏与工具条。

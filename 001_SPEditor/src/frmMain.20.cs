@@ -35,7 +35,7 @@ public partial class frmMain : Form
 			// the tool and paste buttons return to their non-editing state.
 			if (_curGText != null)
 			{
-				EnableTools(enable: true);
+				EnableTools(true);
 				_curGText.EndEdit();
 				if (_curGText.Length == 0)
 				{
@@ -56,7 +56,7 @@ public partial class frmMain : Form
 			MyGraphics.GBase item = null;
 			int num = 0;
 			Region region = new Region(Rectangle.Empty);
-			MyGraphics.DataRecord dataRecord = new MyGraphics.DataRecord(MyGraphics.DataRecordType.drtMoveTopOrBottom);
+			MyGraphics.DataRecord dataRecord = new MyGraphics.DataRecord(MyGraphics.DataRecordType.DRTObjectList2);
 			// Each selected item is removed and inserted at index 0 in selection order, so the
 			// last one selected ends lowest. Example: _gItems [A,B,C,D] with C then D selected
 			// becomes [C,A,B,D] and then [D,C,A,B].
@@ -261,7 +261,7 @@ public partial class frmMain : Form
 					Region region = new Region(Rectangle.Empty);
 					foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 					{
-						if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.oiTextObject)
+						if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 						{
 							gText = (MyGraphics.GText)(object)graphicsItem;
 							// The region is taken before and after SetFont so that both the old
@@ -279,7 +279,7 @@ public partial class frmMain : Form
 				{
 					foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
 					{
-						if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.oiTextObject)
+						if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.Text)
 						{
 							gText = (MyGraphics.GText)(object)graphicsItem2;
 							font.Vertical = gText.VerticalText;
@@ -332,7 +332,7 @@ public partial class frmMain : Form
 						Region region = new Region(Rectangle.Empty);
 						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.oiTextObject)
+							if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
 								region.Union(graphicsItem.GetRgn());
 								point = ((MyGraphics.GText)(object)graphicsItem).Position;
@@ -348,7 +348,7 @@ public partial class frmMain : Form
 					{
 						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
 						{
-							if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.oiTextObject)
+							if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
 								point = ((MyGraphics.GText)(object)graphicsItem2).Position;
 								graphicsItem2.EndDrag(_ptOrg.X - point.X, _ptOrg.Y - point.Y);
@@ -395,7 +395,7 @@ public partial class frmMain : Form
 						Region region2 = new Region(Rectangle.Empty);
 						foreach (MyGraphics.GBase graphicsItem3 in gPageItem2.GraphicsItems)
 						{
-							if (graphicsItem3.ObjectID == MyGraphics.ObjectIDs.oiTextObject)
+							if (graphicsItem3.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
 								bound = graphicsItem3.GetBound();
 								// Only text whose top-left corner lies inside this sub-page's
@@ -415,7 +415,7 @@ public partial class frmMain : Form
 					{
 						foreach (MyGraphics.GBase graphicsItem4 in gPageItem2.GraphicsItems)
 						{
-							if (graphicsItem4.ObjectID == MyGraphics.ObjectIDs.oiTextObject)
+							if (graphicsItem4.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
 								bound = graphicsItem4.GetBound();
 								if (GetRectState(rf, bound) == 1)

@@ -226,7 +226,7 @@ namespace SP_Editor
                     Region rgn = new Region(Rectangle.Empty);
                     foreach (GBase item in tmpGPageItem.GraphicsItems)
                     {
-                        if (item.ObjectID == ObjectIDs.TEXT)
+                        if (item.ObjectID == ObjectIDs.Text)
                         {
                             rgn.Union(item.GetRgn());
                             // An invalid spacing leaves the text unchanged, but its area is still
@@ -249,7 +249,7 @@ namespace SP_Editor
                     // decide what is applied.
                     foreach (GBase item in tmpGPageItem.GraphicsItems)
                     {
-                        if (item.ObjectID == ObjectIDs.TEXT && tmp.Valid)
+                        if (item.ObjectID == ObjectIDs.Text && tmp.Valid)
                         {
                             if (tmp.Scale == -1)
                             { ((GText)item).SetRowSpacingAll(true, tmp.Value); }
@@ -317,7 +317,7 @@ namespace SP_Editor
                     Region rgn = new Region(Rectangle.Empty);
                     foreach (GBase item in tmpGPageItem.GraphicsItems)
                     {
-                        if (item.ObjectID == ObjectIDs.TEXT)
+                        if (item.ObjectID == ObjectIDs.Text)
                         {
                             rgn.Union(item.GetRgn());
                             if (tmp.Valid)
@@ -332,7 +332,7 @@ namespace SP_Editor
                     // Pages that are not visible get the same change without collecting regions.
                     foreach (GBase item in tmpGPageItem.GraphicsItems)
                     {
-                        if (item.ObjectID == ObjectIDs.TEXT && tmp.Valid)
+                        if (item.ObjectID == ObjectIDs.Text && tmp.Valid)
                         {
                             ((GText)item).SetTextJustificationAll(tmp.Value);
                         }
@@ -352,7 +352,7 @@ namespace SP_Editor
             if (_selectedItems.Count != 1)
             { return; }
             GBase item = (GBase)_selectedItems[0];
-            if (item.ObjectID != ObjectIDs.TEXT)
+            if (item.ObjectID != ObjectIDs.Text)
             { return; }
             GText gt = (GText)item;
             frmTextDirection f = new frmTextDirection();
@@ -383,7 +383,7 @@ namespace SP_Editor
             GText t;
             foreach (GBase item in _selectedItems)
             {
-                if (item.ObjectID == ObjectIDs.TEXT)
+                if (item.ObjectID == ObjectIDs.Text)
                 {
                     t = (GText)item;
                     // Parent is set to the view panel before fitting, so FitToRect runs with the
@@ -414,7 +414,7 @@ namespace SP_Editor
             if (_selectedItems.Count == 0)
             { return; }
             GBase t = (GBase)_selectedItems[0];
-            if (t.ObjectID != ObjectIDs.TEXT)
+            if (t.ObjectID != ObjectIDs.Text)
             { return; }
             GText gt = (GText)t;
             GPageItem tmpGPageItem = null;
@@ -432,7 +432,7 @@ namespace SP_Editor
                     Region rgn = new Region(Rectangle.Empty);
                     foreach (GBase item in tmpGPageItem.GraphicsItems)
                     {
-                        if (item.ObjectID == ObjectIDs.TEXT)
+                        if (item.ObjectID == ObjectIDs.Text)
                         {
                             rgn.Union(item.GetRgn());
                             ((GText)item).SetDirectionQuiet(bVerticalText, nVerticalType);
@@ -445,7 +445,7 @@ namespace SP_Editor
                 {
                     foreach (GBase item in tmpGPageItem.GraphicsItems)
                     {
-                        if (item.ObjectID == ObjectIDs.TEXT)
+                        if (item.ObjectID == ObjectIDs.Text)
                         { ((GText)item).SetDirectionQuiet(bVerticalText, nVerticalType); }
                     }
                 }
@@ -762,7 +762,7 @@ namespace SP_Editor
             for (int counti = 0; counti < _selectedItems.Count; counti++)
             {
                 tmpGBase = (GBase)_selectedItems[counti];
-                if (tmpGBase.ObjectID == ObjectIDs.FRAME)
+                if (tmpGBase.ObjectID == ObjectIDs.PageFrame)
                 {
                     // The region is taken before and after the change so that both the old and the
                     // new frame area are repainted.
@@ -794,7 +794,7 @@ namespace SP_Editor
                 for (int counti = al.Count - 1; counti >= 0; counti--)
                 {
                     GBase item = (GBase)al[counti];
-                    if (item.ObjectID == ObjectIDs.FRAME)
+                    if (item.ObjectID == ObjectIDs.PageFrame)
                     {
                         // Only the current page's frames are added to the repaint region; other
                         // pages are only previewed.
@@ -829,7 +829,7 @@ namespace SP_Editor
             for (int count = this._gItems.Count - 1; count >= 0; count--)
             {
                 GBase item = (GBase)_gItems[count];
-                if (item.ObjectID == ObjectIDs.FRAME)
+                if (item.ObjectID == ObjectIDs.PageFrame)
                 {
                     itemRegion.Union(item.GetRgn());
                     _gItems.RemoveAt(count);
@@ -855,7 +855,7 @@ namespace SP_Editor
                 for (int counti = al.Count - 1; counti >= 0; counti--)
                 {
                     GBase item = (GBase)al[counti];
-                    if (item.ObjectID == ObjectIDs.FRAME)
+                    if (item.ObjectID == ObjectIDs.PageFrame)
                     {
                         al.RemoveAt(counti);
                         bRefresh = true;
@@ -879,18 +879,18 @@ namespace SP_Editor
             if (_selectedItems.Count != 1)
             { return; }
             GBase item = (GBase)_selectedItems[0];
-            if (item.ObjectID != ObjectIDs.IMAGE && item.ObjectID != ObjectIDs.BARBOLA)
+            if (item.ObjectID != ObjectIDs.Image && item.ObjectID != ObjectIDs.Barbola)
             { return; }
             // The scale for each axis is the displayed size divided by the image's own size; e.g.
             // 200×150 shown for a 400×300 image gives 0.5 × 0.5.
             SizeF sf = new SizeF();
-            if (item.ObjectID == ObjectIDs.BARBOLA)
+            if (item.ObjectID == ObjectIDs.Barbola)
             {
                 GBarbola gmf = (GBarbola)item;
                 sf.Width = gmf.Size.Width / gmf.Image.Width;
                 sf.Height = gmf.Size.Height / gmf.Image.Height;
             }
-            else if (item.ObjectID == ObjectIDs.IMAGE)
+            else if (item.ObjectID == ObjectIDs.Image)
             {
                 GImage gif = (GImage)item;
                 sf.Width = gif.Size.Width / gif.Image.Width;
@@ -906,13 +906,13 @@ namespace SP_Editor
                 for (int counti = al.Count - 1; counti >= 0; counti--)
                 {
                     item = (GBase)al[counti];
-                    if (item.ObjectID == ObjectIDs.BARBOLA)
+                    if (item.ObjectID == ObjectIDs.Barbola)
                     {
                         GBarbola gmf = (GBarbola)item;
                         gmf.Size = new SizeF(gmf.Image.Width * sf.Width, gmf.Image.Height * sf.Height);
                         bRefresh = true;
                     }
-                    else if (item.ObjectID == ObjectIDs.IMAGE)
+                    else if (item.ObjectID == ObjectIDs.Image)
                     {
                         GImage gif = (GImage)item;
                         gif.Size = new SizeF(gif.Image.Width * sf.Width, gif.Image.Height * sf.Height);
@@ -939,18 +939,18 @@ namespace SP_Editor
             if (_selectedItems.Count != 1)
             { return; }
             GBase item = (GBase)_selectedItems[0];
-            if (item.ObjectID != ObjectIDs.IMAGE && item.ObjectID != ObjectIDs.BARBOLA)
+            if (item.ObjectID != ObjectIDs.Image && item.ObjectID != ObjectIDs.Barbola)
             { return; }
             // The factor is computed the same way, e.g. a 100-unit-wide display of a 50-pixel
             // image gives a factor of 2.
             SizeF sf = new SizeF();
-            if (item.ObjectID == ObjectIDs.BARBOLA)
+            if (item.ObjectID == ObjectIDs.Barbola)
             {
                 GBarbola gmf = (GBarbola)item;
                 sf.Width = gmf.Size.Width / gmf.Image.Width;
                 sf.Height = gmf.Size.Height / gmf.Image.Height;
             }
-            else if (item.ObjectID == ObjectIDs.IMAGE)
+            else if (item.ObjectID == ObjectIDs.Image)
             {
                 GImage gif = (GImage)item;
                 sf.Width = gif.Size.Width / gif.Image.Width;
@@ -959,12 +959,12 @@ namespace SP_Editor
             for (int count = _gItems.Count - 1; count >= 0; count--)
             {
                 item = (GBase)_gItems[count];
-                if (item.ObjectID == ObjectIDs.BARBOLA)
+                if (item.ObjectID == ObjectIDs.Barbola)
                 {
                     GBarbola gmf = (GBarbola)item;
                     gmf.Size = new SizeF(gmf.Image.Width * sf.Width, gmf.Image.Height * sf.Height);
                 }
-                else if (item.ObjectID == ObjectIDs.IMAGE)
+                else if (item.ObjectID == ObjectIDs.Image)
                 {
                     GImage gif = (GImage)item;
                     gif.Size = new SizeF(gif.Image.Width * sf.Width, gif.Image.Height * sf.Height);

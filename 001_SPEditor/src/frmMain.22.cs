@@ -20,7 +20,6 @@ namespace SP_Editor
 	using MyGraphics;
 	using PageSetup;
 	using PrintSetup;
-	using Properties;
 
 	public partial class frmMain : System.Windows.Forms.Form
 	{
@@ -31,11 +30,11 @@ namespace SP_Editor
 				return;
 			GBase gb;
 			gb = (GBase)_selectedItems[0];
-			if (gb.ObjectID != ObjectIDs.Image && gb.ObjectID != ObjectIDs.BarBola)
+			if (gb.ObjectID != ObjectIDs.Image && gb.ObjectID != ObjectIDs.Barbola)
 				return;//控制选中类型只有Image或BarBola时
 			//保存原图的比率
 			SizeF sfSelected = new SizeF();
-			if (gb.ObjectID == ObjectIDs.BarBola)
+			if (gb.ObjectID == ObjectIDs.Barbola)
 			{
 				GBarbola gbb = (GBarbola)gb;
 				sfSelected.Width = gbb.Size.Width / gbb.Image.Width;
@@ -58,7 +57,7 @@ namespace SP_Editor
 					j >= 0; j--)
 				{
 					gb = (GBase)al[j];
-					if (gb.ObjectID == ObjectIDs.BarBola)
+					if (gb.ObjectID == ObjectIDs.Barbola)
 					{
 						GBarbola gbb = (GBarbola)gb;
 						gbb.Size = new SizeF(gbb.Image.Width * sfSelected.Width, gbb.Image.Height * sfSelected.Height);
@@ -600,7 +599,7 @@ namespace SP_Editor
 			Region rg = new Region(System.Drawing.Rectangle.Empty);
 			foreach (GBase gb in _gItems)
 			{
-				if (gb.ObjectID == ObjectIDs.Date)
+				if (gb.ObjectID == ObjectIDs.DateTime)
 				{
 					rg.Union(gb.GetRgn());
 				}
@@ -637,7 +636,7 @@ namespace SP_Editor
 		{
 			// Undo is recorded before the new items are added. They are appended to the page and
 			// the selection, and the dialog is disposed here rather than by its caller.
-			AddUndo(DataRecordType.Arrangement, fm.NewItems);
+			AddUndo(DataRecordType.DRTObjectAdd, fm.NewItems);
 			_gItems.AddRange(fm.NewItems);
 			_selectedItems.AddRange(fm.NewItems);
 			pnlView.Invalidate();
@@ -651,7 +650,7 @@ namespace SP_Editor
 				MessageBox.Show(this, "请至少选中一个镜像项！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			else
 			{
-				AddUndo(DataRecordType.Property, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 				foreach (GBase gb in _selectedItems)
 				{
 					// Assigns the flip rather than toggling it, so repeated clicks leave items
@@ -669,7 +668,7 @@ namespace SP_Editor
 				MessageBox.Show(this, "请至少选中一个镜像项！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			else
 			{
-				AddUndo(DataRecordType.Property, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 				foreach (GBase gb in _selectedItems)
 				{
 					// Rotate180FlipX is the same transform as a vertical flip, RotateNoneFlipY.
@@ -735,7 +734,7 @@ namespace SP_Editor
 					al.Add(gbb);
 				}
 			}
-			AddUndo(DataRecordType.Arrangement, al);
+			AddUndo(DataRecordType.DRTObjectAdd, al);
 			_gItems.AddRange(al);
 			_selectedItems.AddRange(al);
 			pnlView.Invalidate();
@@ -750,7 +749,7 @@ namespace SP_Editor
 				mniEditActionGroupDel.Enabled = false;
 				return;
 			}
-			DataRecord dr = new DataRecord(DataRecordType.Grouped);
+			DataRecord dr = new DataRecord(DataRecordType.DRTGroup);
 			Region rg = new Region(System.Drawing.Rectangle.Empty);
 			// Records each item's original index for undo and tracks the smallest one, where the
 			// group will go.
@@ -801,7 +800,7 @@ namespace SP_Editor
 				mniEditActionGroupDel.Enabled = false;
 				return;
 			}
-			DataRecord dr = new DataRecord(DataRecordType.Dismissgroup);
+			DataRecord dr = new DataRecord(DataRecordType.DRTGroupFinish);
 			Region rg = gg.GetRgn();
 			// Children are inserted in order at the group's former index, selected and set to the
 			// current zoom. The undo record keeps that index and the group.
@@ -872,7 +871,7 @@ namespace SP_Editor
 			{
 				// Undo is recorded only when the dialog is confirmed, before the new rectangle and
 				// angle are applied.
-				AddUndo(DataRecordType.Property, _selectedItems);
+				AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 				gb.SetRect(new RectangleF(fir.ItemLocation, fir.ItemSize));
 				gb.Angle = fir.Angle;
 				pnlView.Invalidate();

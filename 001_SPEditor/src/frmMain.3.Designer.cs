@@ -2,23 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using SP_Editor.Dialog;
-using PageSetup.Primary;
-using PageSetup.Geometry;
-using PageSetup.Basic;
-using PageSetup.Component;
-using SP_Editor.Report;
-using PrintSetup.Primary;
-using PrintSetup.Basic;
-using PrintService;
 using SPControls;
-using SPControls.Definition;
 using System.IO;
 using Excel = Microsoft.Office.Interop.Excel;
-using MyMethod = SP_Editor.Method.MyMethod;
 using Word = Microsoft.Office.Interop.Word;
 using FileTypeRegist;
-using SPData;
+using SPDATA;
 
 
 

@@ -29,7 +29,6 @@ namespace SP_Editor
     public partial class frmMain : Form
     {
         #region
-        private CurrentJobs _job;//当前状态
         private ToolStripButtonsController _ctrlToolStripButtons = new ToolStripButtonsController();
         #region  鼠标相关
         private Point _ptPre = new Point(-1, -1);//鼠标按下点
@@ -327,7 +326,7 @@ namespace SP_Editor
                 // For update records, an entry is added only if _lsUndo holds no record with the
                 // same index, so a series of updates to one item keeps a single record.
                 bool b = true;
-                if (drt == DataRecordType.deUpdate)
+                if (drt == DataRecordType.DRTObjectChange)
                 {
                     foreach (DataRecord dr in _lsUndo)
                     {
@@ -494,19 +493,18 @@ namespace SP_Editor
                 // executable; otherwise it registers again, so moving the program re-points the
                 // file type.
                 if (FileTypeRegister.FileTypeRegistered(FILE_EXTERNSION) && FileTypeRegister.GetFileTypeRegInfo(FILE_EXTERNSION).FileExePath == path) { return; }
-                int n = path.LastIndexOf("\\");
-                string exeName = System.Windows.Forms.Application.ExecutablePath.Substring(n + 1);
-                path = path.Substring(0, n);
+                string exeName = System.IO.Path.GetFileName(path);
+                path = System.Windows.Forms.Application.StartupPath;
                 FileTypeInfo fileTypeTemp = null;
                 // The icon file next to the executable is used when it exists; otherwise an empty
                 // icon path is registered. Any exception from registration is swallowed.
-                if (!System.IO.File.Exists(path + "\\docico.ico"))
+                if (!System.IO.File.Exists(System.IO.Path.Combine(path, "docico.ico")))
                 {
-                    fileTypeTemp = new FileTypeInfo("", path + "\\" + exeName);
+                    fileTypeTemp = new FileTypeInfo("", System.IO.Path.Combine(path, exeName));
                 }
                 else
                 {
-                    fileTypeTemp = new FileTypeInfo(path + "\\docico.ico", path + "\\" + exeName);
+                    fileTypeTemp = new FileTypeInfo(System.IO.Path.Combine(path, "docico.ico"), System.IO.Path.Combine(path, exeName));
                 }
                 FileTypeRegister.RegisterFileType(fileTypeTemp);
             }
@@ -531,14 +529,22 @@ namespace SP_Editor
         }
 
         #region 按键
+        // The keys held down, kept by frmMain_KeyDown/KeyUp (the form previews every key).
+        private static HashSet<Keys> _keysDown = new HashSet<Keys>();
         public static bool IsKeyDown(int key)
         {
-            // GetKeyState sets the high-order bit, 1 << 15, while the key is held down.
-            return (WndAPI.GetKeyState(key) & (1 << 15)) != 0;
+            return IsKeyDown((Keys)key);
         }
         public static bool IsKeyDown(Keys key)
         {
-            return (WndAPI.GetKeyState((int)key) & (1 << 15)) != 0;
+            // The modifiers are read from Control.ModifierKeys, the other keys from _keysDown.
+            switch (key)
+            {
+                case Keys.ShiftKey: return (Control.ModifierKeys & Keys.Shift) != 0;
+                case Keys.ControlKey: return (Control.ModifierKeys & Keys.Control) != 0;
+                case Keys.Menu: return (Control.ModifierKeys & Keys.Alt) != 0;
+            }
+            return _keysDown.Contains(key);
         }
         #endregion
         private void InvalidateView(Region rgn)

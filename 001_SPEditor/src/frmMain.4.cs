@@ -35,8 +35,8 @@ namespace SP_Editor {
             // or a setup without holes, leaves the page outline as the only path.
             if (pgSetup.HasHoleOrSpace) {
                 //判断打孔类型(对开打孔、六联单打孔、无碳打孔)
-                if (pgSetup.MaterialType == PageSetup.MaterialTypes.OpenSide || pgSetup.MaterialType == PageSetup.MaterialTypes.SixForms ||
-                    pgSetup.MaterialType == PageSetup.MaterialTypes.ThroughPaper) {
+                if (pgSetup.MaterialType == PageSetup.MaterialTypes.Plate_1MM || pgSetup.MaterialType == PageSetup.MaterialTypes.Plate_2MM ||
+                    pgSetup.MaterialType == PageSetup.MaterialTypes.Plate_3MM) {
                     // ptHole is the top-left of the page, or of the current sub-page inside the
                     // loops. Every hole position is measured from it.
                     PointF ptHole = _ptMargin;        //打孔的起始点
@@ -247,7 +247,7 @@ namespace SP_Editor {
                                 }
                             }
                         }
-                    } else if (pgSetup.HoleStyle == PageSetup.HoleStyles.Multiple) {        //多个孔
+                    } else if (pgSetup.HoleStyle == PageSetup.HoleStyles.Four) {        //多个孔
                         // Multiple style covers three layouts: two holes on each of the left and
                         // right edges, two on each of the top and bottom edges, or one centred
                         // hole on every edge.
@@ -274,7 +274,7 @@ namespace SP_Editor {
                                     ptHole.Y + sizeFR.Height - pgSetup.HoleOrSpaceWidth * 4f, fHWid, fHLen), new SizeF(12F, 12F)));
                                 _lsPagePaths.Add(CreateRoundRectPath(new RectangleF(ptHole.X + fSpace * 3 - fHWid / 2,
                                     ptHole.Y + sizeFR.Height - pgSetup.HoleOrSpaceWidth * 4f, fHWid, fHLen), new SizeF(12F, 12F)));
-                            } else if (pgSetup.HoleLayout == PageSetup.HoleLayouts.AllSides) {     //左上下右
+                            } else if (pgSetup.HoleLayout == PageSetup.HoleLayouts.TBLR) {     //左上下右
                                 // AllSides adds a left, a top, a right and a bottom hole, each
                                 // centred on its edge with the default fHWid.
                                 _lsPagePaths.Add(CreateRoundRectPath(new RectangleF(ptHole.X + 12, ptHole.Y + (sizeFR.Height - fHWid) / 2f,
@@ -325,7 +325,7 @@ namespace SP_Editor {
                                         ptHole.Y + sizeFR.Height - pgSetup.HoleOrSpaceWidth * 4f, fHWid, fHLen), new SizeF(12F, 12F)));
                                     _lsPagePaths.Add(CreateRoundRectPath(new RectangleF(ptHole.X + fSpace * 3 - fHWid / 2,
                                         ptHole.Y + sizeFR.Height - pgSetup.HoleOrSpaceWidth * 4f, fHWid, fHLen), new SizeF(12F, 12F)));
-                                } else if (pgSetup.HoleLayout == PageSetup.HoleLayouts.AllSides) {
+                                } else if (pgSetup.HoleLayout == PageSetup.HoleLayouts.TBLR) {
                                     _lsPagePaths.Add(CreateRoundRectPath(new RectangleF(ptHole.X + 12, ptHole.Y + (sizeFR.Height - fHWid) / 2f,
                                         fHLen, fHWid), new SizeF(12F, 12F)));
                                     _lsPagePaths.Add(CreateRoundRectPath(new RectangleF(ptHole.X + (sizeFR.Width - fHWid) / 2,

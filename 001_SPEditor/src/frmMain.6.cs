@@ -2,7 +2,7 @@
  * Keeps the main editor window's toolbars and menus matched to the text or table being edited and
  * to the page items, and reacts to window, keyboard and paint events. Text and table editors
  * report fonts, selections and undo depth through callbacks, and each callback sets the font,
- * style, shading, effect, alignment and undo/redo controls. m_bNeedChangeFont is false while those
+ * style, shading, effect, alignment and undo/redo controls. _bNeedChangeFont is false while those
  * controls are set from code. Deleting items writes an undo record, repaints the area they covered
  * and re-binds the current page's undo lists. Page settings are read from the registry or a file
  * beside the executable and written back when the form closes.
@@ -37,12 +37,12 @@ namespace SP_Editor
 		#region Drow Tools
 		#region GText
 		/// <summary>
-		/// Mirrors one font onto the text toolbar. m_bNeedChangeFont is false from the first
+		/// Mirrors one font onto the text toolbar. _bNeedChangeFont is false from the first
 		/// control update until the last one and is set back to true at the end.
 		/// </summary>
 		private void GText_FontCallBack(TFont tf)
 		{
-			m_bNeedChangeFont = false;
+			_bNeedChangeFont = false;
 			try
 			{
 				int index = 0;
@@ -51,14 +51,14 @@ namespace SP_Editor
 				{
 					tsbTextFontNameCmb.SelectedIndex = index;
 				}
-				// m_lstFloatFontSize and m_lstStrFontSize are parallel lists: the index found by
+				// _lstFloatFontSize and _lstStrFontSize are parallel lists: the index found by
 				// value in the float list picks the display string. A size not in the list, such
 				// as 13.5, leaves the selection unchanged and shows "13.5" as typed text.
-				index = m_lstFloatFontSize.IndexOf(tf.FontSize);
+				index = _lstFloatFontSize.IndexOf(tf.FontSize);
 				if (index != -1)
 				{
 					tsbTextFontSizeCmb.SelectedIndex = index;
-					tsbTextFontSizeCmb.Text =  m_lstStrFontSize[index];
+					tsbTextFontSizeCmb.Text =  _lstStrFontSize[index];
 				}
 				else
 				{
@@ -78,7 +78,7 @@ namespace SP_Editor
 			tsbTextSubscript.Checked = tf.Subscript;
 			SetTextShadow(tf);
 			SetTextEffect(tf.Effect);
-			m_bNeedChangeFont = true;
+			_bNeedChangeFont = true;
 		}
 		private void SetTextShadow(TFont tf)
 		{
@@ -173,7 +173,7 @@ namespace SP_Editor
 				return;
 			}
 
-			m_bNeedChangeFont = false;
+			_bNeedChangeFont = false;
 			TFont tf1 = ls[0];
 			TFont tf2 = null;
 			bool bName = true;     //True:和tf1.FamilyName相同
@@ -290,7 +290,7 @@ namespace SP_Editor
 			{
 				tsbTextSubscript.Checked = false;
 			}
-			m_bNeedChangeFont = true;
+			_bNeedChangeFont = true;
 		}
 
 		/// <summary>
@@ -327,7 +327,7 @@ namespace SP_Editor
 		/// </summary>
 		private void GText_ScrollCallBack(Point pt)
 		{
-			m_ruler.StartPoint = new Point(Math.Abs(pt.X), Math.Abs(pt.Y));
+			_ruler.StartPoint = new Point(Math.Abs(pt.X), Math.Abs(pt.Y));
 		}
 		private void tsbTextSN_Click(object sender, EventArgs e)
 		{
@@ -343,7 +343,7 @@ namespace SP_Editor
 		/// </summary>
 		private void GTable_FontCallBack(TFont tf)
 		{
-			m_bNeedChangeFont = false;
+			_bNeedChangeFont = false;
 			try
 			{
 				int index = 0;
@@ -352,11 +352,11 @@ namespace SP_Editor
 				{
 					tsbTextFontNameCmb.SelectedIndex = index;
 				}
-				index = m_lstFloatFontSize.IndexOf(tf.FontSize);
+				index = _lstFloatFontSize.IndexOf(tf.FontSize);
 				if (index != -1)
 				{
 					tsbTextFontSizeCmb.SelectedIndex = index;
-					tsbTextFontSizeCmb.Text = m_lstStrFontSize[index];
+					tsbTextFontSizeCmb.Text = _lstStrFontSize[index];
 				}
 				else
 				{
@@ -375,7 +375,7 @@ namespace SP_Editor
 			tsbTextSuperscript.Checked = tf.Superscript;
 			SetTextShadow(tf);
 			SetTextEffect(tf.Effect);
-			m_bNeedChangeFont = true;
+			_bNeedChangeFont = true;
 		}
 
 		/// <summary>
@@ -398,7 +398,7 @@ namespace SP_Editor
 				return;
 			}
 
-			m_bNeedChangeFont = false;
+			_bNeedChangeFont = false;
 			TFont tf1 = ls[0];
 			TFont tf2 = null;
 			bool bName = true;     //True:和tf1.FamilyName相同
@@ -490,7 +490,7 @@ namespace SP_Editor
 			{
 				SetTextEffect(TextEffect.None);
 			}
-			m_bNeedChangeFont = true;
+			_bNeedChangeFont = true;
 		}
 
 		private void GTable_UndoRedoCallBack(int nUndo, int nRedo)
@@ -525,10 +525,10 @@ namespace SP_Editor
 		private void GTable_SelectedCellsChangedCallBack(int count)
 		{
 			//Set Button State
-			if (m_curGTable != null)
+			if (_curGTable != null)
 			{
-				tsbComPaste.Enabled = m_curGTable.CanPaste();
-				SetTableAlignButtonState(m_curGTable.GetTextAlign());
+				tsbComPaste.Enabled = _curGTable.CanPaste();
+				SetTableAlignButtonState(_curGTable.GetTextAlign());
 			}
 			else
 			{
@@ -597,10 +597,10 @@ namespace SP_Editor
 			SetFocus2View();
 			//Refresh Invalidate
 			Region rgn = new Region(System.Drawing.Rectangle.Empty);
-			foreach (GBase gb in m_gItems)
+			foreach (GBase gb in _gItems)
 			{
 				//Link
-				if (gb.ObjectID == ObjectIDs.LINK)
+				if (gb.ObjectID == ObjectIDs.Word)
 				{
 					rgn.Union(gb.GetRgn());
 				}
@@ -612,34 +612,34 @@ namespace SP_Editor
 		#region Delete Selected Items
 		/// <summary>
 		/// An empty selection returns before any undo record is written. The undo record is taken
-		/// before removal, while the items are still in m_gItems.
+		/// before removal, while the items are still in _gItems.
 		/// </summary>
 		private void DeleteSelectedItems()
 		{
-			if (m_selectedItems.Count == 0)
+			if (_selectedItems.Count == 0)
 			{
 				return;
 			}
-			AddUndo(DataRecordType.Delete, m_selectedItems);
+			AddUndo(DataRecordType.DRTGroupAdd, _selectedItems);
 			Region rgn = new Region(System.Drawing.Rectangle.Empty);
 			GBase gb = null;
 
-			for (int i = 0; i < m_selectedItems.Count; i++)
+			for (int i = 0; i < _selectedItems.Count; i++)
 			{
-				gb = (GBase)m_selectedItems[i];
+				gb = (GBase)_selectedItems[i];
 				// The region collects each removed item's area before removal, so the whole
 				// vacated area can be repainted in one call after the loop.
 				rgn.Union(gb.GetRgn());
-				if (gb.ObjectID == ObjectIDs.GTEXT || gb.ObjectID == ObjectIDs.GMULTEXT)
+				if (gb.ObjectID == ObjectIDs.Text || gb.ObjectID == ObjectIDs.GMULTEXT)
 				{
 					rgn.Union(gb.GetRgn());
 				}
-				m_gItems.Remove(gb);
+				_gItems.Remove(gb);
 				//Delete GTable
-				if (gb.ObjectID == ObjectIDs.GTABLE)
+				if (gb.ObjectID == ObjectIDs.Table)
 				{
 					// Deleting a table re-enables the drawing tools, turns off the row, column and
-					// table commands and clears m_curGTable, so later table callbacks take the
+					// table commands and clears _curGTable, so later table callbacks take the
 					// non-table paths.
 					EnableTools(true);
 					tsmTableInsRow.Enabled = false;
@@ -649,26 +649,26 @@ namespace SP_Editor
 					mniTableDelete.Enabled = false;    //Table
 					tsmTableDelRow.Enabled = false;
 					tsmTableDelColumn.Enabled = false;
-					m_curGTable = null;
+					_curGTable = null;
 				}
 			}
 			pnlView.Invalidate(RegionToClient(rgn));
-			m_gItems.TrimToSize();
+			_gItems.TrimToSize();
 			// Clearing the selection comes after repaint and removal. The preview and page length
 			// are then updated to the reduced item list.
 			SetSelectedItems(null, Keys.None);
-			RefreshPreview(m_nCurrentPage);
+			RefreshPreview(_nCurrentPage);
 
 			//Update Pagelen
 			UpdataPageLen();
 
 			//Undo
-			GPageItem pageItem = (GPageItem)m_pageItems[m_nCurrentPage];
+			GPageItem pageItem = (GPageItem)_pageItems[_nCurrentPage];
 			// The working undo and redo lists are re-bound to the current page item's lists so the
 			// button states match that page's history.
-			m_lsUndo = pageItem.UndoData;
-			m_lsRedo = pageItem.RedoData;
-			SetUndoRedoButtonSate(m_lsUndo.Count, m_lsRedo.Count);
+			_lsUndo = pageItem.UndoData;
+			_lsRedo = pageItem.RedoData;
+			SetUndoRedoButtonSate(_lsUndo.Count, _lsRedo.Count);
 		}
 		#endregion
 
@@ -680,10 +680,16 @@ namespace SP_Editor
 		/// </summary>
 		private bool CanPaste()
 		{
-			if (m_curGText != null)
+			if (_curGText != null)
 			{
-				List<CharItem> lsChars = (List<CharItem>)Clipboard.GetDataObject().GetData(typeof(List<CharItem>));
-				string strText = (string)Clipboard.GetDataObject().GetData("System.String");
+				// Mono gives no data object while the clipboard holds nothing.
+				IDataObject data = Clipboard.GetDataObject();
+				if (data == null)
+				{
+					return false;
+				}
+				List<CharItem> lsChars = (List<CharItem>)data.GetData(typeof(List<CharItem>));
+				string strText = (string)data.GetData("System.String");
 				// Only CR and LF are trimmed, so a clipboard holding just "\r\n" counts as empty,
 				// while one holding spaces does not.
 				char[] trimChars = new char[] { '\n', '\r' };
@@ -721,11 +727,11 @@ namespace SP_Editor
 			}
 			else
 			{
-				if (m_curGTable != null)
+				if (_curGTable != null)
 				{
-					return m_curGTable.CanPaste();
+					return _curGTable.CanPaste();
 				}
-				ArrayList lsClip = (ArrayList)Clipboard.GetDataObject().GetData(typeof(ArrayList));
+				ArrayList lsClip = GetClipboardItems();
 				if (lsClip == null)
 				{
 					return false;
@@ -817,10 +823,10 @@ namespace SP_Editor
 			InitTlbTextPro();
 			InitTlbTable();
 			InitTlbTools();
-			m_ptTlsCommon = tlsCommon.Location;
-			m_ptTlsLayout = tlsLayout.Location;
-			m_ptTlsInsert = tlsInsert.Location;
-			m_ptTlsPositions[1] = tlsAction.Location;
+			_ptTlsCommon = tlsCommon.Location;
+			_ptTlsLayout = tlsLayout.Location;
+			_ptTlsInsert = tlsInsert.Location;
+			_ptTlsPositions[1] = tlsAction.Location;
 			SetCutCopyPasteState(false, false, CanPaste());
 			SetTableButtonsState();
 			GText_UndoRedoCallBack(0, 0);
@@ -828,7 +834,7 @@ namespace SP_Editor
 
 		public void InitTlbTextPro()
 		{
-			m_ptTlsTextPro = tlsTextPro.Location;
+			_ptTlsTextPro = tlsTextPro.Location;
 			//Font Names
 			foreach (FontFamily ff in FontFamily.Families)
 			{
@@ -852,18 +858,18 @@ namespace SP_Editor
 				}
 			}
 			//Font Sizes
-			tsbTextFontSizeCmb.Items.AddRange(m_lstStrFontSize.ToArray());
+			tsbTextFontSizeCmb.Items.AddRange(_lstStrFontSize.ToArray());
 			// Entry 10 is the default size when the list has more than ten entries. With fewer,
-			// the last entry is selected but m_fCurrentFontSize is set to 0.
+			// the last entry is selected but _fCurrentFontSize is set to 0.
 			if (tsbTextFontSizeCmb.Items.Count > 10)
 			{
 				tsbTextFontSizeCmb.SelectedIndex = 10;
-				m_fCurrentFontSize = m_lstFloatFontSize[10];
+				_fCurrentFontSize = _lstFloatFontSize[10];
 			}
 			else
 			{
 				tsbTextFontSizeCmb.SelectedIndex = tsbTextFontSizeCmb.Items.Count - 1;
-				m_fCurrentFontSize = 0f;
+				_fCurrentFontSize = 0f;
 			}
 			//Color
 			colorDropDown = new ColorDropDown(tsbTextColor);
@@ -879,20 +885,20 @@ namespace SP_Editor
 			// the indexes are set.
 			tsbTableInsert.ImageIndex = 0;
 			tsbTableDelete.ImageIndex = 5;
-			m_ptTlsTable = tlsTable.Location;
+			_ptTlsTable = tlsTable.Location;
 		}
 
 		private void InitTlbTools()
 		{
-			m_ptTlsTools = tlsTools.Location;
+			_ptTlsTools = tlsTools.Location;
 			// The six drawing tool buttons are grouped with CanMultiChecked off.
-			m_ctrlToolStripButtons.CanMultiChecked = false;
-			m_ctrlToolStripButtons.Add(tsbToolsText);
-			m_ctrlToolStripButtons.Add(tsbToolsLine);
-			m_ctrlToolStripButtons.Add(tsbToolsRectangle);
-			m_ctrlToolStripButtons.Add(tsbToolsEllipse);
-			m_ctrlToolStripButtons.Add(tsbToolsFreeLine);
-			m_ctrlToolStripButtons.Add(tsbToolsPolygon);
+			_ctrlToolStripButtons.CanMultiChecked = false;
+			_ctrlToolStripButtons.Add(tsbToolsText);
+			_ctrlToolStripButtons.Add(tsbToolsLine);
+			_ctrlToolStripButtons.Add(tsbToolsRectangle);
+			_ctrlToolStripButtons.Add(tsbToolsEllipse);
+			_ctrlToolStripButtons.Add(tsbToolsFreeLine);
+			_ctrlToolStripButtons.Add(tsbToolsPolygon);
 		}
 
 		/// <summary>
@@ -937,7 +943,7 @@ namespace SP_Editor
 			mniInsertEllipse.Enabled = bEnable;
 			mniInsertRectangle.Enabled = bEnable;
 			mniInsertLine.Enabled = bEnable;
-			if (m_curGTable == null)
+			if (_curGTable == null)
 			{
 				tsbTableInsert.Enabled = bEnable;
 				mniTableInsert.Enabled = bEnable;
@@ -951,7 +957,7 @@ namespace SP_Editor
 		private void frmMain_SizeChanged(object sender, EventArgs e)
 		{
 			//Close the start window
-			if (!m_bKilled)
+			if (!_bKilled)
 			{
 				try
 				{
@@ -967,7 +973,7 @@ namespace SP_Editor
 				catch
 				{
 				}
-				m_bKilled = true;
+				_bKilled = true;
 			}
 			// The preview panel is hidden when the window is narrower than the panel plus 80
 			// pixels.
@@ -991,12 +997,12 @@ namespace SP_Editor
 			ptScroll.Y = Math.Abs(ptScroll.Y);
 			// The ruler is created on the first resize and keeps the margin from then on. Every
 			// resize updates its start point from the absolute scroll position.
-			if (m_ruler == null)
+			if (_ruler == null)
 			{
-				m_ruler = new Ruler(pnlClient);
-				m_ruler.Margin = new Point(m_ptMargin.X, m_ptMargin.Y);
+				_ruler = new Ruler(pnlClient);
+				_ruler.Margin = new Point(_ptMargin.X, _ptMargin.Y);
 			}
-			m_ruler.StartPoint = ptScroll;
+			_ruler.StartPoint = ptScroll;
 			pnlClient.Invalidate();
 		}
 
@@ -1004,13 +1010,13 @@ namespace SP_Editor
 		{
 			// The document load is deferred to the first activation. A failed load closes the form
 			// instead of showing an empty editor.
-			if (m_bNeedForeLoad)
+			if (_bNeedForeLoad)
 			{
-				m_bNeedForeLoad = false;
-				if (LoadFile(m_strFullDocPath))
+				_bNeedForeLoad = false;
+				if (LoadFile(_strFullDocPath))
 				{
-					m_nCurrentPage = 0;
-					SetCurrentPage(m_nCurrentPage);
+					_nCurrentPage = 0;
+					SetCurrentPage(_nCurrentPage);
 				}
 				else
 				{
@@ -1019,7 +1025,7 @@ namespace SP_Editor
 			}
 			SetFocus2View();
 			//Caps Lock
-			if (WndAPI.GetKeyState(20) > 0)
+			if (Control.IsKeyLocked(Keys.CapsLock))
 			{
 				tslCAP.Enabled = true;
 			}
@@ -1028,7 +1034,7 @@ namespace SP_Editor
 				tslCAP.Enabled = false;
 			}
 			//Num Lock
-			if (WndAPI.GetKeyState(144) > 0)
+			if (Control.IsKeyLocked(Keys.NumLock))
 			{
 				tslNUM.Enabled = true;
 			}
@@ -1044,47 +1050,47 @@ namespace SP_Editor
 		/// </summary>
 		private void frmMain_Deactivate(object sender, EventArgs e)
 		{
-			m_keyPressed = Keys.None;
-			m_bMouseDown = false;
-			m_bMouseMove = false;
+			_keyPressed = Keys.None;
+			_keysDown.Clear();
+			_bMouseDown = false;
+			_bMouseMove = false;
 			Cursor.Clip = Rectangle.Empty;
-			if (m_job == CurrentJobs.Move || m_job == CurrentJobs.Rotate)
+			if (_job == CurrentJobs.Move || _job == CurrentJobs.Rotate)
 			{
 				CurrentJob = CurrentJobs.None;
 				SetCursor(-1);
 			}
-			else if (m_job == CurrentJobs.FreeLine)
+			else if (_job == CurrentJobs.FreeLine)
 			{
 				// A freehand stroke is completed, not dropped: the flags are set the way a real
 				// drag leaves them, and then the mouse-up handler is called.
-				m_bMouseDown = true;
-				if (m_lsPointTmp.Count > 0)
+				_bMouseDown = true;
+				if (_lsPointTmp.Count > 0)
 				{
-					m_bMouseMove = true;
+					_bMouseMove = true;
 				}
 				pnlView_MouseUp(null, new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
 			}
-			else if (m_job == CurrentJobs.Polygon)
+			else if (_job == CurrentJobs.Polygon)
 			{
 				// A polygon being drawn is completed through the double-click handler, which must
 				// accept null arguments.
 				pnlView_MouseDoubleClick(null, null);
 			}
-			if (m_bBeginDrag)
+			if (_bBeginDrag)
 			{
-				m_bBeginDrag = false;
+				_bBeginDrag = false;
 				Cursor.Clip = Rectangle.Empty;
 			}
 		}
 
 		private void frmMain_KeyDown(object sender, KeyEventArgs e)
 		{
+			_keysDown.Add(e.KeyCode);
 			if (e.KeyCode == Keys.Capital)
 			{
-				// Bit 0 of the lowest byte of the key state is read as the toggle state, so the
-				// lamp shows whether the lock is on, not whether the key is held.
-				byte[] bytes = BitConverter.GetBytes(WndAPI.GetKeyState(20));
-				if ((Convert.ToInt16(bytes[0]) & 1) == 1)
+				// The lamp shows whether the lock is on, not whether the key is held.
+				if (Control.IsKeyLocked(Keys.CapsLock))
 				{
 					tslCAP.Enabled = true;
 				}
@@ -1096,8 +1102,7 @@ namespace SP_Editor
 			}
 			if (e.KeyCode == Keys.NumLock)
 			{
-				byte[] bytes = BitConverter.GetBytes(WndAPI.GetKeyState(144));
-				if ((Convert.ToInt16(bytes[0]) & 1) == 1)
+				if (Control.IsKeyLocked(Keys.NumLock))
 				{
 					tslNUM.Enabled = true;
 				}
@@ -1111,21 +1116,22 @@ namespace SP_Editor
 			{
 				// Paging stops at both ends. With three pages and page index 2 current, PageDown
 				// does nothing.
-				if (m_nCurrentPage < m_pageItems.Count - 1)
+				if (_nCurrentPage < _pageItems.Count - 1)
 				{
 					SetFocus2View();
-					SetCurrentPage(m_nCurrentPage + 1);
+					SetCurrentPage(_nCurrentPage + 1);
 				}
 			}
-			else if (e.KeyCode == Keys.PageUp && m_nCurrentPage > 0)
+			else if (e.KeyCode == Keys.PageUp && _nCurrentPage > 0)
 			{
 				SetFocus2View();
-				SetCurrentPage(m_nCurrentPage - 1);
+				SetCurrentPage(_nCurrentPage - 1);
 			}
 		}
 
 		private void frmMain_KeyUp(object sender, KeyEventArgs e)
 		{
+			_keysDown.Remove(e.KeyCode);
 		}
 
 		private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -1154,9 +1160,9 @@ namespace SP_Editor
 				DialogResult dr = MessageBox.Show(this, "是否保存对当前文件的更改？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
 				if (dr == DialogResult.Yes)
 				{
-					if (m_dbConnection != null)
+					if (_dbConnection != null)
 					{
-						m_dbConnection.Close();
+						_dbConnection.Close();
 					}
 					if (!SaveFile())
 					{
@@ -1179,7 +1185,7 @@ namespace SP_Editor
 		{
 			// The registry value is tried first, and the PageSetup.Dat file beside the executable
 			// is tried only when the key is absent. A key without the value throws, skipping the
-			// file. Any failure leaves m_pgSetup as it was.
+			// file. Any failure leaves _pgSetup as it was.
 			try
 			{
 				RegistryKey regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\SP Editor Setup", true);
@@ -1194,8 +1200,7 @@ namespace SP_Editor
 				}
 				else
 				{
-					string strPath = Application.ExecutablePath;
-					strPath = strPath.Substring(0, strPath.LastIndexOf("\\")) + "\\PageSetup.Dat";
+					string strPath = Path.Combine(Application.StartupPath, "PageSetup.Dat");
 					if (File.Exists(strPath))
 					{
 						try
@@ -1219,7 +1224,7 @@ namespace SP_Editor
 				}
 				if (pgDatas != null)
 				{
-					m_pgSetup = pgDatas;
+					_pgSetup = pgDatas;
 				}
 			}
 			catch
@@ -1240,7 +1245,7 @@ namespace SP_Editor
 				}
 				MemoryStream ms = new MemoryStream();
 				BinaryFormatter bf = new BinaryFormatter();
-				bf.Serialize(ms, m_pgSetup);
+				bf.Serialize(ms, _pgSetup);
 				regKey.SetValue("PageSetup", ms.GetBuffer(), RegistryValueKind.Binary);
 				regKey.Close();
 				ms.Close();
@@ -1268,15 +1273,15 @@ namespace SP_Editor
 					// The scroll offset is applied before the zoom, so items draw in unzoomed page
 					// coordinates and the offset stays in screen pixels.
 					g.TranslateTransform(pnlView.AutoScrollPosition.X, pnlView.AutoScrollPosition.Y);
-					g.ScaleTransform(m_fZoom, m_fZoom);
+					g.ScaleTransform(_fZoom, _fZoom);
 					// Drawing order sets the stacking: page setup first, then backgrounds, then
 					// items in list order, so later items cover earlier ones.
 					ShowPageSetup(g);
-					foreach (GBackground gbg in m_lsBackground)
+					foreach (GBackground gbg in _lsBackground)
 					{
 						gbg.Draw(g);
 					}
-					foreach (GBase gb in m_gItems)
+					foreach (GBase gb in _gItems)
 					{
 						gb.Draw(pnlView.ClientRectangle, g);
 					}

@@ -205,7 +205,7 @@ namespace SP_Editor
                     // The undo record uses Count - 1 because the polygon was just appended, so
                     // that is its index.
                     this._gItems.Add(gitem);
-                    AddUndo(MyGraphics.DataRecordType.Add, this._gItems.Count - 1, gitem);
+                    AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, gitem);
 
                     SetSelectedItems(gitem, Keys.None);
                     RefreshPreview(this._nCurrentPage);
@@ -271,7 +271,7 @@ namespace SP_Editor
                     {
                         // Rotated or flipped text is not edited in place. continue also skips the
                         // break check below, so the search goes on to the items underneath.
-                        if (item.Angle != 0 || item.FlipType != MyGraphics.FlipTypes.None)
+                        if (item.Angle != 0 || item.FlipType != RotateFlipType.RotateNoneFlipNone)
                         {
                             continue;
                         }
@@ -316,7 +316,7 @@ namespace SP_Editor
                 {
                     if (item.HitTest(PtToView(_ptPre)) == 0)
                     {
-                        if (item.Angle != 0 || item.FlipType != MyGraphics.FlipTypes.None)
+                        if (item.Angle != 0 || item.FlipType != RotateFlipType.RotateNoneFlipNone)
                         {
                             continue;
                         }
@@ -482,7 +482,7 @@ namespace SP_Editor
                     }
                 }
             }
-            else if (objid == MyGraphics.ObjectIDs.Serial)
+            else if (objid == MyGraphics.ObjectIDs.SerialNumber)
             {
                 // The serial-number branch starts from an empty region and repaints the new item's
                 // region after the dialog, instead of uniting old and new regions.
@@ -510,7 +510,7 @@ namespace SP_Editor
                     UpdataPageLen();
                 }
             }
-            else if (objid == MyGraphics.ObjectIDs.LantsDateTime)
+            else if (objid == MyGraphics.ObjectIDs.DateTime)
             {
                 // Date and time items repaint the old area first, then replace the region with the
                 // new item's region after zooming.
@@ -559,7 +559,7 @@ namespace SP_Editor
                     this.UpdataPageLen();
                 }
             }
-            else if (objid == MyGraphics.ObjectIDs.Graph)
+            else if (objid == MyGraphics.ObjectIDs.Barbola)
             {
                 Region rgn = hitTestItem.GetRgn();
                 int index = this._gItems.IndexOf(hitTestItem);
@@ -603,7 +603,7 @@ namespace SP_Editor
                     this.UpdataPageLen();
                 }
             }
-            else if (objid == MyGraphics.ObjectIDs.Sign)
+            else if (objid == MyGraphics.ObjectIDs.Signs)
             {
                 Region rgn = hitTestItem.GetRgn();
                 int index = this._gItems.IndexOf(hitTestItem);
@@ -623,7 +623,7 @@ namespace SP_Editor
                     this.UpdataPageLen();
                 }
             }
-            else if (objid == MyGraphics.ObjectIDs.BarbolaPic)
+            else if (objid == MyGraphics.ObjectIDs.Barbolas)
             {
                 Region rgn = hitTestItem.GetRgn();
                 int index = this._gItems.IndexOf(hitTestItem);
@@ -707,7 +707,7 @@ namespace SP_Editor
                 }
 
             }
-            else if (objid == MyGraphics.ObjectIDs.ExtRichTextBox)
+            else if (objid == MyGraphics.ObjectIDs.Word)
             {
                 // Before editing, the zoom combo is switched to entry 3 and the whole panel is
                 // repainted; the item is then edited through exRichTextBox, and APPClosed is
@@ -744,7 +744,7 @@ namespace SP_Editor
                     this.pnlView.Invalidate(RegionToClient(rgn));
                 }
             }
-            else if (objid == MyGraphics.ObjectIDs.DbBarCode)
+            else if (objid == MyGraphics.ObjectIDs.DbBarcode)
             {
                 Region rgn = hitTestItem.GetRgn();
                 int index = this._gItems.IndexOf(hitTestItem);

@@ -15,12 +15,11 @@ using System.Xml.Serialization;
 using System.Linq;
 
 using SPControls;
-using SPData;
+using SPDATA;
 using MyGraphics;
-using FileTypeRegister;
+using FileTypeRegist;
 
 
-using movePage;
 
 
 
@@ -36,10 +35,11 @@ namespace SP_Editor
             //--镜象
             if (Matrix_Get_Point == 1)
             {
-                // With no mirror action chosen yet, the press opens the mirror dialog. Otherwise
-                // it supplies the final point straight to EndMirror. Either way, the point is
-                // scaled by the zoom and rounded the same way as the general point further down.
-                if (_mtAction == MatrixActionType.None)
+                // For the array copy the press gives the array dialog its point and shows it
+                // again. Otherwise it supplies the final point straight to EndMirror. Either way,
+                // the point is scaled by the zoom and rounded the same way as the general point
+                // further down.
+                if (_mtAction == MatrixActionType.Matrix)
                 {
                     //先设置镜像界面位置
                     if (e.Button == MouseButtons.Left)
@@ -368,7 +368,7 @@ namespace SP_Editor
                         // text items enabled.
                         break;
                     }
-                    else if (gb.ObjectID == ObjectIDs.PageBounds && gb.HitTest(PtToView(point)) == GUtil.HTMove)
+                    else if (gb.ObjectID == ObjectIDs.PageFrame && gb.HitTest(PtToView(point)) == GUtil.HTMove)
                     {
                         if (!gb.IsSelected)
                         {

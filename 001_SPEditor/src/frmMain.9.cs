@@ -22,7 +22,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Word= Microsoft.Office.Interop.Word;
 using MyGraphics;
 using SPControls;
-using FTRegist;
+using FileTypeRegist;
 using PageSetup;
 #endregion
 namespace SP_Editor
@@ -173,7 +173,7 @@ namespace SP_Editor
                         // the old mode replays that outline before the new style takes over.
                         RectangleF newRcItem, OrgRcItem;
                         SizeF newSize = Size.Empty;
-                        if (this.IsKeyDown(Keys.ShiftKey))
+                        if (IsKeyDown(Keys.ShiftKey))
                         {
                             // The reference bound is the item under the pointer at the press, not
                             // each selected item. Dividing dx and dy by its width and height gives
@@ -256,7 +256,7 @@ namespace SP_Editor
                             // next move can replay it correctly if the key changes.
                             this._nSizeMode = 1;
                         }
-                        else if (this.IsKeyDown(Keys.ControlKey))
+                        else if (IsKeyDown(Keys.ControlKey))
                         {
                             // Mirrors the Shift branch. The difference is that a replay of mode 1
                             // passes Keys.ShiftKey, while Control-style outlines use the overload
@@ -425,7 +425,7 @@ namespace SP_Editor
                         break;
                     case CurrentJobs.DrawLine:
                         this._bMouseMove = true;
-                        if (!this.IsKeyDown(Keys.ShiftKey))
+                        if (!IsKeyDown(Keys.ShiftKey))
                         {
                             Line.DrawPreview(dc, this._ptPre, this._ptOrg, _fZoom);
                             this._ptOrg = newPt;
@@ -457,7 +457,7 @@ namespace SP_Editor
                         break;
                     case CurrentJobs.Rectangle:
                         this._bMouseMove = true;
-                        if (!this.IsKeyDown(Keys.ShiftKey))
+                        if (!IsKeyDown(Keys.ShiftKey))
                         {
                             GRectangle.DrawPreview(dc, this._ptPre, this._ptOrg, _fZoom);
                             this._ptOrg = newPt;
@@ -489,7 +489,7 @@ namespace SP_Editor
                         break;
                     case CurrentJobs.Ellipse:
                         this._bMouseMove = true;
-                        if (!this.IsKeyDown(Keys.ShiftKey))
+                        if (!IsKeyDown(Keys.ShiftKey))
                         {
                             GEllipse.DrawPreview(dc, this._ptPre, this._ptOrg, _fZoom);
                             this._ptOrg = newPt;

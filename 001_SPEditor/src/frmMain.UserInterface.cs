@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using SP_Editor.Properties;
 namespace SP_Editor
 {
     partial class frmMain

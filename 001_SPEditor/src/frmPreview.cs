@@ -423,19 +423,19 @@ namespace SP_Editor
                     gb = (GBase)gpItem.GraphicsItems[j];
 
                     //其他元素作相应的处理
-                    if (gb.ObjectID == ObjectIDs.glBarCode)
+                    if (gb.ObjectID == ObjectIDs.BarCode)
                     {
                         BarCode bc = (BarCode)gb.Copy();
                         bc.IsSelected = false;
                         gpItem.GraphicsItems[j] = bc;
                     }
-                    else if (gb.ObjectID == ObjectIDs.glDateTime)
+                    else if (gb.ObjectID == ObjectIDs.DateTime)
                     {
                         GDateTime gtime = (GDateTime)gb;
                         gtime.IsPrinting = true;
                         gpItem.GraphicsItems[j] = gtime;
                     }
-                    else if (gb.ObjectID == ObjectIDs.glSerial)
+                    else if (gb.ObjectID == ObjectIDs.SerialNumber)
                     {     
                         SerialNumber gsn = (SerialNumber)gb;           
                         gsn.IsPrinting = true;
@@ -552,7 +552,7 @@ namespace SP_Editor
 
             foreach (GBase gb in gg.Items)
             {
-                if (gb.ObjectID == ObjectIDs.glGroup)
+                if (gb.ObjectID == ObjectIDs.Group)
                 {
                     list.AddRange(GetGroupItems((GGroup)gb));
                 }
@@ -585,7 +585,7 @@ namespace SP_Editor
             for (int i = _gItems.Count - 1; i >= 0; i--)
             {
                 GBase gb = (GBase)_gItems[i];
-                if (gb.ObjectID == ObjectIDs.glGroup)
+                if (gb.ObjectID == ObjectIDs.Group)
                 {
                     _gItems.RemoveAt(i);
                     _gItems.InsertRange(i, GetGroupItems((GGroup)gb));
@@ -643,19 +643,19 @@ namespace SP_Editor
                     gb = (GBase)_gItems[i];
 
                     gb.Zoom(2.95f);
-                    if (gb.ObjectID == ObjectIDs.glImage)
+                    if (gb.ObjectID == ObjectIDs.Image)
                     {
                         // Images are drawn first and then replaced by hatch patterns in
                         // GrayImageArea, which reads the pixels just drawn.
                         gb.Draw(rect, g);
                         GrayImageArea(gb, rect, PointF.Empty);
                     }
-                    else if (gb.ObjectID == ObjectIDs.glTable)
+                    else if (gb.ObjectID == ObjectIDs.Table)
                     {
                         GTable gt = (GTable)gb;
                         gt.OnPreparePrinting(g, _pgSetup.GetPageSizeInPoint().ToSize(), Point.Round(pfPageMargin));
                     }
-                    else if (gb.ObjectID == ObjectIDs.glCutFrame)
+                    else if (gb.ObjectID == ObjectIDs.CutFrame)
                     {
                         GCutFrame frame = (GCutFrame)gb;                        
                         if (frame.IsFilled)
@@ -679,7 +679,7 @@ namespace SP_Editor
                         gb.Zoom(2.95f);
 
                         //条形码的SN特殊处理，自动优化，去掉缓存
-                        if (gb.ObjectID == ObjectIDs.glBarCode)
+                        if (gb.ObjectID == ObjectIDs.BarCode)
                         {
                             BarCode bc = (BarCode)gb;
                             bc.IncreaseSN();
@@ -690,7 +690,7 @@ namespace SP_Editor
 
                             gb.Draw(rect, g);
                         }
-                        else if (gb.ObjectID == ObjectIDs.glSerial)
+                        else if (gb.ObjectID == ObjectIDs.SerialNumber)
                         {
                             SerialNumber sn = (SerialNumber)gb;
                             sn.IncreaseSN();
@@ -698,7 +698,7 @@ namespace SP_Editor
                             _gItems[i] = sn;
                             sn.Draw(rect, g);
                         }
-                        else if (gb.ObjectID == ObjectIDs.glCutFrame)
+                        else if (gb.ObjectID == ObjectIDs.CutFrame)
                         {
                             continue;
                         }
@@ -708,7 +708,7 @@ namespace SP_Editor
                         }
 
                         //图像处理
-                        if (gb.ObjectID == ObjectIDs.glImage)
+                        if (gb.ObjectID == ObjectIDs.Image)
                         {
                             GrayImageArea(gb, rect, PointF.Empty);
                         }
@@ -763,6 +763,18 @@ namespace SP_Editor
                 _bmpPrint.Dispose();
                 _bmpPrint = bmpNew;
             }
+        }
+
+        /// <summary>
+        /// The page nIndex rendered for the printer, with its setup (auto length resolved); with
+        /// bIncreaseSN the serial numbers move on first. Used by the print forms.
+        /// </summary>
+        internal Bitmap RenderPage(int nIndex, bool bIncreaseSN, out PageSetup.PGDatas pgSetup)
+        {
+            _nCurrentPage = nIndex;
+            InitImageData(bIncreaseSN);
+            pgSetup = _pgTmpSetup;
+            return _bmpPrint;
         }
 
         /// <summary>
@@ -1054,7 +1066,7 @@ namespace SP_Editor
         /// </summary>
         private void GrayImageArea(GBase gb, Rectangle rt, PointF pfOffset)
         {
-            if (gb.ObjectID != ObjectIDs.glImage)
+            if (gb.ObjectID != ObjectIDs.Image)
             {
                 return;
             }                        

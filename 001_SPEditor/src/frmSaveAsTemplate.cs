@@ -130,9 +130,8 @@ namespace SP_Editor
         {
             InitializeComponent();
 
-            // Keeps the text before the last backslash, which leaves the folder with no trailing
-            // separator, so later paths append "\\Templates".
-            _strCurrentDirectory = _strCurrentDirectory.Substring(0, _strCurrentDirectory.LastIndexOf("\\"));
+            // Keeps the folder, with no trailing separator; later paths are combined under it.
+            _strCurrentDirectory = Path.GetDirectoryName(_strCurrentDirectory);
         }
 
         private void frmSaveAsTemplate_Load(object sender, EventArgs e)
@@ -140,16 +139,16 @@ namespace SP_Editor
             this.btnOK.NotifyDefault(true);
             // The folder is created first so that GetDirectories in LoadTypes has something to
             // read.
-            if (!Directory.Exists(_strCurrentDirectory + "\\Templates"))
+            if (!Directory.Exists(Path.Combine(_strCurrentDirectory, "Templates")))
             {
-                Directory.CreateDirectory(_strCurrentDirectory + "\\Templates");
+                Directory.CreateDirectory(Path.Combine(_strCurrentDirectory, "Templates"));
             }
             this.LoadTypes();
         }
 
         private void LoadTypes()
         {
-            DirectoryInfo dir = new DirectoryInfo(_strCurrentDirectory + "\\Templates");
+            DirectoryInfo dir = new DirectoryInfo(Path.Combine(_strCurrentDirectory, "Templates"));
             foreach (DirectoryInfo item in dir.GetDirectories())
             {
                 this.cmbType.Items.Add(item.Name);
@@ -195,7 +194,7 @@ namespace SP_Editor
                 this.btnDeleteType.Enabled = true;
             }
 
-            string path = _strCurrentDirectory + "\\Templates\\" + this.cmbType.SelectedItem.ToString();
+            string path = Path.Combine(_strCurrentDirectory, "Templates", this.cmbType.SelectedItem.ToString());
             this.LoadItems(path);
         }
 
@@ -259,7 +258,7 @@ namespace SP_Editor
             {
                 try
                 {
-                    Directory.CreateDirectory(_strCurrentDirectory + "\\Templates\\" + ct.FolderName);
+                    Directory.CreateDirectory(Path.Combine(_strCurrentDirectory, "Templates", ct.FolderName));
                 }
                 catch (Exception ex)
                 {
@@ -305,7 +304,7 @@ namespace SP_Editor
             }
             // For example, category "Forms" and name "Invoice" give
             // ...\Templates\Forms\Invoice.tfs.
-            string path = _strCurrentDirectory + "\\Templates\\" + this.cmbType.SelectedItem.ToString() + "\\" + name + ".tfs";
+            string path = Path.Combine(_strCurrentDirectory, "Templates", this.cmbType.SelectedItem.ToString(), name + ".tfs");
             if (File.Exists(path))
             {
                 if (MessageBox.Show(this, "文件已存在，是否覆盖？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
@@ -378,7 +377,7 @@ namespace SP_Editor
             string path;
             try
             {
-                path = _strCurrentDirectory + "\\Templates\\" + this.cmbType.SelectedItem.ToString();
+                path = Path.Combine(_strCurrentDirectory, "Templates", this.cmbType.SelectedItem.ToString());
                 Directory.Delete(path, true);
             }
             catch (Exception ex)
@@ -427,8 +426,8 @@ namespace SP_Editor
             string path;
             try
             {
-                path = _strCurrentDirectory + "\\Templates\\" + this.cmbType.SelectedItem.ToString() + "\\" + 
-                    this.lbxItems.SelectedItem.ToString() + ".tfs";
+                path = Path.Combine(_strCurrentDirectory, "Templates", this.cmbType.SelectedItem.ToString(),
+                    this.lbxItems.SelectedItem.ToString() + ".tfs");
                 File.Delete(path);
             }
             catch (Exception ex)

@@ -61,9 +61,7 @@ namespace PageSetup
         {
             bool flag = true;
 
-            _sFilePatch = Application.ExecutablePath;
-            _sFilePatch = _sFilePatch.Substring(0, _sFilePatch.LastIndexOf("\\"));
-            _sFilePatch += "\\PageSetup.Dat";
+            _sFilePatch = Path.Combine(Application.StartupPath, "PageSetup.Dat");
 
             if (!File.Exists(_sFilePatch))
             {

@@ -4,8 +4,8 @@
  * positions and drag outlines, is mapped through the parent's matrix and transform helpers, so the
  * parent must be set first. Drawing uses the graphics transform already in place. Dragging works
  * in two steps, like the canvas elements: DrawDragging shows a NOT-XOR outline and EndDrag commits
- * the offset. Hit testing asks a screen device context whether a small square around the point
- * overlaps the item's region.
+ * the offset. Hit testing asks the item's region whether a small square around the point
+ * overlaps it.
  */
 using System;
 using System.Drawing;
@@ -496,17 +496,14 @@ namespace MyGraphics
         }
 
         /// <summary>
-        /// Gets a device context for the whole screen with GetDC(IntPtr.Zero) and wraps it in a
-        /// Graphics, so the region can be tested without a control. The context is released after
-        /// the test.
+        /// Asks the region itself, so no control or device context is needed: the same 2×2
+        /// square as the Graphics overload below must touch the region.
         /// </summary>
         protected bool PointInRgn(Region rgn, PointF point)
         {
-            IntPtr hdc = WndAPI.GetDC(IntPtr.Zero);
-            Graphics graphics = Graphics.FromHdc(hdc);
-            bool flag = this.PointInRgn(rgn, point, graphics);
-            WndAPI.ReleaseDC(IntPtr.Zero, hdc);
-            return flag;
+            RectangleF rect = new RectangleF(point, new Size(0, 0));
+            rect.Inflate(1, 1);
+            return rgn.IsVisible(rect);
         }
 
         protected bool PointInRgn(Region rgn, PointF point, Graphics graphics)

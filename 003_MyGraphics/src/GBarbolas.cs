@@ -2,7 +2,7 @@
  * Represents a library symbol drawn in a single foreground colour. The constructor records the
  * group and item names and keeps the source path, along with its fill mode, points and type bytes.
  * Copy rebuilds an object from the names and the path, then carries over placement, size, angle
- * and flip. It also gives the clone its own copies of the point and type arrays. All reported
+ * flip and colour. It also gives the clone its own copies of the point and type arrays. All reported
  * colours come from the one foreground field.
  */
 using System;
@@ -54,6 +54,7 @@ namespace MyGraphics
             bars._sfSize = _sfSize;
             bars._fAngle = _fAngle;
             bars._rftFlipType = _rftFlipType;
+            bars._foreColor = _foreColor;
 
             // The arrays are copied element by element so the clone gets arrays of its own, and
             // changing one object's points leaves the other's unchanged.

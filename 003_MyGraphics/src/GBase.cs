@@ -462,14 +462,11 @@ namespace MyGraphics
 
 		protected bool PointInRgn(Region rgn, PointF point)
 		{
-			// Gets a device context from WndAPI.GetDC only so Region.IsEmpty has a Graphics to
-			// measure against, and returns it with ReleaseDC before handing back the result.
-			IntPtr nhdc = WndAPI.GetDC(IntPtr.Zero);
-			Graphics g = Graphics.FromHdc(nhdc);
-			bool b = PointInRgn(rgn, point, g);
-			WndAPI.ReleaseDC(IntPtr.Zero, nhdc);
-
-			return b;
+			// Same test as the Graphics overload below, asked of the region itself: a hit is
+			// counted when the region touches the 2 x 2 box centred on the point.
+			RectangleF rectangle = new RectangleF(point, new Size(0, 0));
+			rectangle.Inflate(1.0f, 1.0f);
+			return rgn.IsVisible(rectangle);
 		}
 
 		protected bool PointInRgn(Region rgn, PointF point, Graphics graphics)
@@ -1147,6 +1144,41 @@ namespace MyGraphics
 				}
 				return pfPoints;
 			}
+		}
+
+		/// <summary>
+		/// Resizes a rectangle, given as its four unrotated corners in GetRectanglePoints order,
+		/// by the drag (cx, cy) of handle nHitTest: 1 to 4 move the corners top-left, top-right,
+		/// bottom-right and bottom-left, 5 to 8 the top, right, bottom and left edges. The drag is
+		/// taken on the rotated and mirrored shape, so it is turned back into the rectangle's own
+		/// axes first; the handle opposite the dragged one stays where it is on screen. The new
+		/// corners come back rotated and mirrored about pts[0] by fAngle and flip, in
+		/// GetRectanglePoints order of the new rectangle: [0] is its top-left, |[0][1]| its width
+		/// and |[0][3]| its height.
+		/// </summary>
+		protected PointF[] SizeRectangleF(PointF[] pts, int nHitTest, float cx, float cy, float fAngle, RotateFlipType flip)
+		{
+			// The drag in the rectangle's own axes: undo the mirror, then the rotation.
+			PointF pfDelta	= TransformPointF(PointF.Empty, new PointF(cx, cy), 0, flip);
+			pfDelta			= TransformPointF(PointF.Empty, pfDelta, -fAngle, RotateFlipType.RotateNoneFlipNone);
+			float fLeft		= pts[0].X;
+			float fTop		= pts[0].Y;
+			float fRight	= pts[2].X;
+			float fBottom	= pts[2].Y;
+			if (nHitTest == 1 || nHitTest == 4 || nHitTest == 8)
+				fLeft	+= pfDelta.X;
+			if (nHitTest == 2 || nHitTest == 3 || nHitTest == 6)
+				fRight	+= pfDelta.X;
+			if (nHitTest == 1 || nHitTest == 2 || nHitTest == 5)
+				fTop	+= pfDelta.Y;
+			if (nHitTest == 3 || nHitTest == 4 || nHitTest == 7)
+				fBottom	+= pfDelta.Y;
+			// A handle dragged past the opposite one turns the rectangle over.
+			RectangleF rf	= RectangleF.FromLTRB(Math.Min(fLeft, fRight), Math.Min(fTop, fBottom),
+				Math.Max(fLeft, fRight), Math.Max(fTop, fBottom));
+			if ((fAngle == 0) && (flip == RotateFlipType.RotateNoneFlipNone))
+				return GetRectanglePoints(rf);
+			return TransformRectangleF(pts[0], rf, fAngle, flip).PathPoints;
 		}
 
 		public float GetLen(PointF pf1, PointF pf2)

@@ -467,14 +467,14 @@ namespace MyGraphics
 				pt = TransformPointF(pt);
 				rect = new RectangleF(pt, new SizeF(0, 0));
 				rect.Inflate(deference * 4f, deference * 4f);
-				if (rect.Contains(point)) return (int)GHitTestInfo.MiddleRight;
+				if (rect.Contains(point)) return (int)GHitTestInfo.MiddleLeft;
 
 				pt = _pfLocation;
 				pt.Y += s.Height;
 				pt = TransformPointF(pt);
 				rect = new RectangleF(pt, new SizeF(0, 0));
 				rect.Inflate(deference * 4f, deference * 4f);
-				if (rect.Contains(point)) return (int)GHitTestInfo.BottomRight;
+				if (rect.Contains(point)) return (int)GHitTestInfo.BottomLeft;
 
 				pt = _pfLocation;
 				pt.X += s.Width / 2f;
@@ -490,7 +490,7 @@ namespace MyGraphics
 				pt = TransformPointF(pt);
 				rect = new RectangleF(pt, new SizeF(0, 0));
 				rect.Inflate(deference * 4f, deference * 4f);
-				if (rect.Contains(point)) return (int)GHitTestInfo.BottomLeft;
+				if (rect.Contains(point)) return (int)GHitTestInfo.BottomRight;
 
 				pt = _pfLocation;
 				pt.X += s.Width;
@@ -498,7 +498,7 @@ namespace MyGraphics
 				pt = TransformPointF(pt);
 				rect = new RectangleF(pt, new SizeF(0, 0));
 				rect.Inflate(deference * 4f, deference * 4f);
-				if (rect.Contains(point)) return (int)GHitTestInfo.MiddleLeft;
+				if (rect.Contains(point)) return (int)GHitTestInfo.MiddleRight;
 			}
 
 			// When no handle matched, the point still counts as a body hit only if it lies in the

@@ -195,38 +195,24 @@ namespace MyGraphics
         }
 
         /// <summary>
-        /// Draws the points as one connected polyline with a GDI pen whose width is zoom rounded to
+        /// Draws the points as one connected polyline with a black pen whose width is zoom rounded to
         /// the nearest integer, at least 1. For example, zoom 2.5 gives width 3, and point (10.2,
         /// 4) at zoom 2 maps to pixel (20, 8).
         /// </summary>
         public static void DrawPreview(Graphics g, List<PointF> lsPoints, float zoom)
         {
-            // The old pen is reselected before the device context is released, and the new pen is
-            // deleted only after that, which is the order followed below.
-            IntPtr hDC = g.GetHdc();
             int nWidth = Math.Max(1, (int)(zoom + 0.5f));
-            IntPtr hPen = WndAPI.CreatePen(0, nWidth, WndAPI.RGB(0, 0, 0));
-            IntPtr hOldPen = IntPtr.Zero;
-            hOldPen = WndAPI.SelectObject(hDC, hPen);
+            if (lsPoints.Count < 2) return;
+            Point[] pts = new Point[lsPoints.Count];
             for (int i = 0; i < lsPoints.Count; i++)
             {
                 PointF pf = lsPoints[i];
-                // The first point only moves the current position; each later point draws a
-                // segment from the previous one.
-                if (i == 0)
-                {
-                    WndAPI.MoveToEx(hDC, (int)(pf.X * zoom + 0.5f), (int)(pf.Y * zoom + 0.5f), 0);
-                }
-                else
-                {
-                    WndAPI.LineTo(hDC, (int)(pf.X * zoom + 0.5f), (int)(pf.Y * zoom + 0.5f));
-                }
+                pts[i] = new Point((int)(pf.X * zoom + 0.5f), (int)(pf.Y * zoom + 0.5f));
             }
-            WndAPI.SelectObject(hDC, hOldPen);
-            g.ReleaseHdc(hDC);
-
-            WndAPI.DeleteObject(hPen);
-            GC.Collect();
+            using (Pen pen = new Pen(Color.Black, nWidth))
+            {
+                g.DrawLines(pen, pts);
+            }
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace MyGraphics
         }
 
         /// <summary>
-        /// Carries over indexes, location, style, size, angle and flip, and wraps the source path's
+        /// Carries over indexes, location, style, size, angle, flip and colour, and wraps the source path's
         /// GPath in a new SPDATA.MyGraphicsPath.
         /// </summary>
         public override GBase Copy()
@@ -210,6 +210,7 @@ namespace MyGraphics
             mp_Cew._sfSize = this._sfSize;
             mp_Cew._fAngle = this._fAngle;
             mp_Cew._rftFlipType = this._rftFlipType;
+            mp_Cew._cForeColor = this._cForeColor;
             mp_Cew._mgpMakePicture = new SPDATA.MyGraphicsPath(this._mgpMakePicture.GPath);
             return mp_Cew;
         }

@@ -31,7 +31,7 @@ namespace MyGraphics
 		/// <summary>
 		/// 类的名称
 		/// </summary>
-		public string Name
+		public override string Name
 		{
 			get
 			{

@@ -7,7 +7,9 @@
  * measurement selects a font handle into either the Graphics HDC or the screen DC and has DrawText
  * compute a bounding rectangle instead of drawing. Matrix values are copied into an XFORM in
  * advanced graphics mode, and RestoreTransform puts back the identity transform and the saved
- * mode.
+ * mode. The NOTXOR previews of a drag (Rectangle32, Ellipse32, DrawPoints32) take no HDC: they
+ * invert the outline on screen through ControlPaint, in the client coordinates of the control that
+ * holds the mouse, so drawing the same outline twice still erases it.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -312,7 +314,16 @@ namespace MyGraphics
 			HS_FDIAGONAL		= 2,       /* \\\\\ */
 			HS_BDIAGONAL		= 3,       /* ///// */
 			HS_CROSS			= 4,       /* +++++ */
-			HS_DIAGCROSS		= 5   /* xxxxx */
+			HS_DIAGCROSS		= 5,   /* xxxxx */
+			// The same styles under the names of System.Drawing.Drawing2D.HatchStyle, with its
+			// numbers.
+			Horizontal			= HS_HORIZONTAL,
+			Vertical			= HS_VERTICAL,
+			ForwardDiagonal		= HS_FDIAGONAL,
+			BackwardDiagonal	= HS_BDIAGONAL,
+			Cross				= HS_CROSS,
+			DiagonalCross		= HS_DIAGCROSS,
+			DarkDownwardDiagonal	= 20
 		}
 		#endregion
 
@@ -685,34 +696,14 @@ namespace MyGraphics
 		/// </summary>
 		unsafe public static void Rectangle32(Graphics g,PointF pt1 ,PointF pt2 , int fnPenStyle)
 		{
-			IntPtr hdc = g.GetHdc();
-			IntPtr hpen = IntPtr.Zero;
-			IntPtr hOldpen = IntPtr.Zero;
-
-			// 创建画笔
-			hpen = CreatePen(fnPenStyle,1, RGB(0,0, 0));
-
-
-			// The previous mode is kept in n and restored after drawing.
-			int n=WndAPI.SetROP2(hdc,(int)WndAPI.DrawMode.R2_NOTXORPEN);
-			// 1 is TRANSPARENT, so a dashed or dotted fnPenStyle leaves its gaps untouched.
-			int k = WndAPI.SetBkMode(hdc,1);
-			hOldpen = SelectObject(hdc, hpen);
-
-			// The float coordinates are truncated toward zero, e.g. 3.7 becomes 3.
-			WndAPI.Rectangle(hdc,(int)pt1.X,(int)pt1.Y,(int)pt2.X,(int)pt2.Y);
-			// Modes and the old pen go back before ReleaseHdc hands the DC back to the Graphics.
-			WndAPI.SetROP2 (hdc, n);
-			WndAPI.SetBkMode (hdc, k);
-			SelectObject(hdc, hOldpen);
-
-			g.ReleaseHdc (hdc);
-
-			// Deleted only after hOldpen has been reselected, because a pen that is still selected
-			// cannot be deleted.
-			DeleteObject(hpen);
-			GC.Collect();
-
+			// Inverts the frame on screen (ControlPaint), dashed unless fnPenStyle is PS_SOLID;
+			// the float coordinates are truncated toward zero, e.g. 3.7 becomes 3.
+			Control canvas = GetCanvas();
+			if (canvas == null) return;
+			Point p1 = canvas.PointToScreen(new Point((int)pt1.X, (int)pt1.Y));
+			Point p2 = canvas.PointToScreen(new Point((int)pt2.X, (int)pt2.Y));
+			System.Drawing.Rectangle rect = System.Drawing.Rectangle.FromLTRB(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y));
+			ControlPaint.DrawReversibleFrame(rect, canvas.BackColor, fnPenStyle == PenStyle.PS_SOLID ? FrameStyle.Thick : FrameStyle.Dashed);
 		}
 		unsafe public static void Rectangle32(Graphics g,PointF pt1 ,PointF pt2 , float fLineWidth , HatchStyle hs)
 		{
@@ -723,41 +714,55 @@ namespace MyGraphics
 		/// </summary>
 		unsafe public static void Ellipse32(Graphics g , Point pt1 , Point pt2 ,int fnPenStyle,Matrix m)
 		{
-			IntPtr hdc = g.GetHdc();
-			IntPtr hpen = IntPtr.Zero;
-			IntPtr hOldpen = IntPtr.Zero;
-
-			// 创建画笔
-			hpen = CreatePen(fnPenStyle,1, RGB(0,0, 0));
-
-			int n=WndAPI.SetROP2(hdc,(int)WndAPI.DrawMode.R2_NOTXORPEN);
-			int k = WndAPI.SetBkMode(hdc,1);
-			// 得到旧画笔
-			hOldpen = SelectObject(hdc, hpen);
-			// Switches the DC to advanced mode and applies m; gs holds the previous graphics mode
-			// for RestoreTransform.
-			int gs=WndAPI.SetWorldTransform(hdc,m);
-
-
-			
-			// The bounding box is mapped through m, so with a scale-2 matrix the box (0,0)-(10,10)
-			// covers 20 by 20 device pixels.
-			WndAPI.Ellipse(hdc,pt1.X,pt1.Y,pt2.X,pt2.Y);
-
-			WndAPI.SetROP2 (hdc, n);
-			WndAPI.SetBkMode (hdc, k);
-			SelectObject(hdc, hOldpen);
-
-			// Must run before ReleaseHdc so the Graphics gets its DC back with the identity
-			// transform and its original mode.
-			WndAPI.RestoreTransform (hdc,gs);
-
-			g.ReleaseHdc (hdc);
-
-		
-
-			DeleteObject(hpen);
-			GC.Collect();
+			// The ellipse is mapped through m and flattened, then each figure is inverted as a
+			// closed polyline.
+			GraphicsPath gph = new GraphicsPath();
+			gph.AddEllipse(System.Drawing.Rectangle.FromLTRB(pt1.X, pt1.Y, pt2.X, pt2.Y));
+			gph.Transform(m);
+			gph.Flatten(new Matrix(), 1.0f);
+			if (gph.PointCount < 2) return;
+			DrawReversibleLines(gph.PathPoints, true);
+		}
+		/// <summary>
+		/// The control that holds the mouse: the canvas a move, size or rubber band is dragged on,
+		/// whose client coordinates the preview helpers receive. Null when no drag is under way.
+		/// </summary>
+		private static Control GetCanvas()
+		{
+			foreach (Form f in Application.OpenForms)
+			{
+				Control c = GetCanvas(f);
+				if (c != null) return c;
+			}
+			return null;
+		}
+		private static Control GetCanvas(Control parent)
+		{
+			if (parent.Capture) return parent;
+			foreach (Control child in parent.Controls)
+			{
+				Control c = GetCanvas(child);
+				if (c != null) return c;
+			}
+			return null;
+		}
+		/// <summary>
+		/// Inverts the polyline through pfPoints on screen with ControlPaint, as the NOTXOR pen did
+		/// on the canvas, so drawing the same points again restores the screen. Closing only with
+		/// more than two points: two points form one segment, and retracing it would erase it.
+		/// </summary>
+		private static void DrawReversibleLines(PointF[] pfPoints, bool bColsed)
+		{
+			Control canvas = GetCanvas();
+			if (canvas == null) return;
+			int nCount = pfPoints.Length;
+			if (!(nCount > 2 && bColsed)) nCount--;
+			for (int i = 0; i < nCount; i++)
+			{
+				Point p1 = canvas.PointToScreen(Point.Round(pfPoints[i]));
+				Point p2 = canvas.PointToScreen(Point.Round(pfPoints[(i + 1) % pfPoints.Length]));
+				ControlPaint.DrawReversibleLine(p1, p2, canvas.BackColor);
+			}
 		}
 		/// <summary>
 		/// Packs a COLORREF as 0x00BBGGRR, e.g. RGB(255,128,0) = 255 + 128*256 = 0x0080FF;
@@ -1082,45 +1087,10 @@ namespace MyGraphics
 		}
 		unsafe public static void DrawPoints32(Graphics g,PointF[] pfPoints,int fnPenStyle,int nWidth,System.Drawing.Color c,WndAPI.DrawMode mode , bool bColsed)
 		{
-			// Fewer than two points draws nothing, and no HDC is taken.
+			// Fewer than two points draws nothing. The outline is inverted on screen (every
+			// caller asks for R2_NOTXORPEN), so drawing the same point list twice restores it.
 			if(g==null || pfPoints==null || pfPoints.Length<2) return;
-
-			IntPtr hdc = g.GetHdc();
-			IntPtr hpen = WndAPI.CreatePen(fnPenStyle ,(int)nWidth  , WndAPI.RGB(c.R,c.G,c.B));//画笔
-			IntPtr hOldpen = IntPtr.Zero;
-			// NOTXOR mode, so drawing the same point list twice restores the background.
-			int n=WndAPI.SetROP2(hdc,(int)WndAPI.DrawMode.R2_NOTXORPEN);
-			int k = WndAPI.SetBkMode(hdc,WndAPI.TRANSPARENT);
-			hOldpen=WndAPI.SelectObject(hdc,hpen);
-			Point ppp = Point.Round (pfPoints[0]);
-
-			// Passing 0 means no previous position is returned. The loop then starts at
-			// pfPoints[0] again, and that first zero-length LineTo paints nothing because LineTo
-			// excludes its end pixel.
-			WndAPI.MoveToEx(hdc, ppp.X, ppp.Y,0);
-			foreach(PointF p in pfPoints)
-			{
-				ppp= Point.Round (p);
-				WndAPI.LineTo(hdc,ppp.X,ppp.Y);
-			}
-
-			//close figure
-			if(pfPoints.Length >2&&bColsed)
-			{
-				// Closing only with more than two points: two points form one segment, and
-				// retracing it in NOTXOR mode would erase it.
-				ppp = Point.Round (pfPoints[0]);
-				WndAPI.LineTo(hdc,ppp.X,ppp.Y);
-			}
-
-			// Modes and the old pen are restored before the HDC goes back and the pen is deleted.
-			WndAPI.SetROP2(hdc,n);
-			WndAPI.SetBkMode(hdc,k);
-			WndAPI.SelectObject(hdc,hOldpen);
-			g.ReleaseHdc(hdc);
-			WndAPI.DeleteObject(hpen);
-			GC.Collect();
-
+			DrawReversibleLines(pfPoints, bColsed);
 		}
 
 		/// <summary>

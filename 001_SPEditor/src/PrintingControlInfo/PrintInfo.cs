@@ -121,7 +121,7 @@ namespace PrintingControlInfo
         }
 
         /// <summary>
-        /// Start margin, set only by CalculateMarginSpace. It is 12 for MaterialTypes.切刀 material;
+        /// Start margin, set only by CalculateMarginSpace. It is 12 for MaterialTypes.ContinuumLabel material;
         /// otherwise it is the scaled top or left margin plus any hole offset, or plus 1 when there
         /// is no hole or gap.
         /// </summary>
@@ -132,7 +132,7 @@ namespace PrintingControlInfo
         }
 
         /// <summary>
-        /// Only the MaterialTypes.切刀 path sets this to 24. Every other layout ends with 0.
+        /// Only the MaterialTypes.ContinuumLabel path sets this to 24. Every other layout ends with 0.
         /// </summary>
         private ushort _nSpace = 0;
         public ushort Space
@@ -171,7 +171,7 @@ namespace PrintingControlInfo
         {
             // Cutter material skips all margin and hole logic: it gets fixed values and returns
             // before Space is reset to 0 at the end.
-            if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.切刀)
+            if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.ContinuumLabel)
             {
                 _nMargin = (ushort)12;
                 _nSpace = (ushort)(24);
@@ -198,26 +198,26 @@ namespace PrintingControlInfo
                 // current direction and style. Other combinations add an offset of 0.
                 if (pgSetup.HasHoleOrSpace)
                 {
-                    if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.圆孔)
+                    if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.Single)
                     {
-                        if (pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左右)
+                        if (pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Left)
                         {
                             // Adding 0.5 rounds to nearest. A 4 mm hole gives 47.2 + 0.5, which
                             // truncates to 47.
                             nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                         }
-                        else if (!pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上)
+                        else if (!pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top)
                         {
                             nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                         }
                     }
-                    else if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.方孔长空)
+                    else if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.Double)
                     {
-                        if (pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左)
+                        if (pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.LeftRight)
                         {
                             nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                         }
-                        else if (!pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下)
+                        else if (!pgSetup.PageDirection && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom)
                         {
                             nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                         }
@@ -244,9 +244,9 @@ namespace PrintingControlInfo
                     if (pgSetup.HasHoleOrSpace)
                     {
                         ushort nOffset = 0;
-                        // In this branch HoleStyle is not checked. Layouts 左右, 左 and 上下 all add
+                        // In this branch HoleStyle is not checked. Layouts Left, LeftRight and TBLR all add
                         // the hole width.
-                        if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左右 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下)
+                        if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Left || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.LeftRight || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR)
                         {
                             nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                         }
@@ -259,24 +259,24 @@ namespace PrintingControlInfo
                     if (pgSetup.HasHoleOrSpace)
                     {
                         ushort nOffset = 0;
-                        // With PageDirection true, 圆孔 holes count only in layout 上 and 方孔长空 only
-                        // in layout 下. With PageDirection false, the style is ignored and layouts
-                        // 上, 下 or 上下 count.
+                        // With PageDirection true, Single holes count only in layout Top and Double only
+                        // in layout TopBottom. With PageDirection false, the style is ignored and layouts
+                        // Top, TopBottom or TBLR count.
                         if (pgSetup.PageDirection)
                         {
-                            if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.圆孔)
+                            if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.Single)
                             {
-                                if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上)
+                                if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top)
                                 {
                                     nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                                 }
                             }
-                            else if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.方孔长空 && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下)
+                            else if (pgSetup.HoleStyle == global::PageSetup.HoleStyles.Double && pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom)
                             {
                                 nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                             }
                         }
-                        else if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下)
+                        else if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR)
                         {
                             nOffset = (ushort)(pgSetup.HoleOrSpaceWidth * 11.8f + 0.5f);
                         }
@@ -314,7 +314,7 @@ namespace PrintingControlInfo
                 }
                 if (pgSetup.PageDirection)
                 {
-                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.切刀)
+                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.ContinuumLabel)
                     {
                         // Cutter material takes its column count from pgSetup.PageSize.Length
                         // rather than from the real page size.
@@ -332,7 +332,7 @@ namespace PrintingControlInfo
                 }
                 else
                 {
-                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.切刀)
+                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.ContinuumLabel)
                     {
                         _pgInfo.ColumnCount = (int)(pgSetup.PageSize.Length * 11.8f + 0.5f);
                     }
@@ -353,7 +353,7 @@ namespace PrintingControlInfo
 
                 // Non-cutter pages get three extra columns and their 3 × 84 bytes. 590 columns
                 // become 593, and 49560 bytes become 49812.
-                if (pgSetup.MaterialType != global::PageSetup.MaterialTypes.切刀)
+                if (pgSetup.MaterialType != global::PageSetup.MaterialTypes.ContinuumLabel)
                 {
                     _pgInfo.ColumnCount += 3;
                     _pgInfo.BufferSize += 84 * 3;
@@ -376,7 +376,7 @@ namespace PrintingControlInfo
                     {
                         _pgInfo.PageSize.Height = 672;
                     }
-                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.切刀)
+                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.ContinuumLabel)
                     {
                         // Cutter material here uses the full page width from GetPageSizeInMM
                         // instead of the real width.
@@ -398,7 +398,7 @@ namespace PrintingControlInfo
                         _pgInfo.PageSize.Width = 672;
                     }
                     _pgInfo.PageSize.Height = (int)(szRealInMM.Height * 11.8f + 0.5f);
-                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.切刀)
+                    if (pgSetup.MaterialType == global::PageSetup.MaterialTypes.ContinuumLabel)
                     {
                         // In the general multi-page branch, cutter columns come from the full page
                         // height, and the width becomes the capped line dimension.
@@ -420,7 +420,7 @@ namespace PrintingControlInfo
                     _pgInfo.Adjust = 0;
                 }
 
-                if (pgSetup.MaterialType != global::PageSetup.MaterialTypes.切刀)
+                if (pgSetup.MaterialType != global::PageSetup.MaterialTypes.ContinuumLabel)
                 {
                     _pgInfo.ColumnCount += 3;
                     _pgInfo.BufferSize += 84 * 3;
@@ -455,7 +455,7 @@ namespace PrintingControlInfo
                         // Example: width 50 and fTop 2 give (672 - 590) / 2 + 23.6 + 0.5 = 65.1,
                         // so the shift is 65.
                         nAdjust = (int)((672 - pgSetup.PageSize.Width * 11.8f) / 2 + pgSetup.PageMargin.fTop * 11.8f + 0.5f);
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             // A hole width added here is not capped, so the shift can exceed the
                             // leftover space, unlike in the wider branch.
@@ -464,10 +464,10 @@ namespace PrintingControlInfo
                     }
                     else
                     {
-                        // With PageDirection false, the right margin and layouts 右, 左 and 上下 are
-                        // used instead of the top margin and 上, 下 and 上下.
+                        // With PageDirection false, the right margin and layouts Right, LeftRight and TBLR are
+                        // used instead of the top margin and Top, TopBottom and TBLR.
                         nAdjust = (int)((672 - pgSetup.PageSize.Width * 11.8f) / 2 + pgSetup.PageMargin.fRight * 11.8f + 0.5f);
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.右 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Right || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.LeftRight || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                         }
@@ -519,7 +519,7 @@ namespace PrintingControlInfo
                                 }
                             }
                         }
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                             // After a hole width is added, the shift is capped at nDiff so the
@@ -564,7 +564,7 @@ namespace PrintingControlInfo
                                 }
                             }
                         }
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.右 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Right || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.LeftRight || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                             if (nAdjust > nDiff)
@@ -589,7 +589,7 @@ namespace PrintingControlInfo
                     if (fHeight < (float)57)
                     {
                         nAdjust = (int)((672 - fHeight * 11.8f) / 2 + pgSetup.PageMargin.fTop * 11.8f + 0.5f);
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                         }
@@ -629,7 +629,7 @@ namespace PrintingControlInfo
                                 }
                             }
                         }
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.下 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Top || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TopBottom || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                             if (nAdjust > nDiff)
@@ -642,12 +642,12 @@ namespace PrintingControlInfo
                 else
                 {
                     // All other multi-page layouts use the page width, the right margin and
-                    // layouts 右, 左 and 上下, following the same two-way split at 57.
+                    // layouts Right, LeftRight and TBLR, following the same two-way split at 57.
                     float fWidth = pgSetup.GetPageSizeInMM().Width;
                     if (fWidth < (float)57)
                     {
                         nAdjust = (int)((672 - fWidth * 11.8f) / 2 + pgSetup.PageMargin.fRight * 11.8f + 0.5f);
-                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.右 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下))
+                        if (pgSetup.HasHoleOrSpace && (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Right || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.LeftRight || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR))
                         {
                             nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                         }
@@ -691,7 +691,7 @@ namespace PrintingControlInfo
                         // nDiff.
                         if (pgSetup.HasHoleOrSpace)
                         {
-                            if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.右 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.左 || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.上下)
+                            if (pgSetup.HoleLayout == global::PageSetup.HoleLayouts.Right || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.LeftRight || pgSetup.HoleLayout == global::PageSetup.HoleLayouts.TBLR)
                             {
                                 nAdjust += (int)(pgSetup.HoleOrSpaceWidth * 11.8f);
                                 if (nAdjust > nDiff)

@@ -128,9 +128,9 @@ namespace PrintingControlInfo{
 		/// </summary>
 		/// <param name="pgSetup"></param>
 		private void CalculateMarginSpace(PGDatas pgSetup){
-			// Continuous material skips all hole and margin logic and returns the fixed values 12
+			// Continuous label material skips all hole and margin logic and returns the fixed values 12
 			// and 24; every other path ends with _nSpace set to 0.
-			if(pgSetup.MaterialType==MaterialTypes.Continuous){
+			if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){
 				_nMargin = 12;
 				_nSpace = 24;
 				return ;
@@ -149,25 +149,25 @@ namespace PrintingControlInfo{
 					_nMargin=(ushort)(pgSetup.PageMargin.fTop*11.8f-0.5f);
 				}
 				// The hole or edge width is added only when its layout is on the side the margin
-				// is measured from, and only with the matching style: Count goes with the middle
-				// layouts, Distance with the Other layouts. The width rounds to nearest, so 6 mm
+				// is measured from, and only with the matching style: Single goes with the one-side
+				// layouts, Double with the two-side layouts. The width rounds to nearest, so 6 mm
 				// gives 70.8 + 0.5 = 71.3 and then 71.
 				ushort nHole=0;
 				if(pgSetup.HasHoleOrSpace==true){	//有打孔或留边
-					if(pgSetup.HoleStyle==HoleStyles.Count){ //按个数
+					if(pgSetup.HoleStyle==HoleStyles.Single){ //按个数
 						if(pgSetup.PageDirection==true&&
-							pgSetup.HoleLayout==HoleLayouts.RightMiddle){//右中
+							pgSetup.HoleLayout==HoleLayouts.Left){//右中
 							nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 						}else if(pgSetup.PageDirection==false&&
-							pgSetup.HoleLayout==HoleLayouts.TopMiddle){//上中
+							pgSetup.HoleLayout==HoleLayouts.Top){//上中
 							nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 						}
-					}else if(pgSetup.HoleStyle==HoleStyles.Distance){//按距离
+					}else if(pgSetup.HoleStyle==HoleStyles.Double){//按距离
 						if(pgSetup.PageDirection==true&&
-							pgSetup.HoleLayout==HoleLayouts.SideOther){//用户指定
+							pgSetup.HoleLayout==HoleLayouts.LeftRight){//用户指定
 							nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 						}else if(pgSetup.PageDirection==false&&
-							pgSetup.HoleLayout==HoleLayouts.TopOther){//用户指定
+							pgSetup.HoleLayout==HoleLayouts.TopBottom){//用户指定
 							nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 						}
 					}
@@ -196,9 +196,9 @@ namespace PrintingControlInfo{
 						ushort nHole=0;
 						// In the two-part landscape case, a right-middle, side-other or all-sides
 						// layout adds the width whatever the hole style.
-						if(pgSetup.HoleLayout==HoleLayouts.RightMiddle||
-							pgSetup.HoleLayout==HoleLayouts.SideOther||
-							pgSetup.HoleLayout==HoleLayouts.AllSides){	//右中
+						if(pgSetup.HoleLayout==HoleLayouts.Left||
+							pgSetup.HoleLayout==HoleLayouts.LeftRight||
+							pgSetup.HoleLayout==HoleLayouts.TBLR){	//右中
 							nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 						}
 						_nMargin+=nHole;
@@ -211,19 +211,19 @@ namespace PrintingControlInfo{
 						// Other multi-part pages measure from the top. Landscape still needs style
 						// and layout to match, while portrait takes any top or all-sides layout.
 						if(pgSetup.PageDirection==true){		//横版
-							if(pgSetup.HoleStyle==HoleStyles.Count){ //按个数
-								if(pgSetup.HoleLayout==HoleLayouts.TopMiddle){//上中
+							if(pgSetup.HoleStyle==HoleStyles.Single){ //按个数
+								if(pgSetup.HoleLayout==HoleLayouts.Top){//上中
 									nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 								}
-							}else if(pgSetup.HoleStyle==HoleStyles.Distance){//按距离
-								if(pgSetup.HoleLayout==HoleLayouts.TopOther){//用户指定
+							}else if(pgSetup.HoleStyle==HoleStyles.Double){//按距离
+								if(pgSetup.HoleLayout==HoleLayouts.TopBottom){//用户指定
 									nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 								}
 							}
 						}else{		//竖版
-							if(pgSetup.HoleLayout==HoleLayouts.TopMiddle||
-								pgSetup.HoleLayout==HoleLayouts.TopOther||
-								pgSetup.HoleLayout==HoleLayouts.AllSides){	//上
+							if(pgSetup.HoleLayout==HoleLayouts.Top||
+								pgSetup.HoleLayout==HoleLayouts.TopBottom||
+								pgSetup.HoleLayout==HoleLayouts.TBLR){	//上
 								nHole=(ushort)(pgSetup.HoleOrSpaceWidth*11.8f+0.5f);
 							}
 						}
@@ -261,7 +261,7 @@ namespace PrintingControlInfo{
 				// example, a 50 x 80 mm portrait sheet gives width 590, height 944, ColumnCount
 				// 944 and BufferSize 79296.
 				if(pgSetup.PageDirection==true){		//横版
-					if(pgSetup.MaterialType==MaterialTypes.Continuous){//连续带
+					if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){//连续带
 						_pgInfo.ColumnCount=(int)(pgSetup.PageSize.Length*11.8f+0.5f);
 					}else{					//单张纸
 						_pgInfo.ColumnCount=_pgInfo.PageSize.Width;
@@ -271,7 +271,7 @@ namespace PrintingControlInfo{
 					//页面左边距(打印时的偏移)
 					_pgInfo.Adjust = GetAdjustValue(_pgInfo.PageSize.Height,pgSetup);
 				}else{		//竖版
-					if(pgSetup.MaterialType==MaterialTypes.Continuous){//连续带
+					if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){//连续带
 						_pgInfo.ColumnCount=(int)(pgSetup.PageSize.Length*11.8f+0.5f);
 					}else{					//单张纸
 						_pgInfo.ColumnCount=_pgInfo.PageSize.Height;
@@ -286,7 +286,7 @@ namespace PrintingControlInfo{
 					_pgInfo.Adjust=0;
 				}
 				//增加补齐数据
-				if(pgSetup.MaterialType==MaterialTypes.Continuous){//连续带
+				if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){//连续带
 					// Continuous jobs get three extra columns and their buffer space after
 					// BufferSize is set, so CalculatePrintInfo counts frames with them included.
 					_pgInfo.ColumnCount+=3;
@@ -322,7 +322,7 @@ namespace PrintingControlInfo{
 						_pgInfo.PageSize.Height=672;
 					}
 				
-					if(pgSetup.MaterialType==MaterialTypes.Continuous){//连续带
+					if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){//连续带
 						_pgInfo.ColumnCount=(int)(tSize2.Width*11.8f+0.5f);
 					}else{					//单张纸
 						_pgInfo.ColumnCount=_pgInfo.PageSize.Width;
@@ -343,7 +343,7 @@ namespace PrintingControlInfo{
 					//页面高
 					_pgInfo.PageSize.Height=(int)(tSize.Height*11.8f+0.5f);
 				
-					if(pgSetup.MaterialType==MaterialTypes.Continuous){//连续带
+					if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){//连续带
 						_pgInfo.ColumnCount=(int)(pgSetup.GetPageSizeInMM().Height*11.8f+0.5f);
 					}else{					//单张纸
 						_pgInfo.ColumnCount=_pgInfo.PageSize.Height;
@@ -359,7 +359,7 @@ namespace PrintingControlInfo{
 					_pgInfo.Adjust=0;
 				}
 				//增加补齐数据
-				if(pgSetup.MaterialType==MaterialTypes.Continuous){//连续带
+				if(pgSetup.MaterialType==MaterialTypes.ContinuumLabel){//连续带
 					_pgInfo.ColumnCount+=3;
 					_pgInfo.BufferSize+=(84*3);
 				}
@@ -381,9 +381,9 @@ namespace PrintingControlInfo{
 						//打印机偏移(一半的偏移加上左边距)
 						nAdjust = (int)((672f - pgSetup.PageSize.Width*11.8f)/2f + pgSetup.PageMargin.fTop*11.8f+0.5f);
 						if(pgSetup.HasHoleOrSpace){
-							if(pgSetup.HoleLayout==HoleLayouts.TopMiddle||
-								pgSetup.HoleLayout==HoleLayouts.TopOther||
-								pgSetup.HoleLayout==HoleLayouts.AllSides){	//上
+							if(pgSetup.HoleLayout==HoleLayouts.Top||
+								pgSetup.HoleLayout==HoleLayouts.TopBottom||
+								pgSetup.HoleLayout==HoleLayouts.TBLR){	//上
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 							}
 						}
@@ -391,9 +391,9 @@ namespace PrintingControlInfo{
 						//打印机偏移(一半的偏移加上上边距)
 						nAdjust = (int)((672f - pgSetup.PageSize.Width*11.8f)/2f + pgSetup.PageMargin.fRight*11.8f+0.5f);
 						if(pgSetup.HasHoleOrSpace){
-							if(pgSetup.HoleLayout==HoleLayouts.LeftMiddle||
-								pgSetup.HoleLayout==HoleLayouts.SideOther||
-								pgSetup.HoleLayout==HoleLayouts.AllSides){	//左
+							if(pgSetup.HoleLayout==HoleLayouts.Right||
+								pgSetup.HoleLayout==HoleLayouts.LeftRight||
+								pgSetup.HoleLayout==HoleLayouts.TBLR){	//左
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 							}
 						}
@@ -427,9 +427,9 @@ namespace PrintingControlInfo{
 							}
 						}
 						if(pgSetup.HasHoleOrSpace){
-							if(pgSetup.HoleLayout==HoleLayouts.TopMiddle||
-								pgSetup.HoleLayout==HoleLayouts.TopOther||
-								pgSetup.HoleLayout==HoleLayouts.AllSides){	//上
+							if(pgSetup.HoleLayout==HoleLayouts.Top||
+								pgSetup.HoleLayout==HoleLayouts.TopBottom||
+								pgSetup.HoleLayout==HoleLayouts.TBLR){	//上
 								// Capping at nRemain keeps the offset plus nWidthForPrint at or
 								// below 672.
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
@@ -463,9 +463,9 @@ namespace PrintingControlInfo{
 							}
 						}
 						if(pgSetup.HasHoleOrSpace){
-							if(pgSetup.HoleLayout==HoleLayouts.LeftMiddle||
-								pgSetup.HoleLayout==HoleLayouts.SideOther||
-								pgSetup.HoleLayout==HoleLayouts.AllSides){	//左
+							if(pgSetup.HoleLayout==HoleLayouts.Right||
+								pgSetup.HoleLayout==HoleLayouts.LeftRight||
+								pgSetup.HoleLayout==HoleLayouts.TBLR){	//左
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 								if(nAdjust>nRemain){
 									nAdjust=nRemain;
@@ -491,9 +491,9 @@ namespace PrintingControlInfo{
 						//打印机偏移(一半的偏移加上左边距)
 						nAdjust = (int)((672f - fLength*11.8f)/2f + pgSetup.PageMargin.fTop*11.8f+0.5f);
 						if(pgSetup.HasHoleOrSpace){
-						if(pgSetup.HoleLayout==HoleLayouts.TopMiddle||
-							pgSetup.HoleLayout==HoleLayouts.TopOther||
-							pgSetup.HoleLayout==HoleLayouts.AllSides){	//上
+						if(pgSetup.HoleLayout==HoleLayouts.Top||
+							pgSetup.HoleLayout==HoleLayouts.TopBottom||
+							pgSetup.HoleLayout==HoleLayouts.TBLR){	//上
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 							}
 						}
@@ -521,9 +521,9 @@ namespace PrintingControlInfo{
 							}
 						}
 						if(pgSetup.HasHoleOrSpace){
-						if(pgSetup.HoleLayout==HoleLayouts.TopMiddle||
-							pgSetup.HoleLayout==HoleLayouts.TopOther||
-							pgSetup.HoleLayout==HoleLayouts.AllSides){	//上
+						if(pgSetup.HoleLayout==HoleLayouts.Top||
+							pgSetup.HoleLayout==HoleLayouts.TopBottom||
+							pgSetup.HoleLayout==HoleLayouts.TBLR){	//上
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 								if(nAdjust>nRemain){
 									nAdjust=nRemain;
@@ -537,9 +537,9 @@ namespace PrintingControlInfo{
 						//打印机偏移(一半的偏移加上上边距)
 						nAdjust = (int)((672f - fLength*11.8f)/2f + pgSetup.PageMargin.fRight*11.8f+0.5f);
 						if(pgSetup.HasHoleOrSpace){
-							if(pgSetup.HoleLayout==HoleLayouts.LeftMiddle||
-								pgSetup.HoleLayout==HoleLayouts.SideOther||
-								pgSetup.HoleLayout==HoleLayouts.AllSides){	//左
+							if(pgSetup.HoleLayout==HoleLayouts.Right||
+								pgSetup.HoleLayout==HoleLayouts.LeftRight||
+								pgSetup.HoleLayout==HoleLayouts.TBLR){	//左
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 							}
 						}
@@ -567,9 +567,9 @@ namespace PrintingControlInfo{
 							}
 						}
 						if(pgSetup.HasHoleOrSpace){
-						if(pgSetup.HoleLayout==HoleLayouts.LeftMiddle||
-							pgSetup.HoleLayout==HoleLayouts.SideOther||
-							pgSetup.HoleLayout==HoleLayouts.AllSides){	//左
+						if(pgSetup.HoleLayout==HoleLayouts.Right||
+							pgSetup.HoleLayout==HoleLayouts.LeftRight||
+							pgSetup.HoleLayout==HoleLayouts.TBLR){	//左
 								nAdjust+=(int)(pgSetup.HoleOrSpaceWidth*11.8f);
 								if(nAdjust>nRemain){
 									nAdjust=nRemain;

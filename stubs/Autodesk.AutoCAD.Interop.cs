@@ -1,0 +1,11 @@
+/*
+ * Stands in for the AutoCAD interop assembly (Autodesk.AutoCAD.Interop). The editor names it only
+ * in a `using` line and uses none of its types; AutoCAD itself cannot run here. The one internal
+ * type makes the namespace exist.
+ */
+namespace Autodesk.AutoCAD.Interop
+{
+	internal static class NamespaceMarker
+	{
+	}
+}

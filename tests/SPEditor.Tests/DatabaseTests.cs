@@ -1,0 +1,211 @@
+/*
+ * File > Database through frmMain's handlers, on a small .csv and .xlsx made here: connect and list
+ * the table and its rows, the next record pushed into a bound text, a filter leaving one row, a
+ * cell pasted as a barcode, disconnect, and the Office check and a broken file refusing to connect.
+ * The Office keys the connect check reads are seeded into the tests' own Mono registry.
+ */
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using MyGraphics;
+using OfficeHosts;
+using Xunit;
+using static SPEditor.Tests.DocumentTests;
+
+namespace SPEditor.Tests
+{
+	public class DatabaseTests
+	{
+		/// <summary>
+		/// Writes a workbook of one sheet, "Sheet1", holding the rows as text cells: the plainest
+		/// Office Open XML package.
+		/// </summary>
+		internal static void WriteXlsx(string path, string[][] rows)
+		{
+			const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+			const string pkg = "http://schemas.openxmlformats.org/package/2006/relationships";
+			StringBuilder sheet = new StringBuilder();
+			for (int r = 0; r < rows.Length; r++)
+			{
+				sheet.Append("<row r=\"" + (r + 1) + "\">");
+				for (int c = 0; c < rows[r].Length; c++)
+				{
+					sheet.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
+				}
+				sheet.Append("</row>");
+			}
+			using (ZipArchive zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
+			{
+				void Put(string name, string xml)
+				{
+					using (StreamWriter sw = new StreamWriter(zip.CreateEntry(name).Open()))
+					{
+						sw.Write("<?xml version=\"1.0\" encoding=\"utf-8\"?>" + xml);
+					}
+				}
+				Put("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">"
+					+ "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>"
+					+ "<Default Extension=\"xml\" ContentType=\"application/xml\"/>"
+					+ "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/>"
+					+ "<Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+				Put("_rels/.rels", "<Relationships xmlns=\"" + pkg + "\"><Relationship Id=\"r1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+				Put("xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\">"
+					+ "<sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"r1\"/></sheets></workbook>");
+				Put("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + pkg + "\"><Relationship Id=\"r1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+				Put("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" + sheet + "</sheetData></worksheet>");
+			}
+		}
+
+		private static string Csv()
+		{
+			string path = TempFile("货品.csv");
+			File.WriteAllText(path, "名称,数量\n苹果,3\n\"梨,大\",5\n", new UTF8Encoding(false));
+			return path;
+		}
+
+		/// <summary> File > Database > Connect on the file, with the Office keys in place. </summary>
+		private static MainWindow Connect(string path)
+		{
+			MainWindow w = new MainWindow();
+			OfficeRegistry.Seed();
+			w.Field<OpenFileDialog>("openDataBase").FileName = path;
+			Dialogs(() => Click(w, "mniFileDbConnect_Click"), Accept);
+			return w;
+		}
+
+		private static DataGridView Grid(MainWindow w)
+		{
+			return w.Field<DataGridView>("dgvData");
+		}
+
+		[Fact]
+		public void CsvConnectsAsItsOneTable()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Assert.Equal("货品.csv", w.Field<ToolStripTextBox>("ttbDbName").Text);
+				DataTable table = Assert.IsType<DataTable>(Grid(w).DataSource);
+				Assert.Equal(new[] { "名称", "数量" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+				Assert.Equal(2, table.Rows.Count);
+				Assert.Equal("梨,大", table.Rows[1][0]);
+				Assert.False(w.Field<ToolStripMenuItem>("mniFileDbConnect").Enabled);
+			}
+		}
+
+		[Fact]
+		public void WorkbookListsItsSheetsAndFillsTheGrid()
+		{
+			string path = TempFile("货品.xlsx");
+			WriteXlsx(path, new[] { new[] { "名称", "数量" }, new[] { "苹果", "3" }, new[] { "梨", "5" } });
+			using (MainWindow w = Connect(path))
+			{
+				Assert.Equal(new object[] { "Sheet1" }, w.Field<ListBox>("lsbDbTable").Items.Cast<object>());
+				DataTable table = Assert.IsType<DataTable>(Grid(w).DataSource);
+				Assert.Equal(2, table.Rows.Count);
+				Assert.Equal("梨", table.Rows[1]["名称"]);
+			}
+		}
+
+		[Fact]
+		public void NextRecordChangesTheBoundText()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Grid(w).CurrentCell = Grid(w)[0, 0];
+				Click(w, "popDbText_Click");
+				GDbText text = w.Field<ArrayList>("_gItems").OfType<GDbText>().Single();
+				Assert.Equal("苹果", text.Items[0].Text);
+				Click(w, "tsbDbNext_Click");
+				Assert.Equal("梨,大", text.Items[0].Text);
+				Assert.Equal("5", text.Items[1].Text);
+			}
+		}
+
+		[Fact]
+		public void FilterLeavesTheMatchingRow()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Dialogs(() => Click(w, "tsbDbFilter_Click"), dlg =>
+				{
+					Ctl<ComboBox>(dlg, "cmbField").SelectedItem = "数量";
+					Ctl<ComboBox>(dlg, "cmbOperator").SelectedItem = "=";
+					Ctl<TextBox>(dlg, "tbxValue").Text = "5";
+					Accept(dlg);
+				});
+				DataView view = Assert.IsType<DataView>(Grid(w).DataSource);
+				Assert.Equal("梨,大", Assert.Single(view.Cast<DataRowView>())["名称"]);
+			}
+		}
+
+		[Fact]
+		public void CellPastedAsBarcode()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Grid(w).CurrentCell = Grid(w)[1, 1];
+				Click(w, "popDbBarcode_Click");
+				GDbBarcode barcode = w.Field<ArrayList>("_gItems").OfType<GDbBarcode>().Single();
+				Assert.Equal("5", barcode.Text);
+				Assert.Equal(1, barcode.ColumnIndex);
+			}
+		}
+
+		[Fact]
+		public void DisconnectUnbindsTheItems()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Grid(w).CurrentCell = Grid(w)[0, 0];
+				Click(w, "popDbText_Click");
+				Dialogs(() => Click(w, "mniFileDbDisconnect_Click"), dlg => dlg.DialogResult = DialogResult.Yes);
+				Assert.False(w.Field<ArrayList>("_gItems").OfType<GDbText>().Single().IsConnected);
+				Assert.True(w.Field<ToolStripMenuItem>("mniFileDbConnect").Enabled);
+				Assert.True(w.Field<SplitContainer>("splView").Panel2Collapsed);
+			}
+		}
+
+		[Fact]
+		public void WithoutOfficeKeysConnectStopsAtTheMessage()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				OfficeRegistry.Seed();
+				Registry.ClassesRoot.DeleteSubKeyTree("Excel.Application");
+				try
+				{
+					Form shown = null;
+					Assert.Equal(1, Dialogs(() => Click(w, "mniFileDbConnect_Click"), dlg => { shown = dlg; dlg.DialogResult = DialogResult.OK; }));
+					Assert.DoesNotContain("DialogForm", shown.GetType().Name);
+					Assert.True(w.Field<ToolStripMenuItem>("mniFileDbConnect").Enabled);
+				}
+				finally
+				{
+					OfficeRegistry.Seed();
+				}
+			}
+		}
+
+		[Fact]
+		public void BrokenWorkbookDoesNotConnect()
+		{
+			string path = TempFile("坏.xlsx");
+			File.WriteAllText(path, "not a workbook");
+			using (MainWindow w = new MainWindow())
+			{
+				OfficeRegistry.Seed();
+				w.Field<OpenFileDialog>("openDataBase").FileName = path;
+				// The file dialog, then the message that the source can't be opened.
+				Assert.Equal(2, Dialogs(() => Click(w, "mniFileDbConnect_Click"), Accept, dlg => dlg.DialogResult = DialogResult.OK));
+				Assert.True(w.Field<ToolStripMenuItem>("mniFileDbConnect").Enabled);
+				Assert.True(w.Field<SplitContainer>("splView").Panel2Collapsed);
+			}
+		}
+	}
+}

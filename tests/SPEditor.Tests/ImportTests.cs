@@ -1,0 +1,123 @@
+/*
+ * The Office and WPS jobs through frmMain's handlers, with the Office/WPS keys seeded into the
+ * tests' own Mono registry: a workbook's cells imported as text items over the pages and as one
+ * table, a WPS .et file refused with the dialog's message, a new Word object inserted and its text
+ * edited, and Insert > Object stopping at its message when Word's key is absent.
+ */
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using MyGraphics;
+using OfficeHosts;
+using Xunit;
+using static SPEditor.Tests.DocumentTests;
+
+namespace SPEditor.Tests
+{
+	public class ImportTests
+	{
+		private static MainWindow Open()
+		{
+			MainWindow w = new MainWindow();
+			OfficeRegistry.Seed();
+			return w;
+		}
+
+		private static string TextOf(GText text)
+		{
+			return string.Join("\n", text.paragraphitem.Select(p => p.ToString()));
+		}
+
+		[Fact]
+		public void WorkbookCellsBecomeTextItemsOverThePages()
+		{
+			string path = TempFile("标签.xlsx");
+			DatabaseTests.WriteXlsx(path, new[] { new[] { "甲", "乙", "丙" }, new[] { "丁", "戊", "己" } });
+			using (MainWindow w = Open())
+			{
+				w.Field<OpenFileDialog>("openExcelFile").FileName = path;
+				Assert.Equal(2, Dialogs(() => Click(w, "mniFileImport_Click"), Accept, dlg => Ctl<Button>(dlg, "btnOK").PerformClick()));
+				ArrayList pages = w.Field<ArrayList>("_pageItems");
+				Assert.Equal(new[] { "甲", "乙", "丙", "丁", "戊", "己" },
+					pages.Cast<GPageItem>().Select(p => TextOf(Assert.IsType<GText>(Assert.Single(p.GraphicsItems)))));
+			}
+		}
+
+		[Fact]
+		public void WorkbookImportedAsOneTableOfItsCells()
+		{
+			string path = TempFile("表.xlsx");
+			DatabaseTests.WriteXlsx(path, new[] { new[] { "甲", "乙", "丙" }, new[] { "丁", "戊", "己" } });
+			using (MainWindow w = Open())
+			{
+				w.Field<OpenFileDialog>("openExcelFile").FileName = path;
+				Dialogs(() => Click(w, "mniFileImport_Click"), Accept, dlg =>
+				{
+					Ctl<RadioButton>(dlg, "rdoTable").Checked = true;
+					Ctl<Button>(dlg, "btnOK").PerformClick();
+				});
+				GTable table = Assert.IsType<GTable>(Assert.Single(((GPageItem)Assert.Single(w.Field<ArrayList>("_pageItems"))).GraphicsItems));
+				Assert.Equal(new[] { "甲", "乙", "丙", "丁", "戊", "己" }, table.LSCell.Select(c => TextOf(c.Text)));
+			}
+		}
+
+		[Fact]
+		public void EtFileIsRefusedWithTheDialogsMessage()
+		{
+			string path = TempFile("表格.et");
+			File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+			using (MainWindow w = Open())
+			{
+				w.Field<OpenFileDialog>("openETFile").FileName = path;
+				Form message = null;
+				Dialogs(() => Click(w, "mniFileImportET_Click"), Accept, dlg => { message = dlg; dlg.DialogResult = DialogResult.OK; });
+				Assert.DoesNotContain("frmImport", message.GetType().Name);
+				Assert.Empty(((GPageItem)Assert.Single(w.Field<ArrayList>("_pageItems"))).GraphicsItems);
+			}
+		}
+
+		[Fact]
+		public void NewWordObjectIsInsertedAndEdited()
+		{
+			using (MainWindow w = Open())
+			{
+				// Insert > Object, "新建", Word.
+				Dialogs(() => Click(w, "mniInsertObject_Click"), Accept);
+				GWord word = w.Field<ArrayList>("_gItems").OfType<GWord>().Single();
+				RichTextBox box = w.Field<RichTextBox>("exRichTextBox");
+				Assert.True(box.Visible);
+				box.Text = "你好，标签";
+				w.Field<Control>("pnlView").Focus();
+				MainWindow.Pump();
+				Assert.False(box.Visible);
+				// The item draws the text it took back from the box (the document's last paragraph mark aside).
+				string drawn = (string)typeof(GWord).GetField("_strText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(word);
+				Assert.Equal("你好，标签", drawn.TrimEnd('\n'));
+			}
+		}
+
+		[Fact]
+		public void WithoutWordInsertObjectStopsAtTheMessage()
+		{
+			using (MainWindow w = Open())
+			{
+				Registry.ClassesRoot.DeleteSubKeyTree("Word.Application");
+				try
+				{
+					Form message = null;
+					Assert.Equal(1, Dialogs(() => Click(w, "mniInsertObject_Click"), dlg => { message = dlg; dlg.DialogResult = DialogResult.OK; }));
+					Assert.IsNotType<SP_Editor.frmInsertObject>(message);
+					Assert.Empty(w.Field<ArrayList>("_gItems"));
+				}
+				finally
+				{
+					OfficeRegistry.Seed();
+				}
+			}
+		}
+	}
+}
