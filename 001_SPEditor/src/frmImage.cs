@@ -37,12 +37,30 @@ namespace SP_Editor
 			return Math.Max(nud.Minimum, Math.Min(nud.Maximum, (decimal)Math.Round(f / UNITS_PER_MM, 2)));
 		}
 
+		/// <summary>
+		/// Shows an item's place and size in millimetres from the page's origin ptMargin; this
+		/// dialog and frmBarbola share it.
+		/// </summary>
+		internal static void ShowPlace(GImage item, Point ptMargin, NumericUpDown nudX, NumericUpDown nudY, NumericUpDown nudWidth, NumericUpDown nudHeight)
+		{
+			nudX.Value = ToMM(item.Location.X - ptMargin.X, nudX);
+			nudY.Value = ToMM(item.Location.Y - ptMargin.Y, nudY);
+			nudWidth.Value = ToMM(item.Size.Width, nudWidth);
+			nudHeight.Value = ToMM(item.Size.Height, nudHeight);
+		}
+
+		/// <summary>
+		/// Writes the place and size shown by ShowPlace back into the item.
+		/// </summary>
+		internal static void SetPlace(GImage item, Point ptMargin, NumericUpDown nudX, NumericUpDown nudY, NumericUpDown nudWidth, NumericUpDown nudHeight)
+		{
+			item.Location = new PointF((float)nudX.Value * UNITS_PER_MM + ptMargin.X, (float)nudY.Value * UNITS_PER_MM + ptMargin.Y);
+			item.Size = new SizeF((float)nudWidth.Value * UNITS_PER_MM, (float)nudHeight.Value * UNITS_PER_MM);
+		}
+
 		private void frmImage_Load(object sender, EventArgs e)
 		{
-			nudX.Value = ToMM(_item.Location.X - _ptMargin.X, nudX);
-			nudY.Value = ToMM(_item.Location.Y - _ptMargin.Y, nudY);
-			nudWidth.Value = ToMM(_item.Size.Width, nudWidth);
-			nudHeight.Value = ToMM(_item.Size.Height, nudHeight);
+			ShowPlace(_item, _ptMargin, nudX, nudY, nudWidth, nudHeight);
 			cmbColorType.SelectedIndex = Math.Max(0, Math.Min(2, _item.ColorType));
 			nudBrightness.Value = Math.Max(0, Math.Min(100, _item.Brightness));
 			nudCompared.Value = Math.Max(0, Math.Min(100, _item.Compared));
@@ -50,8 +68,7 @@ namespace SP_Editor
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			_item.Location = new PointF((float)nudX.Value * UNITS_PER_MM + _ptMargin.X, (float)nudY.Value * UNITS_PER_MM + _ptMargin.Y);
-			_item.Size = new SizeF((float)nudWidth.Value * UNITS_PER_MM, (float)nudHeight.Value * UNITS_PER_MM);
+			SetPlace(_item, _ptMargin, nudX, nudY, nudWidth, nudHeight);
 			if (_item.ColorType != cmbColorType.SelectedIndex)
 				_item.ColorType = cmbColorType.SelectedIndex;
 			_item.Brightness = (int)nudBrightness.Value;

@@ -346,8 +346,15 @@ namespace SP_Editor
                 return;
             }
             // Process.Start with a file path opens the file with its associated shell handler
-            // rather than running it.
-            System.Diagnostics.Process.Start(help);
+            // rather than running it; where no handler can open it, the reason is shown.
+            try
+            {
+                System.Diagnostics.Process.Start(help);
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "提示");
+            }
         }
 
         private void mniHelpAbout_Click(object sender, System.EventArgs e)
@@ -433,9 +440,9 @@ namespace SP_Editor
                 {
                     pageTmp = (GPageItem)_pageItems[i];
                     
-                    // The one-based page number is drawn in a 17×16 box at x = 2, level with the
-                    // top of the page's thumbnail.
-                    graphics.DrawString((i + 1).ToString(), fontTmp, Brushes.Black, new Rectangle(2, pageTmp.DestRect.Top, 17, 16), StringFormat.GenericTypographic);
+                    // The one-based page number is drawn in a box 17 wide and one line of the font
+                    // high (16 with 宋体) at x = 2, level with the top of the page's thumbnail.
+                    graphics.DrawString((i + 1).ToString(), fontTmp, Brushes.Black, new Rectangle(2, pageTmp.DestRect.Top, 17, fontTmp.Height), StringFormat.GenericTypographic);
                     pageTmp.DrawPreview(rcClip, graphics);
                 }
                 grafixTmp.Render();

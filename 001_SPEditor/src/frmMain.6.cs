@@ -1136,10 +1136,11 @@ namespace SP_Editor
 
 		private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// A form closed with DialogResult OK skips every step, including saving the page
-			// setup.
+			// A form closed with DialogResult OK (File > Exit, which has already asked) skips the
+			// prompt but still saves the page setup.
 			if (DialogResult == DialogResult.OK)
 			{
+				SavePageSetup();
 				return;
 			}
 			if (winWordControl1 != null && winWordControl1.Visible)

@@ -5,19 +5,18 @@
  * ChineseLunisolarCalendar. Weekends and the holidays in Holidays are drawn in red; a holiday
  * whose Year is 0 falls on that date every year. Dates outside the lunar calendar's range raise
  * ChineseCalendarException in GetLunarText, and Draw then leaves the lunar line out. The box,
- * handles, moving and sizing are those of GSigns.
+ * handles, moving and sizing are those of GBoxSigns.
  */
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Linq;
 
 namespace MyGraphics
 {
 	[Serializable]
-	public class GCalendar : GSigns
+	public class GCalendar : GBoxSigns
 	{
 		private static readonly string[] _strWeekDays = { "日", "一", "二", "三", "四", "五", "六" };
 		private static readonly string[] _strLunarMonths = { "正月", "二月", "三月", "四月", "五月", "六月", "七月", "八月", "九月", "十月", "冬月", "腊月" };
@@ -117,25 +116,18 @@ namespace MyGraphics
 			c._nMonth = _nMonth;
 			c._bShowLunar = _bShowLunar;
 			c._lsHolidays = new List<Holiday>(_lsHolidays);
-			c._foreColor = _foreColor;
-			c._pfLocation = _pfLocation;
-			c._sfSize = _sfSize;
-			c._fAngle = _fAngle;
-			c._rftFlipType = _rftFlipType;
-			return c;
+			return CopyBoxTo(c);
 		}
 
 		public bool MyEquals(GCalendar c, GCalendar c_b)
 		{
-			return c.Location == c_b.Location && c.Size == c_b.Size && c.Angle == c_b.Angle &&
+			return base.MyEquals(c, c_b) && c.Angle == c_b.Angle &&
 				c.Year == c_b.Year && c.Month == c_b.Month && c.ShowLunar == c_b.ShowLunar &&
 				c.Holidays.SequenceEqual(c_b.Holidays);
 		}
 
-		public override void Draw(Rectangle Rect, Graphics g)
+		protected override void DrawItem(Graphics g, RectangleF rfBox)
 		{
-			GraphicsState gs = g.Save();
-			g.Transform = GetMatrix(g.Transform);
 			float fCellW = _sfSize.Width / 7;
 			float fRowH = _sfSize.Height / 8;
 			StringFormat sfCenter = new StringFormat();
@@ -186,23 +178,6 @@ namespace MyGraphics
 					}
 				}
 			}
-			if (IsSelected)
-			{
-				ShowSelectedPoint(g);
-			}
-			g.Restore(gs);
-		}
-
-		public override void OnReload()
-		{
-		}
-
-		public override GraphicsPath GetGraphicsPath()
-		{
-			GraphicsPath gp = new GraphicsPath();
-			gp.AddRectangle(new RectangleF(_pfLocation, _sfSize));
-			gp.Transform(GetMatrix());
-			return gp;
 		}
 	}
 }

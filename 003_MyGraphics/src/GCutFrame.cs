@@ -2,7 +2,7 @@
  * A cut frame: the outline the cutter follows, here the item's box. On screen it is a dashed
  * outline; printing leaves the outline out and only fills the inside when IsFilled is set. No
  * command of the program makes one yet (the cut-frame menu items only choose the tool). The box,
- * handles, moving and sizing are those of GSigns.
+ * handles, moving and sizing are those of GBoxSigns.
  */
 using System;
 using System.Drawing;
@@ -11,7 +11,7 @@ using System.Drawing.Drawing2D;
 namespace MyGraphics
 {
 	[Serializable]
-	public class GCutFrame : GSigns
+	public class GCutFrame : GBoxSigns
 	{
 		private bool _bFilled = false;
 		private Color _cFillColor = Color.White;
@@ -38,23 +38,16 @@ namespace MyGraphics
 			GCutFrame cf = new GCutFrame();
 			cf._bFilled = _bFilled;
 			cf._cFillColor = _cFillColor;
-			cf._foreColor = _foreColor;
-			cf._pfLocation = _pfLocation;
-			cf._sfSize = _sfSize;
-			cf._fAngle = _fAngle;
-			cf._rftFlipType = _rftFlipType;
-			return cf;
+			return CopyBoxTo(cf);
 		}
 
-		public override void Draw(Rectangle Rect, Graphics g)
+		protected override void DrawItem(Graphics g, RectangleF rfBox)
 		{
-			GraphicsState gs = g.Save();
-			g.Transform = GetMatrix(g.Transform);
 			if (_bFilled)
 			{
 				using (SolidBrush brush = new SolidBrush(_cFillColor))
 				{
-					g.FillRectangle(brush, new RectangleF(_pfLocation, _sfSize));
+					g.FillRectangle(brush, rfBox);
 				}
 			}
 			using (Pen pen = new Pen(_foreColor, 1f))
@@ -62,23 +55,6 @@ namespace MyGraphics
 				pen.DashStyle = DashStyle.Dash;
 				g.DrawRectangle(pen, _pfLocation.X, _pfLocation.Y, _sfSize.Width, _sfSize.Height);
 			}
-			if (IsSelected)
-			{
-				ShowSelectedPoint(g);
-			}
-			g.Restore(gs);
-		}
-
-		public override void OnReload()
-		{
-		}
-
-		public override GraphicsPath GetGraphicsPath()
-		{
-			GraphicsPath gp = new GraphicsPath();
-			gp.AddRectangle(new RectangleF(_pfLocation, _sfSize));
-			gp.Transform(GetMatrix());
-			return gp;
 		}
 	}
 }

@@ -3,7 +3,7 @@
  * each turned to follow the curve. Style picks the curve: 0 an upward arc, 1 a downward arc, 2 a
  * full circle (ellipse) starting at the top, 3 one wave of a sine. The characters are drawn in
  * one font at their own size, the curve keeping half a character inside the box. The box,
- * handles, moving and sizing are those of GSigns.
+ * handles, moving and sizing are those of GBoxSigns.
  */
 using System;
 using System.Drawing;
@@ -12,7 +12,7 @@ using System.Drawing.Drawing2D;
 namespace MyGraphics
 {
 	[Serializable]
-	public class GFlowText : GSigns
+	public class GFlowText : GBoxSigns
 	{
 		private string _strText = "";
 		private int _nStyle = 0;
@@ -87,25 +87,18 @@ namespace MyGraphics
 			ft._strText = _strText;
 			ft._nStyle = _nStyle;
 			ft._ftFont = (Font)_ftFont.Clone();
-			ft._foreColor = _foreColor;
-			ft._pfLocation = _pfLocation;
-			ft._sfSize = _sfSize;
-			ft._fAngle = _fAngle;
-			ft._rftFlipType = _rftFlipType;
-			return ft;
+			return CopyBoxTo(ft);
 		}
 
 		public bool MyEquals(GFlowText ft, GFlowText ft_b)
 		{
-			return ft.Location == ft_b.Location && ft.Size == ft_b.Size && ft.Angle == ft_b.Angle &&
+			return base.MyEquals(ft, ft_b) && ft.Angle == ft_b.Angle &&
 				ft.Text == ft_b.Text && ft.Style == ft_b.Style && ft.TextFont.Equals(ft_b.TextFont) &&
 				ft.GetForeColor() == ft_b.GetForeColor();
 		}
 
-		public override void Draw(Rectangle Rect, Graphics g)
+		protected override void DrawItem(Graphics g, RectangleF rfBox)
 		{
-			GraphicsState gs = g.Save();
-			g.Transform = GetMatrix(g.Transform);
 			StringFormat sfCenter = new StringFormat();
 			sfCenter.Alignment = StringAlignment.Center;
 			sfCenter.LineAlignment = StringAlignment.Center;
@@ -122,23 +115,6 @@ namespace MyGraphics
 					g.Restore(gsChar);
 				}
 			}
-			if (IsSelected)
-			{
-				ShowSelectedPoint(g);
-			}
-			g.Restore(gs);
-		}
-
-		public override void OnReload()
-		{
-		}
-
-		public override GraphicsPath GetGraphicsPath()
-		{
-			GraphicsPath gp = new GraphicsPath();
-			gp.AddRectangle(new RectangleF(_pfLocation, _sfSize));
-			gp.Transform(GetMatrix());
-			return gp;
 		}
 	}
 }

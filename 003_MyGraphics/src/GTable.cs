@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -81,6 +80,8 @@ namespace MyGraphics
 		private int _nDragLine = -1;
 		[NonSerialized]
 		private bool _bDragVertical;
+		[NonSerialized]
+		private Cursor _hostCursor;
 
 		/// <summary>
 		/// nRows by nColumns cells, each fWidth by fHeight.
@@ -120,7 +121,18 @@ namespace MyGraphics
 		public Panel Parent { get { return _parent; } set { _parent = value; } }
 		public FontCallBackHandler FontCallBack { set { _fontCallBack = value; Wire(); } }
 		public SelectionChangedCallBackHandler TextSelectionChangedCallBack { set { _textSelectionChangedCallBack = value; Wire(); } }
-		public UndoRedoCallBackHandler UndoRedoCallBack { set { _undoRedoCallBack = value; Wire(); } }
+		/// <summary>
+		/// The main window hands its undo call back on when the edit of the table starts.
+		/// </summary>
+		public UndoRedoCallBackHandler UndoRedoCallBack
+		{
+			set
+			{
+				_undoRedoCallBack = value;
+				if (value != null && _state == null)
+					MoveTo(_nRow, _nColumn, false);
+			}
+		}
 		public CollectionChangedCallBackHandler SelectedCellsChangedCallBack { set { _selectedCellsChangedCallBack = value; } }
 		public TableButtonCallBackHandler TableButtonCallBack { set { _tableButtonCallBack = value; } }
 		public List<VerticalLine> LSVerticalLine { get { return _lsVerticalLine; } }
@@ -244,16 +256,18 @@ namespace MyGraphics
 		public void OnMouseDown(object sender, MouseEventArgs e)
 		{
 			int nRow, nColumn;
+			// A press on a rule drags it, and the row or column before it follows.
+			if (e.Button == MouseButtons.Left && LineAt(new PointF(e.X, e.Y), out _bDragVertical, out _nDragLine))
+				return;
 			if (!CellAt(new PointF(e.X, e.Y), out nRow, out nColumn))
 			{
-				// A press outside ends the edit as the Esc key does.
-				if (_bEditing && _parent != null)
-				{
-					MethodInfo mi = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
-					mi.Invoke(_parent, new object[] { new KeyPressEventArgs((char)27) });
-				}
+				if (_bEditing)
+					GText.EndHostEdit(_parent);
 				return;
 			}
+			// The right button keeps the selected cells for the pop-up menu.
+			if (e.Button == MouseButtons.Right && SelectedRows().Contains(nRow) && SelectedColumns().Contains(nColumn))
+				return;
 			_bMouseDown = e.Button == MouseButtons.Left;
 			MoveTo(nRow, nColumn, false);
 			Current.Text.OnMouseDown(sender, InText(Current, e));
@@ -263,6 +277,29 @@ namespace MyGraphics
 		public void OnMouseMove(object sender, MouseEventArgs e)
 		{
 			int nRow, nColumn;
+			PointF pf = ToLocal(new PointF(e.X, e.Y));
+			if (_nDragLine >= 0)
+			{
+				List<float> ls = _bDragVertical ? _lsColumnWidth : _lsRowHeight;
+				float fStart = (_bDragVertical ? _pfLocation.X : _pfLocation.Y) + ls.Take(_nDragLine).Sum();
+				ls[_nDragLine] = Math.Max(2 * Padding, (_bDragVertical ? pf.X : pf.Y) - fStart);
+				Layout();
+				Invalidate();
+				return;
+			}
+			// Over a rule the cursor tells which way it drags; elsewhere the host's cursor comes back.
+			bool bVertical;
+			int nLine;
+			if (e.Button == MouseButtons.None && _parent != null && LineAt(new PointF(e.X, e.Y), out bVertical, out nLine))
+			{
+				_hostCursor = _hostCursor ?? _parent.Cursor;
+				_parent.Cursor = bVertical ? Cursors.VSplit : Cursors.HSplit;
+			}
+			else if (_hostCursor != null)
+			{
+				_parent.Cursor = _hostCursor;
+				_hostCursor = null;
+			}
 			if (!_bMouseDown || !CellAt(new PointF(e.X, e.Y), out nRow, out nColumn))
 				return;
 			if (nRow == _nAnchorRow && nColumn == _nAnchorColumn)
@@ -284,6 +321,13 @@ namespace MyGraphics
 
 		public void OnMouseUp(object sender, MouseEventArgs e)
 		{
+			if (_nDragLine >= 0)
+			{
+				_nDragLine = -1;
+				Changed();
+				_tableButtonCallBack?.Invoke();
+				return;
+			}
 			_bMouseDown = false;
 			Current.Text.OnMouseUp(sender, e);
 		}
@@ -686,15 +730,7 @@ namespace MyGraphics
 
 		public override GBase Copy()
 		{
-			BinaryFormatter bf = new BinaryFormatter();
-			using (MemoryStream ms = new MemoryStream())
-			{
-				bf.Serialize(ms, this);
-				ms.Position = 0;
-				GTable t = (GTable)bf.Deserialize(ms);
-				t._fZoom = _fZoom;
-				return t;
-			}
+			return GText.DeepCopy(this, _fZoom);
 		}
 
 		public override void Draw(Rectangle Rect, Graphics g)
@@ -738,7 +774,18 @@ namespace MyGraphics
 		/// </summary>
 		public void OnPreparePrinting(Graphics g, Size size, Point ptOffset)
 		{
+			bool bEditing = _bEditing;
+			_bEditing = false;
 			Draw(new Rectangle(Point.Empty, size), g);
+			_bEditing = bEditing;
+		}
+
+		/// <summary>
+		/// The cells' texts row by row, each ended by '\a', as the export reads them.
+		/// </summary>
+		public override string ToString()
+		{
+			return string.Concat(_lsCell.Select(tc => tc.Text + "\a"));
 		}
 
 		public override bool PtInRgn(PointF point)
@@ -863,6 +910,8 @@ namespace MyGraphics
 				_nColumn = nColumn;
 				_bEditing = true;
 				Current.Text.BeginEdit();
+				// Leaving a cell tidies its fonts, which is no step to undo.
+				_state = SaveState();
 			}
 			if (!bExtend)
 			{
@@ -965,11 +1014,7 @@ namespace MyGraphics
 
 		private PointF ToLocal(PointF pf)
 		{
-			Matrix m = GetMatrix();
-			m.Invert();
-			PointF[] pts = new PointF[] { pf };
-			m.TransformPoints(pts);
-			return pts[0];
+			return GText.Untransform(GetMatrix(), pf);
 		}
 
 		private bool CellAt(PointF pf, out int nRow, out int nColumn)
@@ -987,6 +1032,29 @@ namespace MyGraphics
 				x += _lsColumnWidth[nColumn];
 			Owner(nRow, nColumn, out nRow, out nColumn);
 			return true;
+		}
+
+		/// <summary>
+		/// The rule near pf: the column (bVertical) or row it ends.
+		/// </summary>
+		private bool LineAt(PointF pf, out bool bVertical, out int nLine)
+		{
+			const float fNear = 2f;
+			pf = ToLocal(pf);
+			RectangleF rf = GetBoundRect(fNear);
+			float x = _pfLocation.X, y = _pfLocation.Y;
+			for (nLine = 0; rf.Contains(pf) && nLine < Math.Max(Rows, Columns); nLine++)
+			{
+				x += nLine < Columns ? _lsColumnWidth[nLine] : float.NaN;
+				y += nLine < Rows ? _lsRowHeight[nLine] : float.NaN;
+				if (bVertical = Math.Abs(pf.X - x) <= fNear)
+					return true;
+				if (Math.Abs(pf.Y - y) <= fNear)
+					return true;
+			}
+			bVertical = false;
+			nLine = -1;
+			return false;
 		}
 
 		/// <summary>

@@ -463,13 +463,8 @@ namespace MyGraphics
 		{
 			if (!PtInRgn(new PointF(e.X, e.Y)))
 			{
-				// A press outside ends the edit as the Esc key does: the host's character handler
-				// ends it and drops the text if it is empty.
-				if (_bEditing && _parent != null)
-				{
-					MethodInfo mi = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
-					mi.Invoke(_parent, new object[] { new KeyPressEventArgs((char)27) });
-				}
+				if (_bEditing)
+					EndHostEdit(_parent);
 				return;
 			}
 			int nIndex = HitIndex(new Point(e.X, e.Y));
@@ -738,14 +733,22 @@ namespace MyGraphics
 
 		public override GBase Copy()
 		{
+			return DeepCopy(this, _fZoom);
+		}
+
+		/// <summary>
+		/// A copy of an item through the serialization documents use, at the view's zoom.
+		/// </summary>
+		internal static GBase DeepCopy(GBase item, float fZoom)
+		{
 			BinaryFormatter bf = new BinaryFormatter();
 			using (MemoryStream ms = new MemoryStream())
 			{
-				bf.Serialize(ms, this);
+				bf.Serialize(ms, item);
 				ms.Position = 0;
-				GText t = (GText)bf.Deserialize(ms);
-				t._fZoom = _fZoom;
-				return t;
+				GBase copy = (GBase)bf.Deserialize(ms);
+				copy.Zoom(fZoom);
+				return copy;
 			}
 		}
 
@@ -1066,11 +1069,31 @@ namespace MyGraphics
 
 		private PointF ToLocal(PointF pf)
 		{
-			Matrix m = LocalMatrix();
+			return Untransform(LocalMatrix(), pf);
+		}
+
+		/// <summary>
+		/// A page point taken back through the matrix m.
+		/// </summary>
+		internal static PointF Untransform(Matrix m, PointF pf)
+		{
 			m.Invert();
 			PointF[] pts = new PointF[] { pf };
 			m.TransformPoints(pts);
 			return pts[0];
+		}
+
+		/// <summary>
+		/// A press outside the item being edited ends the edit as the Esc key does: the host's
+		/// character handler ends it (and drops a text left empty).
+		/// </summary>
+		internal static void EndHostEdit(Panel parent)
+		{
+			if (parent != null)
+			{
+				MethodInfo mi = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+				mi.Invoke(parent, new object[] { new KeyPressEventArgs((char)27) });
+			}
 		}
 
 		/// <summary>

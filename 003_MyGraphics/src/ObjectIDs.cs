@@ -9,7 +9,6 @@ namespace MyGraphics
 	// ID namespace
 	public enum ObjectIDs
 	{
-		Undefined = -1,		// not defined
 		Rectangle = 3,		// rectangle
 		Ellipse = 4,		// ellipse
 		Signs = 11,			// arrows and devices
@@ -37,16 +36,12 @@ namespace MyGraphics
 		Word,				// GWord
 		CutFrame,			// GCutFrame
 		// kinds tested for that no class of this program makes
-		PageBounds,
 		SPNomenClature,
 		DBEdit,
 		PostalBarcode,
-		Graph,
 		MyExcel,
 		ExtDbBarCode,
 		ExtBarbola,
-		ExtRichTextBox,
-		LINK,
 		GMULTEXT,
 		DynImage,
 	};

@@ -3,16 +3,15 @@
  * postal forms draw a border with a caption band at the top, the two square kinds a border with a
  * thin inner line (and a thin outer line). Position and Size place it; the caller fits it to the
  * page. Only its border band answers a hit test, so the items inside the frame stay clickable. The
- * box, handles, moving and sizing are those of GSigns.
+ * box, handles, moving and sizing are those of GBoxSigns.
  */
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 
 namespace MyGraphics
 {
 	[Serializable]
-	public class PageFrame : GSigns
+	public class PageFrame : GBoxSigns
 	{
 		/// <summary>
 		/// Width of the border band that draws the lines and takes the clicks.
@@ -66,25 +65,17 @@ namespace MyGraphics
 		{
 			PageFrame pf = new PageFrame();
 			pf._ftFrameType = _ftFrameType;
-			pf._foreColor = _foreColor;
-			pf._pfLocation = _pfLocation;
-			pf._sfSize = _sfSize;
-			pf._fAngle = _fAngle;
-			pf._rftFlipType = _rftFlipType;
-			return pf;
+			return CopyBoxTo(pf);
 		}
 
 		public bool MyEquals(PageFrame pf, PageFrame pf_b)
 		{
-			return pf.Position == pf_b.Position && pf.Size == pf_b.Size && pf.Angle == pf_b.Angle &&
+			return base.MyEquals(pf, pf_b) && pf.Angle == pf_b.Angle &&
 				pf.FrameType == pf_b.FrameType && pf.GetForeColor() == pf_b.GetForeColor();
 		}
 
-		public override void Draw(Rectangle Rect, Graphics g)
+		protected override void DrawItem(Graphics g, RectangleF rf)
 		{
-			GraphicsState gs = g.Save();
-			g.Transform = GetMatrix(g.Transform);
-			RectangleF rf = new RectangleF(_pfLocation, _sfSize);
 			using (Pen penThin = new Pen(_foreColor, 1f))
 			using (Pen penThick = new Pen(_foreColor, 3f))
 			{
@@ -119,11 +110,6 @@ namespace MyGraphics
 					break;
 				}
 			}
-			if (IsSelected)
-			{
-				ShowSelectedPoint(g);
-			}
-			g.Restore(gs);
 		}
 
 		/// <summary>
@@ -152,18 +138,6 @@ namespace MyGraphics
 		public override bool PtInRgn(PointF point)
 		{
 			return HitTest(point) != -1;
-		}
-
-		public override void OnReload()
-		{
-		}
-
-		public override GraphicsPath GetGraphicsPath()
-		{
-			GraphicsPath gp = new GraphicsPath();
-			gp.AddRectangle(new RectangleF(_pfLocation, _sfSize));
-			gp.Transform(GetMatrix());
-			return gp;
 		}
 	}
 }

@@ -4,7 +4,7 @@
  * (AllChangeable) or only the characters from StartIndex to EndIndex, both counted from 0 and
  * included. Digits run 0-9 and letters A-Z or a-z, each carrying into the character on its left;
  * other characters are passed over, and a carry out of the first character wraps, so "A99"
- * becomes "B00" and "Z99" becomes "A00". The box, handles, moving and sizing are those of GSigns;
+ * becomes "B00" and "Z99" becomes "A00". The box, handles, moving and sizing are those of GBoxSigns;
  * ResetSize fits the box to the text. On screen the changing part is shaded; IsPrinting turns the
  * shading off for output. The two static helpers measure and draw a text stretched to a box and
  * are shared by the other text items.
@@ -16,15 +16,13 @@ using System.Drawing.Drawing2D;
 namespace MyGraphics
 {
 	[Serializable]
-	public class SerialNumber : GSigns
+	public class SerialNumber : GBoxSigns
 	{
 		private string _strText = "";
 		private bool _bAllChangeable = true;
 		private byte _btStartIndex = 0;
 		private byte _btEndIndex = 0;
 		private Font _ftFont = new Font("黑体", 12);
-		[NonSerialized]
-		private bool _bPrinting = false;
 
 		public SerialNumber()
 		{
@@ -64,12 +62,6 @@ namespace MyGraphics
 		{
 			get { return _ftFont; }
 			set { _ftFont = value; }
-		}
-
-		public bool IsPrinting
-		{
-			get { return _bPrinting; }
-			set { _bPrinting = value; }
 		}
 
 		/// <summary>
@@ -121,28 +113,19 @@ namespace MyGraphics
 			sn._btStartIndex = _btStartIndex;
 			sn._btEndIndex = _btEndIndex;
 			sn._ftFont = (Font)_ftFont.Clone();
-			sn._foreColor = _foreColor;
-			sn._bPrinting = _bPrinting;
-			sn._pfLocation = _pfLocation;
-			sn._sfSize = _sfSize;
-			sn._fAngle = _fAngle;
-			sn._rftFlipType = _rftFlipType;
-			return sn;
+			return CopyBoxTo(sn);
 		}
 
 		public bool MyEquals(SerialNumber sn, SerialNumber sn_b)
 		{
-			return sn.Location == sn_b.Location && sn.Size == sn_b.Size && sn.Angle == sn_b.Angle &&
+			return base.MyEquals(sn, sn_b) && sn.Angle == sn_b.Angle &&
 				sn.Text == sn_b.Text && sn.AllChangeable == sn_b.AllChangeable &&
 				sn.StartIndex == sn_b.StartIndex && sn.EndIndex == sn_b.EndIndex &&
 				sn.SNFont.Equals(sn_b.SNFont) && sn.GetForeColor() == sn_b.GetForeColor();
 		}
 
-		public override void Draw(Rectangle Rect, Graphics g)
+		protected override void DrawItem(Graphics g, RectangleF rfBox)
 		{
-			GraphicsState gs = g.Save();
-			g.Transform = GetMatrix(g.Transform);
-			RectangleF rfBox = new RectangleF(_pfLocation, _sfSize);
 			if (!_bPrinting && _strText.Length != 0)
 			{
 				// The shading spans the changing characters, measured in the same stretched box.
@@ -157,23 +140,6 @@ namespace MyGraphics
 				}
 			}
 			DrawText(g, _strText, _ftFont, _foreColor, rfBox);
-			if (IsSelected && !_bPrinting)
-			{
-				ShowSelectedPoint(g);
-			}
-			g.Restore(gs);
-		}
-
-		public override void OnReload()
-		{
-		}
-
-		public override GraphicsPath GetGraphicsPath()
-		{
-			GraphicsPath gp = new GraphicsPath();
-			gp.AddRectangle(new RectangleF(_pfLocation, _sfSize));
-			gp.Transform(GetMatrix());
-			return gp;
 		}
 
 		/// <summary>

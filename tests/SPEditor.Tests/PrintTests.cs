@@ -28,7 +28,7 @@ namespace SPEditor.Tests
 	public class PrintTests
 	{
 		/// <summary> The text of a message box (Mono's MessageBoxForm). </summary>
-		private static string MessageText(Form box)
+		internal static string MessageText(Form box)
 		{
 			return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
 		}

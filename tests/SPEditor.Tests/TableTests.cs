@@ -1,7 +1,8 @@
 /*
  * The table jobs, driven through the main window: Table > Insert Table with its dialog answered,
- * characters typed into the cells on the canvas, rows and columns inserted and deleted, cells
- * merged and split, shading, place and row height set in their dialogs.
+ * characters typed into the cells on the canvas and undone, rows and columns inserted and deleted,
+ * cells merged and split, the alignment, shading, place and column width set (a rule dragged),
+ * and a table saved and opened again.
  */
 using System.Collections;
 using System.Drawing;
@@ -37,7 +38,7 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
-		public void TableIsInsertedTypedIntoAndGrows()
+		public void TableIsInsertedAndTypedInto()
 		{
 			using (MainWindow w = new MainWindow())
 			{
@@ -48,14 +49,82 @@ namespace SPEditor.Tests
 				Type(w, "AB\tC");
 				Assert.Equal("AB", table.LSCell[0].Text.ToString());
 				Assert.Equal("C", table.LSCell[1].Text.ToString());
-				DocumentTests.Click(w, "mniTableInsRow_Click");
-				Assert.Equal(9, table.LSCell.Count);
-				Assert.Equal("C", table.LSCell[4].Text.ToString());
-				DocumentTests.Click(w, "mniTableDelColumn_Click");
-				Assert.Equal(6, table.LSCell.Count);
-				Assert.Equal(new[] { "", "", "AB", "", "", "" }, table.LSCell.Select(c => c.Text.ToString()));
 				Type(w, "\x1b");
 				Assert.Null(w.Field<GTable>("_curGTable"));
+			}
+		}
+
+		[Fact]
+		public void RowIsInsertedAndDeleted()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				Type(w, "A\tB");
+				DocumentTests.Click(w, "mniTableInsRow_Click");
+				Assert.Equal(9, table.LSCell.Count);
+				Assert.Equal("B", table.LSCell[4].Text.ToString());
+				DocumentTests.Click(w, "mniTableDelRow_Click");
+				Assert.Equal(new[] { "A", "B", "", "", "", "" }, table.LSCell.Select(c => c.Text.ToString()));
+				DocumentTests.Click(w, "mniTableDelColumn_Click");
+				Assert.Equal(new[] { "A", "", "", "" }, table.LSCell.Select(c => c.Text.ToString()));
+			}
+		}
+
+		[Fact]
+		public void TypingIsUndoneAcrossCells()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				Type(w, "AB\tC");
+				DocumentTests.Click(w, "mniEditUndo_Click");
+				Assert.Equal("", table.LSCell[1].Text.ToString());
+				DocumentTests.Click(w, "mniEditUndo_Click");
+				Assert.Equal("A", table.LSCell[0].Text.ToString());
+				DocumentTests.Click(w, "mniEditRedo_Click");
+				Assert.Equal("AB", table.LSCell[0].Text.ToString());
+				Assert.True(w.Field<ToolStripMenuItem>("mniEditRedo").Enabled);
+			}
+		}
+
+		[Fact]
+		public void AlignmentPlacesTheCellText()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				Type(w, "A");
+				RectangleF cell = table.GetBound();
+				typeof(frmMain).GetMethod("TableAlignButton_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(w.Form, new object[] { w.Field<ToolStripMenuItem>("tsmTableAlignBottomRight"), System.EventArgs.Empty });
+				Assert.Equal(TableTextAlign.BottomRight, table.GetTextAlign());
+				RectangleF text = table.LSCell[0].Text.GetBound();
+				Assert.True(text.Left > cell.Left + cell.Width / 6, "right");
+				Assert.True(text.Top > cell.Top + cell.Height / 4, "bottom");
+				Assert.Equal(TableTextAlign.CenterLeft, table.LSCell[1].Align);
+			}
+		}
+
+		[Fact]
+		public void SavedTableComesBack()
+		{
+			string path = DocumentTests.TempFile("表格.sps");
+			using (MainWindow w = new MainWindow())
+			{
+				InsertTable(w);
+				Type(w, "A\tB\x1b");
+				w.Field<SaveFileDialog>("saveFileDialog").FileName = path;
+				Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFileSaveAs_Click"), DocumentTests.Accept));
+				w.Field<System.IO.FileStream>("_fsCurrentFile").Close();
+			}
+			using (MainWindow w = new MainWindow())
+			{
+				w.Field<OpenFileDialog>("openFileDialog").FileName = path;
+				Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFileOpen_Click"), DocumentTests.Accept));
+				GTable table = Assert.IsType<GTable>(Assert.Single(w.Field<ArrayList>("_gItems")));
+				Assert.Equal(new[] { "A", "B", "", "", "", "" }, table.LSCell.Select(c => c.Text.ToString()));
+				MainWindow.Pump();
 			}
 		}
 
@@ -64,8 +133,16 @@ namespace SPEditor.Tests
 			Control view = w.Field<Control>("pnlView");
 			float zoom = w.Field<float>("_fZoom");
 			Point pt = ((ScrollableControl)view).AutoScrollPosition;
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)(x * zoom) + pt.X, (int)(y * zoom) + pt.Y, 0);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, name == "MouseDoubleClick" ? 2 : 1, (int)(x * zoom) + pt.X, (int)(y * zoom) + pt.Y, 0);
 			typeof(Control).GetMethod("On" + name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+		}
+
+		/// <summary> A press at x0, a move to x1 and a release there, all at height y. </summary>
+		private static void Drag(MainWindow w, float x0, float x1, float y)
+		{
+			Mouse(w, "MouseDown", x0, y);
+			Mouse(w, "MouseMove", x1, y);
+			Mouse(w, "MouseUp", x1, y);
 		}
 
 		[Fact]
@@ -77,10 +154,7 @@ namespace SPEditor.Tests
 				Type(w, "A\tB");
 				// A drag from the first cell to the second selects both.
 				RectangleF rf = table.GetBound();
-				float y = rf.Top + rf.Height / 4;
-				Mouse(w, "MouseDown", rf.Left + rf.Width / 6, y);
-				Mouse(w, "MouseMove", rf.Left + rf.Width / 2, y);
-				Mouse(w, "MouseUp", rf.Left + rf.Width / 2, y);
+				Drag(w, rf.Left + rf.Width / 6, rf.Left + rf.Width / 2, rf.Top + rf.Height / 4);
 				Assert.True(table.CellsCanBeUnited());
 				DocumentTests.Click(w, "mniTableUniteCells_Click");
 				Assert.True(table.HasUnitedCells);
@@ -88,6 +162,64 @@ namespace SPEditor.Tests
 				Assert.Equal(2, table.LSCell[0].ColumnSpan);
 				DocumentTests.Click(w, "mniTableSplitCell_Click");
 				Assert.False(table.HasUnitedCells);
+			}
+		}
+
+		[Fact]
+		public void SelectedCellsAreFormattedFromTheTextToolbar()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				Type(w, "A\tB\tC");
+				RectangleF rf = table.GetBound();
+				Drag(w, rf.Left + rf.Width / 6, rf.Left + rf.Width / 2, rf.Top + rf.Height / 4);
+				w.Field<ToolStripButton>("tsbTextBold").Checked = true;
+				Assert.True(table.LSCell[0].Text.CurrentFont.Bold);
+				Assert.True(table.LSCell[1].Text.CurrentFont.Bold);
+				Assert.False(table.LSCell[2].Text.CurrentFont.Bold);
+			}
+		}
+
+		[Fact]
+		public void CellTextIsCutAndPastedIntoAnotherCell()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				Type(w, "AB");
+				RectangleF rf = table.LSCell[0].Text.GetBound();
+				Mouse(w, "MouseDoubleClick", rf.Left + 2, rf.Top + rf.Height / 2);
+				DocumentTests.Click(w, "mniEditCut_Click");
+				Assert.Equal("", table.LSCell[0].Text.ToString());
+				Type(w, "\t");
+				DocumentTests.Click(w, "mniEditPaste_Click");
+				Assert.Equal("AB", table.LSCell[1].Text.ToString());
+			}
+		}
+
+		[Fact]
+		public void ReplaceAllReachesTheCells()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				Type(w, "cat\tcat and Cat\x1b");
+				DocumentTests.Click(w, "mniEditReplace_Click");
+				frmFindReplace ffr = w.Field<frmFindReplace>("ffr");
+				try
+				{
+					DocumentTests.Ctl<TextBox>(ffr, "tbxReplaceFind").Text = "cat";
+					DocumentTests.Ctl<TextBox>(ffr, "tbxReplaceReplace").Text = "dog";
+					DocumentTests.Ctl<CheckBox>(ffr, "chkReplaceUL").Checked = true;
+					Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Ctl<Button>(ffr, "btnReplaceAll").PerformClick(), dlg => dlg.DialogResult = DialogResult.OK));
+				}
+				finally
+				{
+					ffr.Close();
+				}
+				Assert.Equal("dog", table.LSCell[0].Text.ToString());
+				Assert.Equal("dog and Cat", table.LSCell[1].Text.ToString());
 			}
 		}
 
@@ -118,19 +250,22 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
-		public void RowHeightIsSpecified()
+		public void ColumnWidthIsSpecifiedOrDragged()
 		{
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				float fHeight = table.GetBound().Height;
-				Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniTableRHSpecify_Click"), dlg =>
+				RectangleF rf = table.GetBound();
+				Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniTableCWSpecify_Click"), dlg =>
 				{
 					DocumentTests.Ctl<NumericUpDown>(dlg, "nudValue").Value = 50;
 					DocumentTests.Accept(dlg);
 				}));
-				Assert.Equal(50f, table.GetRowHeight().Height);
-				Assert.Equal(fHeight / 2 + 50, table.GetBound().Height, 1);
+				Assert.Equal(50f, table.GetColumnWidth().Height);
+				Assert.Equal(rf.Width * 2 / 3 + 50, table.GetBound().Width, 1);
+				// The rule after the first column, dragged 20 to the right, widens it.
+				Drag(w, rf.Left + 50, rf.Left + 70, rf.Top + rf.Height / 4);
+				Assert.Equal(70f, table.GetColumnWidth().Height, 0);
 			}
 		}
 	}
