@@ -2,8 +2,9 @@
  * A table item: rows and columns of cells on a page, each cell holding a text (a GText) placed in
  * it by the cell's alignment. While the table is edited the canvas hands it characters, keys and
  * mouse events in page coordinates; the cell with the caret gets them, and a drag over several
- * cells selects them for formatting, alignment, merging and shading. Rows grow to hold their
- * cells' text.
+ * cells selects them for formatting, alignment, merging and shading; a drag of a rule resizes
+ * its row or column. Rows grow to hold their cells' text. Undo and redo go back through whole
+ * states of the table, so they reach every cell and the rows and columns.
  */
 using System;
 using System.Collections.Generic;
@@ -108,6 +109,8 @@ namespace MyGraphics
 			for (int i = 0; i < nRows * nColumns; i++)
 				_lsCell.Add(NewCell());
 			Layout();
+			// A new table is edited, with the caret in its first cell.
+			MoveTo(0, 0, false);
 		}
 
 		[OnDeserialized]
@@ -121,18 +124,7 @@ namespace MyGraphics
 		public Panel Parent { get { return _parent; } set { _parent = value; } }
 		public FontCallBackHandler FontCallBack { set { _fontCallBack = value; Wire(); } }
 		public SelectionChangedCallBackHandler TextSelectionChangedCallBack { set { _textSelectionChangedCallBack = value; Wire(); } }
-		/// <summary>
-		/// The main window hands its undo call back on when the edit of the table starts.
-		/// </summary>
-		public UndoRedoCallBackHandler UndoRedoCallBack
-		{
-			set
-			{
-				_undoRedoCallBack = value;
-				if (value != null && _state == null)
-					MoveTo(_nRow, _nColumn, false);
-			}
-		}
+		public UndoRedoCallBackHandler UndoRedoCallBack { set { _undoRedoCallBack = value; } }
 		public CollectionChangedCallBackHandler SelectedCellsChangedCallBack { set { _selectedCellsChangedCallBack = value; } }
 		public TableButtonCallBackHandler TableButtonCallBack { set { _tableButtonCallBack = value; } }
 		public List<VerticalLine> LSVerticalLine { get { return _lsVerticalLine; } }
@@ -177,12 +169,14 @@ namespace MyGraphics
 		}
 
 		/// <summary>
-		/// Puts s into the cell at nRow, nColumn; bUndo records an undo step of that cell.
+		/// Puts s into the cell at nRow, nColumn; bUndo records an undo step (a table filled by an
+		/// import records none).
 		/// </summary>
 		public void PasteString(string s, int nRow, int nColumn, bool bUndo)
 		{
-			Cell(nRow, nColumn).Text.PasteString(s, bUndo);
-			Changed();
+			Cell(nRow, nColumn).Text.PasteString(s, false);
+			if (bUndo)
+				Changed();
 		}
 
 		/// <summary>
@@ -1152,7 +1146,9 @@ namespace MyGraphics
 			_bBorder = (bool)o[4];
 			_fBorderWidth = (float)o[5];
 			_bEditing = false;
-			MoveTo(Math.Min(_nRow, Rows - 1), Math.Min(_nColumn, Columns - 1), false);
+			int nRow, nColumn;
+			Owner(Math.Min(_nRow, Rows - 1), Math.Min(_nColumn, Columns - 1), out nRow, out nColumn);
+			MoveTo(nRow, nColumn, false);
 			Layout();
 			_undoRedoCallBack?.Invoke(_lsUndo.Count, _lsRedo.Count);
 		}

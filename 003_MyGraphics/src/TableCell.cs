@@ -1,7 +1,8 @@
 /*
  * A cell of a table (GTable): its text, a GText the table places inside the cell, and where the
- * text sits in it, the cells it covers when merged, and its shading. LsParagraphItems is the paragraph list the first commit's change check walks;
- * the text's own paragraphs hold the characters.
+ * text sits in it, the cells it covers when merged, and its shading. LsParagraphItems is the
+ * paragraph list the first commit's change check walks; the text's own paragraphs hold the
+ * characters.
  */
 using System;
 using System.Collections.Generic;
