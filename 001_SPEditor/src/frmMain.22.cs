@@ -774,7 +774,10 @@ namespace SP_Editor
 			gg.IsSelected = true;
 			_gItems.Insert(nIndex, gg);
 			SetSelectedItems(gg, Keys.None);
-			dr.AddItem(nIndex, gg);
+			// The record keeps copies, as moving the group later moves its items in place.
+			for (int i = 0; i < dr.ItemList.Count; i++)
+				dr.ItemList[i] = dr.ItemList[i].Copy();
+			dr.AddItem(nIndex, (GGroup)gg.Copy());
 			CurrentPage.AddUndo(dr);
 
 			pnlView.Invalidate(RegionToClient(rg));
@@ -808,7 +811,7 @@ namespace SP_Editor
 			_gItems.Remove(gg);
 			_selectedItems.Remove(gg);
 			dr.Index = nIndex;
-			dr.Item = gg;
+			dr.Item = gg.Copy();
 			foreach (GBase gb in gg.Items)
 			{
 				gb.IsSelected = true;

@@ -1491,7 +1491,7 @@ namespace MyGraphics
 		private void PasteFromClipboard()
 		{
 			IDataObject data = Clipboard.GetDataObject();
-			string s = data == null ? null : (string)(data.GetData(DataFormats.StringFormat) ?? data.GetData(DataFormats.UnicodeText));
+			string s = data == null ? null : (string)(data.GetData(DataFormats.UnicodeText) ?? data.GetData(DataFormats.StringFormat));
 			if (string.IsNullOrEmpty(s) && data != null)
 			{
 				List<CharItem> ls = data.GetData(typeof(List<CharItem>)) as List<CharItem>;

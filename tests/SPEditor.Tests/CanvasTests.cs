@@ -352,6 +352,23 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
+		public void UndoingAGroupsMoveThenTheGroupPutsTheItemsBack()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				Canvas c = new Canvas(w);
+				c.AddRectangle(50, 40, 60, 30);
+				c.AddRectangle(120, 120, 60, 30);
+				c.Command("mniEditSelectAll");
+				c.Command("tsbActionGroup");
+				c.Drag(50, 55, 60, 75);
+				c.Command("mniEditUndo");
+				c.Command("mniEditUndo");
+				Assert.Equal(new[] { new PointF(50, 40), new PointF(120, 120) }, c.Items.Cast<GBase>().Select(g => g.Location));
+			}
+		}
+
+		[Fact]
 		public void CutThenPaste()
 		{
 			using (MainWindow w = new MainWindow())

@@ -1,7 +1,8 @@
 /*
  * Documents, pages, templates and Help > About, driven through frmMain's menu handlers with the
- * dialogs they open answered: a two-page document saved and opened again in a fresh window, a
- * file that isn't .sps refused, a template saved and read back, new pages added, the about box.
+ * dialogs they open answered: a two-page document saved and opened again in a fresh window and
+ * from the command line, a file that isn't .sps refused, a template saved and read back, new
+ * pages added, the about box.
  */
 using System;
 using System.Collections;
@@ -126,6 +127,18 @@ namespace SPEditor.Tests
 			{
 				w.Field<OpenFileDialog>("openFileDialog").FileName = path;
 				Assert.Equal(1, Dialogs(() => Click(w, "mniFileOpen_Click"), Accept));
+				AssertTwoPages(w);
+			}
+		}
+
+		[Fact]
+		public void FileGivenAtStartOpens()
+		{
+			string path = TempFile("启动.sps");
+			SaveTwoPages(path);
+			using (MainWindow w = new MainWindow(path))
+			{
+				Assert.Equal(path, w.Field<string>("_strFullDocPath"));
 				AssertTwoPages(w);
 			}
 		}

@@ -151,14 +151,14 @@ namespace SPEditor.Tests
 		{
 			using (MainWindow w = new MainWindow())
 			{
-				GText text = NewText(w, "AB CD");
+				GText text = NewText(w, "标签 CD");
 				SelectFirstWord(w, text);
 				DocumentTests.Click(w, "mniEditCut_Click");
 				Assert.Equal(" CD", text.ToString());
 				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(w.Field<Control>("pnlView"), new object[] { new KeyEventArgs(Keys.End) });
 				DocumentTests.Click(w, "mniEditPaste_Click");
-				Assert.Equal(" CDAB", text.ToString());
+				Assert.Equal(" CD标签", text.ToString());
 			}
 		}
 

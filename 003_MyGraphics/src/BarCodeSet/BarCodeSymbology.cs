@@ -1,6 +1,5 @@
 /*
- * The barcode symbologies a BarCode item can draw. Code128C is the Code 128 variant the printer
- * file import asks for.
+ * The barcode symbologies a BarCode item can draw.
  */
 namespace BarCodeSet
 {
@@ -15,7 +14,6 @@ namespace BarCodeSet
 		UPCE1,
 		Codabar,
 		Code128,
-		Code128C,
 		EAN128,
 		Code11,
 		Code93,
