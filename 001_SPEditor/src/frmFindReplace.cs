@@ -402,16 +402,18 @@ namespace SP_Editor
                     text.Parent = _pnlView;
                     if (bFirst)//第一次点击替换按钮
                     {
-                        // Because && evaluates left to right, Replace is called first; Find runs
-                        // only if that returns -1, and on a match Replace is called a second time
-                        // and the loop ends on this item.
-                        if (text.Replace(tbxReplaceReplace.Text) == -1 && text.Find(tbxReplaceFind.Text, chkReplaceFullText.Checked, chkReplaceUL.Checked) == 1)//对第一次查找到的内容还没有替换，先执行替换
+                        // A match that Find left pending is replaced first, and that is this
+                        // click's one replacement. With none pending, the next match is found and
+                        // replaced; with none found, the Find-then-Replace branch takes over.
+                        if (text.Replace(tbxReplaceReplace.Text) == 1)
+                        {
+                            break;
+                        }
+                        if (text.Find(tbxReplaceFind.Text, chkReplaceFullText.Checked, chkReplaceUL.Checked) == 1)//对第一次查找到的内容还没有替换，先执行替换
                         {
                             text.Replace(tbxReplaceReplace.Text);
                             break;
                         }
-                        // Reached when the first-click condition failed for this item; from now on
-                        // every label and table uses the Find-then-Replace branch.
                         bFirst = false;
                     }
 
@@ -433,7 +435,11 @@ namespace SP_Editor
                     table.Parent = _pnlView;
                     if (bFirst)
                     {
-                        if (table.Replace(tbxReplaceReplace.Text) == -1 && table.Find(tbxReplaceFind.Text, chkReplaceFullText.Checked, chkReplaceUL.Checked) == 1)
+                        if (table.Replace(tbxReplaceReplace.Text) == 1)
+                        {
+                            break;
+                        }
+                        if (table.Find(tbxReplaceFind.Text, chkReplaceFullText.Checked, chkReplaceUL.Checked) == 1)
                         {
                             table.Replace(tbxReplaceReplace.Text);
                             break;

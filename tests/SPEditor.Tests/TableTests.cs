@@ -17,15 +17,6 @@ namespace SPEditor.Tests
 {
 	public class TableTests
 	{
-		private static void Type(MainWindow w, string s)
-		{
-			MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
-			foreach (char c in s)
-			{
-				press.Invoke(w.Field<Control>("pnlView"), new object[] { new KeyPressEventArgs(c) });
-			}
-		}
-
 		private static GTable InsertTable(MainWindow w)
 		{
 			Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniTableInsTable_Click"), dlg =>
@@ -46,10 +37,10 @@ namespace SPEditor.Tests
 				Assert.Contains(table, w.Field<ArrayList>("_gItems").Cast<object>());
 				Assert.Equal(6, table.LSCell.Count);
 				// Tab goes on to the next cell.
-				Type(w, "AB\tC");
+				TextTests.Type(w, "AB\tC");
 				Assert.Equal("AB", table.LSCell[0].Text.ToString());
 				Assert.Equal("C", table.LSCell[1].Text.ToString());
-				Type(w, "\x1b");
+				TextTests.Type(w, "\x1b");
 				Assert.Null(w.Field<GTable>("_curGTable"));
 			}
 		}
@@ -60,7 +51,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "A\tB");
+				TextTests.Type(w, "A\tB");
 				DocumentTests.Click(w, "mniTableInsRow_Click");
 				Assert.Equal(9, table.LSCell.Count);
 				Assert.Equal("B", table.LSCell[4].Text.ToString());
@@ -77,7 +68,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "AB\tC");
+				TextTests.Type(w, "AB\tC");
 				DocumentTests.Click(w, "mniEditUndo_Click");
 				Assert.Equal("", table.LSCell[1].Text.ToString());
 				DocumentTests.Click(w, "mniEditUndo_Click");
@@ -94,7 +85,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "A");
+				TextTests.Type(w, "A");
 				RectangleF cell = table.GetBound();
 				typeof(frmMain).GetMethod("TableAlignButton_Click", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(w.Form, new object[] { w.Field<ToolStripMenuItem>("tsmTableAlignBottomRight"), System.EventArgs.Empty });
@@ -113,7 +104,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				InsertTable(w);
-				Type(w, "A\tB\x1b");
+				TextTests.Type(w, "A\tB\x1b");
 				w.Field<SaveFileDialog>("saveFileDialog").FileName = path;
 				Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFileSaveAs_Click"), DocumentTests.Accept));
 				w.Field<System.IO.FileStream>("_fsCurrentFile").Close();
@@ -151,7 +142,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "A\tB");
+				TextTests.Type(w, "A\tB");
 				// A drag from the first cell to the second selects both.
 				RectangleF rf = table.GetBound();
 				Drag(w, rf.Left + rf.Width / 6, rf.Left + rf.Width / 2, rf.Top + rf.Height / 4);
@@ -171,7 +162,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "A\tB\tC");
+				TextTests.Type(w, "A\tB\tC");
 				RectangleF rf = table.GetBound();
 				Drag(w, rf.Left + rf.Width / 6, rf.Left + rf.Width / 2, rf.Top + rf.Height / 4);
 				w.Field<ToolStripButton>("tsbTextBold").Checked = true;
@@ -187,12 +178,12 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "AB");
+				TextTests.Type(w, "AB");
 				RectangleF rf = table.LSCell[0].Text.GetBound();
 				Mouse(w, "MouseDoubleClick", rf.Left + 2, rf.Top + rf.Height / 2);
 				DocumentTests.Click(w, "mniEditCut_Click");
 				Assert.Equal("", table.LSCell[0].Text.ToString());
-				Type(w, "\t");
+				TextTests.Type(w, "\t");
 				DocumentTests.Click(w, "mniEditPaste_Click");
 				Assert.Equal("AB", table.LSCell[1].Text.ToString());
 			}
@@ -204,7 +195,7 @@ namespace SPEditor.Tests
 			using (MainWindow w = new MainWindow())
 			{
 				GTable table = InsertTable(w);
-				Type(w, "cat\tcat and Cat\x1b");
+				TextTests.Type(w, "cat\tcat and Cat\x1b");
 				DocumentTests.Click(w, "mniEditReplace_Click");
 				frmFindReplace ffr = w.Field<frmFindReplace>("ffr");
 				try

@@ -26,13 +26,22 @@ namespace SPEditor.Tests
 			typeof(Control).GetMethod("On" + name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
 		}
 
-		/// <summary> Characters as the keyboard gives them to the canvas ('\r' is Enter, '\x1b' Esc). </summary>
-		private static void Type(MainWindow w, string s)
+		/// <summary>
+		/// Characters as Mono's message loop gives a key press to the canvas: a WM_CHAR through its
+		/// pre-processing (where the form looks for mnemonics), then to the canvas unless taken there
+		/// ('\r' is Enter, '\x1b' Esc).
+		/// </summary>
+		internal static void Type(MainWindow w, string s)
 		{
-			MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+			Control view = w.Field<Control>("pnlView");
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 			foreach (char c in s)
 			{
-				press.Invoke(w.Field<Control>("pnlView"), new object[] { new KeyPressEventArgs(c) });
+				Message m = Message.Create(view.Handle, 0x0102, (IntPtr)c, IntPtr.Zero);
+				if (view.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+				{
+					wndProc.Invoke(view, new object[] { m });
+				}
 			}
 		}
 
@@ -81,6 +90,16 @@ namespace SPEditor.Tests
 				Assert.Same(text, w.Field<GText>("_curGText"));
 				Type(w, "X");
 				Assert.Equal("XAB\n", text.ToString());
+			}
+		}
+
+		[Fact]
+		public void MenuLettersAreTypedIntoTheText()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				// t, f, h, i, v and e are menu-bar mnemonics: without Alt they stay the text's.
+				Assert.Equal("the fox hive", NewText(w, "the fox hive").ToString());
 			}
 		}
 
@@ -193,6 +212,33 @@ namespace SPEditor.Tests
 				}
 				Assert.Equal("dog and Cat", first.ToString());
 				Assert.Equal("concatenate dog", second.ToString());
+			}
+		}
+
+		[Fact]
+		public void OneReplaceClickReplacesOneMatch()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GText first = NewText(w, "abc word", 100, 100);
+				Type(w, "\x1b");
+				GText second = NewText(w, "xyz abc", 100, 200);
+				Type(w, "\x1b");
+				DocumentTests.Click(w, "mniEditReplace_Click");
+				frmFindReplace ffr = w.Field<frmFindReplace>("ffr");
+				try
+				{
+					DocumentTests.Ctl<TextBox>(ffr, "tbxReplaceFind").Text = "abc";
+					DocumentTests.Ctl<TextBox>(ffr, "tbxReplaceReplace").Text = "qq";
+					DocumentTests.Ctl<Button>(ffr, "btnReplaceFind").PerformClick();
+					DocumentTests.Ctl<Button>(ffr, "btnReplaceReplace").PerformClick();
+				}
+				finally
+				{
+					ffr.Close();
+				}
+				Assert.Equal("qq word", first.ToString());
+				Assert.Equal("xyz abc", second.ToString());
 			}
 		}
 

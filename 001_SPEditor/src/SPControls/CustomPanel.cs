@@ -72,6 +72,13 @@ namespace SPControls
 			return base.IsInputKey(keyData);
 		}
 
+		protected override bool IsInputChar(char charCode)
+		{
+			// Every typed character is the canvas's (WM_CHAR): left to the form, a letter would be
+			// taken as a menu mnemonic. Alt+letter (WM_SYSCHAR) still opens the menus.
+			return true;
+		}
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			base.OnKeyDown(e);
