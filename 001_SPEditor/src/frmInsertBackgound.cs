@@ -54,7 +54,7 @@ namespace SP_Editor
 		{
 			GBackground bg = _lsBackground[cmbSubPage.SelectedIndex];
 			_bNeedReflect = false;
-			cmbKind.SelectedIndex = bg.Type == BKType.bkFileRef ? 3 : Math.Min(2, bg.Index);
+			cmbKind.SelectedIndex = bg.Type == BKType.bkFileRef ? (bg.Image == null ? 0 : 3) : Math.Min(2, bg.Index);
 			_bNeedReflect = true;
 			btnBrowse.Enabled = cmbKind.SelectedIndex == 3;
 		}
@@ -73,6 +73,12 @@ namespace SP_Editor
 				{
 					btnBrowse_Click(null, null);
 				}
+			}
+			else if (cmbKind.SelectedIndex == 0)
+			{
+				// 无 is a picture background without a picture, which nothing draws.
+				bg.Type = BKType.bkFileRef;
+				bg.Image = null;
 			}
 			else
 			{

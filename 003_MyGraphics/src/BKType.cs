@@ -7,6 +7,6 @@ namespace MyGraphics
 	public enum BKType
 	{
 		bkLocal,		// built-in pattern, GBackground.Index
-		bkFileRef		// picture from a file
+		bkFileRef		// picture from a file; none without one
 	}
 }

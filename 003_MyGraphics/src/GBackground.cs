@@ -11,7 +11,7 @@ namespace MyGraphics
 	[Serializable]
 	public class GBackground
 	{
-		private BKType _type = BKType.bkLocal;
+		private BKType _type = BKType.bkFileRef;
 		private int _nIndex = 0;
 		private PointF _pfLocation = PointF.Empty;
 		private SizeF _sfSize = SizeF.Empty;
@@ -23,7 +23,7 @@ namespace MyGraphics
 			set { _type = value; }
 		}
 		/// <summary>
-		/// Number of the built-in pattern; 0 is none.
+		/// Number of the built-in pattern.
 		/// </summary>
 		public int Index
 		{

@@ -186,6 +186,41 @@ namespace SPEditor.Tests
 			}
 		}
 
+		/// <summary> Previews the page, a rectangle within x 30 to 400, y 0 to 190 of the page bitmap. </summary>
+		private static void AssertPreviewShowsOnlyTheRectangle(MainWindow w)
+		{
+			Bitmap bmp = null;
+			Assert.Equal(1, Dialogs(() => Click(w, "mniFilePreview_Click"), dlg =>
+			{
+				bmp = new Bitmap((Bitmap)dlg.GetType().GetField("_bmpPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg));
+				Ctl<Button>(dlg, "btnClose").PerformClick();
+			}));
+			for (int x = 0; x < bmp.Width; x++)
+			{
+				for (int y = 0; y < bmp.Height; y++)
+				{
+					Assert.True(x > 30 && x < 400 && y < 190 || bmp.GetPixel(x, y).ToArgb() == Color.White.ToArgb(), x + "," + y);
+				}
+			}
+		}
+
+		[Fact]
+		public void PreviewOfAPageWithoutBackgroundShowsOnlyItsItems()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				FillFirstPage(w);
+				AssertPreviewShowsOnlyTheRectangle(w);
+				// Pattern one, then 无 again.
+				MainWindow.Answer<frmInsertBackgound>(() => Click(w, "mniInsertBackground_Click"), DialogResult.OK, dlg =>
+				{
+					Ctl<ComboBox>(dlg, "cmbKind").SelectedIndex = 1;
+					Ctl<ComboBox>(dlg, "cmbKind").SelectedIndex = 0;
+				});
+				AssertPreviewShowsOnlyTheRectangle(w);
+			}
+		}
+
 		[Fact]
 		public void TwoCopiesOfAPageReachThePrinter()
 		{
