@@ -258,25 +258,11 @@ namespace SP_Editor
                                     case 3: barcode.ShowText = true; barcode.TextAlignment = TextAlignment.AboveRight; break;
                                     case 4: barcode.ShowText = true; barcode.TextAlignment = TextAlignment.AboveLeft; break;
                                 }
-                                // For Code128 the data skips buf[0] and the final byte, and drops
-                                // one more byte when a checksum is stored; a data_len of 10
-                                // without checksum copies buf[1] to buf[8]. Code39 copies the
-                                // data_len bytes starting at buf[0].
-                                if (barcode.Symbology == BarCodeSymbology.Code128)
+                                // The data is the data_len bytes starting at buf[0], as the
+                                // export writes them.
+                                for (int k = 0; k < BarData.data_len; k++)
                                 {
-                                    int nLen = BarData.data_len - 2;
-                                    if (barcode.CalcCheckSum) nLen--;
-                                    for (int k = 1; k <= nLen; k++)
-                                    {
-                                        barcode.CodeData += (char)BarData.buf[k];
-                                    }
-                                }
-                                else
-                                {
-                                    for (int k = 0; k < BarData.data_len; k++)
-                                    {
-                                        barcode.CodeData += (char)BarData.buf[k];
-                                    }
+                                    barcode.CodeData += (char)BarData.buf[k];
                                 }
                                 if (gpg.GraphicsItems.Count != 0)
                                 {

@@ -269,8 +269,10 @@ namespace SPEditor.Tests
 			}
 		}
 
-		[Fact]
-		public void ExportedTextAndCode39ComeBackOnImport()
+		[Theory]
+		[InlineData(BarCodeSymbology.Code39, "AB-123")]
+		[InlineData(BarCodeSymbology.Code128, "k128")]
+		public void ExportedTextAndBarcodeComeBackOnImport(BarCodeSymbology symbology, string data)
 		{
 			KeepingPageSetup(() =>
 			{
@@ -279,7 +281,7 @@ namespace SPEditor.Tests
 				{
 					GText text = new GText(w.Field<Panel>("pnlView"), new Point(30, 20));
 					text.PasteString("标签 SP-1", false);
-					BarCode barcode = new BarCode { Symbology = BarCodeSymbology.Code39, CodeData = "AB-123", Location = new PointF(30, 60), Height = 40f };
+					BarCode barcode = new BarCode { Symbology = symbology, CodeData = data, Location = new PointF(30, 60), Height = 40f };
 					barcode.PrepareDatas();
 					ArrayList items = w.Field<ArrayList>("_gItems");
 					items.Add(text);
@@ -300,8 +302,8 @@ namespace SPEditor.Tests
 					Assert.Equal(2, back.Count);
 					Assert.Equal(text.ToString(), Assert.IsType<GText>(back[0]).ToString());
 					BarCode barcodeBack = Assert.IsType<BarCode>(back[1]);
-					Assert.Equal(BarCodeSymbology.Code39, barcodeBack.Symbology);
-					Assert.Equal("AB-123", barcodeBack.CodeData);
+					Assert.Equal(symbology, barcodeBack.Symbology);
+					Assert.Equal(data, barcodeBack.CodeData);
 					Assert.Equal(barcode.CalcCheckSum, barcodeBack.CalcCheckSum);
 				}
 			});
