@@ -186,6 +186,41 @@ namespace SPEditor.Tests
 			}
 		}
 
+		/// <summary> Previews the page, a rectangle within x 30 to 400, y 0 to 190 of the page bitmap. </summary>
+		private static void AssertPreviewShowsOnlyTheRectangle(MainWindow w)
+		{
+			Bitmap bmp = null;
+			Assert.Equal(1, Dialogs(() => Click(w, "mniFilePreview_Click"), dlg =>
+			{
+				bmp = new Bitmap((Bitmap)dlg.GetType().GetField("_bmpPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg));
+				Ctl<Button>(dlg, "btnClose").PerformClick();
+			}));
+			for (int x = 0; x < bmp.Width; x++)
+			{
+				for (int y = 0; y < bmp.Height; y++)
+				{
+					Assert.True(x > 30 && x < 400 && y < 190 || bmp.GetPixel(x, y).ToArgb() == Color.White.ToArgb(), x + "," + y);
+				}
+			}
+		}
+
+		[Fact]
+		public void PreviewOfAPageWithoutBackgroundShowsOnlyItsItems()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				FillFirstPage(w);
+				AssertPreviewShowsOnlyTheRectangle(w);
+				// Pattern one, then 无 again.
+				MainWindow.Answer<frmInsertBackgound>(() => Click(w, "mniInsertBackground_Click"), DialogResult.OK, dlg =>
+				{
+					Ctl<ComboBox>(dlg, "cmbKind").SelectedIndex = 1;
+					Ctl<ComboBox>(dlg, "cmbKind").SelectedIndex = 0;
+				});
+				AssertPreviewShowsOnlyTheRectangle(w);
+			}
+		}
+
 		[Fact]
 		public void TwoCopiesOfAPageReachThePrinter()
 		{
@@ -234,8 +269,10 @@ namespace SPEditor.Tests
 			}
 		}
 
-		[Fact]
-		public void ExportedTextAndCode39ComeBackOnImport()
+		[Theory]
+		[InlineData(BarCodeSymbology.Code39, "AB-123")]
+		[InlineData(BarCodeSymbology.Code128, "k128")]
+		public void ExportedTextAndBarcodeComeBackOnImport(BarCodeSymbology symbology, string data)
 		{
 			KeepingPageSetup(() =>
 			{
@@ -244,7 +281,7 @@ namespace SPEditor.Tests
 				{
 					GText text = new GText(w.Field<Panel>("pnlView"), new Point(30, 20));
 					text.PasteString("标签 SP-1", false);
-					BarCode barcode = new BarCode { Symbology = BarCodeSymbology.Code39, CodeData = "AB-123", Location = new PointF(30, 60), Height = 40f };
+					BarCode barcode = new BarCode { Symbology = symbology, CodeData = data, Location = new PointF(30, 60), Height = 40f };
 					barcode.PrepareDatas();
 					ArrayList items = w.Field<ArrayList>("_gItems");
 					items.Add(text);
@@ -265,8 +302,8 @@ namespace SPEditor.Tests
 					Assert.Equal(2, back.Count);
 					Assert.Equal(text.ToString(), Assert.IsType<GText>(back[0]).ToString());
 					BarCode barcodeBack = Assert.IsType<BarCode>(back[1]);
-					Assert.Equal(BarCodeSymbology.Code39, barcodeBack.Symbology);
-					Assert.Equal("AB-123", barcodeBack.CodeData);
+					Assert.Equal(symbology, barcodeBack.Symbology);
+					Assert.Equal(data, barcodeBack.CodeData);
 					Assert.Equal(barcode.CalcCheckSum, barcodeBack.CalcCheckSum);
 				}
 			});
