@@ -1,10 +1,15 @@
 /*
  * The start: the main window opens as Program.Main opens it, on one blank page of the default
  * page setup, with its document type registered, and closes; the drawing-tool buttons it groups
- * are checked one at a time.
+ * are checked one at a time; the README's start command seeds the stand-ins and starts the program
+ * with its arguments.
  */
+using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using FileTypeRegist;
 using MyGraphics;
@@ -39,6 +44,41 @@ namespace SPEditor.Tests
 
 				// Documents (.sps) are registered to open with this program.
 				Assert.Equal(Application.ExecutablePath, FileTypeRegister.GetFileTypeRegInfo(".sps").FileExePath);
+			}
+		}
+
+		[Fact]
+		public void StartCommandSeedsTheStandInsAndStartsTheProgramWithItsArguments()
+		{
+			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+			string reg = Path.Combine(Path.GetTempPath(), "speditor-start-" + Guid.NewGuid());
+			ProcessStartInfo psi = new ProcessStartInfo("bash", "\"" + Path.Combine(root, "start.sh") + "\" \"my doc.sps\"") { UseShellExecute = false };
+			psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = reg;
+			using (Process p = Process.Start(psi))
+			{
+				try
+				{
+					string cmd = "";
+					for (int i = 0; i < 1200 && !p.HasExited && !cmd.Contains("SPEditor.exe"); i++)
+					{
+						Thread.Sleep(100);
+						cmd = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+					}
+					Assert.EndsWith("/bin/Debug/net48/SPEditor.exe\0my doc.sps\0", cmd);
+					// The Office keys that the version checks read are there, and the window stays up.
+					Assert.True(Directory.Exists(Path.Combine(reg, "ClassesRoot/excel.application/curver")));
+					Thread.Sleep(3000);
+					Assert.False(p.HasExited);
+				}
+				finally
+				{
+					if (!p.HasExited)
+					{
+						p.Kill();
+					}
+					p.WaitForExit();
+					Directory.Delete(reg, true);
+				}
 			}
 		}
 
