@@ -1,7 +1,8 @@
 /*
  * The kind of a drawable item, kept in GBase._nID and read through ObjectID. Moved here from the
  * copy of GBase that is not built (GBase.2.cs), with one name for each item class, the names the
- * item classes assign. The kinds the code tests for but no class of this program makes keep the
+ * item classes assign; GDbText's kind has a second name, DBEdit, that the canvas's right-click
+ * menu tests for. The kinds the code tests for but no class of this program makes keep the
  * name their one caller gives them. The first values keep the numbers GBase.2.cs gave them.
  */
 namespace MyGraphics
@@ -19,6 +20,7 @@ namespace MyGraphics
 		BarCode,			// BarCode
 		SerialNumber,		// SerialNumber
 		DbText,				// GDbText
+		DBEdit = DbText,	// GDbText too
 		DbBarcode,			// GDbBarcode
 		Image,				// GImage
 		Barbola,			// GBarbola
@@ -37,7 +39,6 @@ namespace MyGraphics
 		CutFrame,			// GCutFrame
 		// kinds tested for that no class of this program makes
 		SPNomenClature,
-		DBEdit,
 		PostalBarcode,
 		MyExcel,
 		ExtDbBarCode,

@@ -1,15 +1,18 @@
 /*
  * File > Database through frmMain's handlers, on a small .csv and .xlsx made here: connect and list
- * the table and its rows, the next record pushed into a bound text, a filter leaving one row, a
- * cell pasted as a barcode, disconnect, and the Office check and a broken file refusing to connect.
+ * the table and its rows, the next record pushed into a bound text, a filter leaving one row, the
+ * bound text's right-click menu, a cell pasted as a barcode, disconnect, and the Office check and a
+ * broken file refusing to connect.
  * The Office keys the connect check reads are seeded into the tests' own Mono registry.
  */
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -141,6 +144,22 @@ namespace SPEditor.Tests
 				});
 				DataView view = Assert.IsType<DataView>(Grid(w).DataSource);
 				Assert.Equal("梨,大", Assert.Single(view.Cast<DataRowView>())["名称"]);
+			}
+		}
+
+		[Fact]
+		public void RightClickOnBoundTextShowsItsMenu()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Grid(w).CurrentCell = Grid(w)[0, 0];
+				Click(w, "popDbText_Click");
+				RectangleF bound = w.Field<ArrayList>("_gItems").OfType<GDbText>().Single().GetBound();
+				MouseEventArgs e = new MouseEventArgs(MouseButtons.Right, 1, (int)(bound.X + bound.Width / 2), (int)(bound.Y + bound.Height / 2), 0);
+				typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Field<Control>("pnlView"), new object[] { e });
+				ContextMenuStrip menu = w.Field<ContextMenuStrip>("popDbEdit");
+				Assert.True(menu.Visible);
+				menu.Close();
 			}
 		}
 
