@@ -4,12 +4,14 @@
  * CSV files through ExcelDataReader, Access files (.mdb, .accdb) through mdbtools (mdb-tables lists
  * the tables, mdb-export writes one as CSV), plain text (.txt) as comma-separated rows. Open reads
  * the table names, GetData returns one table as a DataTable whose first row gave the column names.
- * A column whose values are all numbers, dates or booleans gets that type, any other is text.
+ * A column whose non-empty values are all numbers (in a CSV, text that reads as a number), dates or
+ * booleans gets that type, any other is text.
  */
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -155,14 +157,14 @@ namespace SP_Editor
 						reader.GetValues(row);
 						rows.Add(row);
 					}
-					tables.Add(BuildTable(csv ? name : reader.Name, rows, firstRowIsHeader));
+					tables.Add(BuildTable(csv ? name : reader.Name, rows, firstRowIsHeader, csv));
 				}
 				while (reader.NextResult());
 			}
 			return tables;
 		}
 
-		private static DataTable BuildTable(string name, List<object[]> rows, bool firstRowIsHeader)
+		private static DataTable BuildTable(string name, List<object[]> rows, bool firstRowIsHeader, bool csv)
 		{
 			var table = new DataTable(name);
 			int width = 0;
@@ -183,9 +185,13 @@ namespace SP_Editor
 				for (int r = first; r < rows.Count; r++)
 				{
 					object v = i < rows[r].Length ? rows[r][i] : null;
-					if (v == null || v is DBNull)
+					if (v == null || v is DBNull || "".Equals(v))
 					{
 						continue;
+					}
+					if (csv && double.TryParse(v as string, NumberStyles.Float, CultureInfo.InvariantCulture, out double d))
+					{
+						v = d;
 					}
 					if (type == null)
 					{
@@ -210,7 +216,8 @@ namespace SP_Editor
 					object v = rows[r][i];
 					if (v != null)
 					{
-						dr[i] = table.Columns[i].DataType == typeof(string) ? Convert.ToString(v) : v;
+						dr[i] = table.Columns[i].DataType == typeof(string) ? Convert.ToString(v)
+							: "".Equals(v) ? DBNull.Value : Convert.ChangeType(v, table.Columns[i].DataType, CultureInfo.InvariantCulture);
 					}
 				}
 				table.Rows.Add(dr);

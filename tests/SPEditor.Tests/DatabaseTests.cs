@@ -1,8 +1,8 @@
 /*
  * File > Database through frmMain's handlers, on a small .csv and .xlsx made here: connect and list
- * the table and its rows, the next record pushed into a bound text, a filter leaving one row, the
- * bound text's right-click menu, a cell pasted as a barcode, disconnect, and the Office check and a
- * broken file refusing to connect.
+ * the table and its rows, the next record pushed into a bound text, a filter leaving one row (and
+ * comparing a CSV's numbers as numbers), the bound text's right-click menu, a cell pasted as a
+ * barcode, disconnect, and the Office check and a broken file refusing to connect.
  * The Office keys the connect check reads are seeded into the tests' own Mono registry.
  */
 using System;
@@ -87,6 +87,18 @@ namespace SPEditor.Tests
 			return w.Field<DataGridView>("dgvData");
 		}
 
+		/// <summary> The data toolbar's filter, set to field op value. </summary>
+		private static void Filter(MainWindow w, string field, string op, string value)
+		{
+			Dialogs(() => Click(w, "tsbDbFilter_Click"), dlg =>
+			{
+				Ctl<ComboBox>(dlg, "cmbField").SelectedItem = field;
+				Ctl<ComboBox>(dlg, "cmbOperator").SelectedItem = op;
+				Ctl<TextBox>(dlg, "tbxValue").Text = value;
+				Accept(dlg);
+			});
+		}
+
 		[Fact]
 		public void CsvConnectsAsItsOneTable()
 		{
@@ -135,15 +147,22 @@ namespace SPEditor.Tests
 		{
 			using (MainWindow w = Connect(Csv()))
 			{
-				Dialogs(() => Click(w, "tsbDbFilter_Click"), dlg =>
-				{
-					Ctl<ComboBox>(dlg, "cmbField").SelectedItem = "数量";
-					Ctl<ComboBox>(dlg, "cmbOperator").SelectedItem = "=";
-					Ctl<TextBox>(dlg, "tbxValue").Text = "5";
-					Accept(dlg);
-				});
+				Filter(w, "数量", "=", "5");
 				DataView view = Assert.IsType<DataView>(Grid(w).DataSource);
 				Assert.Equal("梨,大", Assert.Single(view.Cast<DataRowView>())["名称"]);
+			}
+		}
+
+		[Fact]
+		public void CsvNumbersFilterAsNumbers()
+		{
+			string path = TempFile("数.csv");
+			File.WriteAllText(path, "名称,数量\n苹果,7\n梨,12\n桃,\n");
+			using (MainWindow w = Connect(path))
+			{
+				Filter(w, "数量", ">", "6");
+				DataView view = Assert.IsType<DataView>(Grid(w).DataSource);
+				Assert.Equal(new object[] { "苹果", "梨" }, view.Cast<DataRowView>().Select(r => r["名称"]));
 			}
 		}
 
