@@ -190,9 +190,11 @@ namespace SP_Editor
 			if (_dtTable != null && _dtTable.Rows.Count > 0)
 			{
 				string[] sValues = new string[_dtTable.Columns.Count];
+				string[] sCaptions = new string[sValues.Length];
 				for (int i = 0; i < sValues.Length; i++)
 				{
 					sValues[i] = _dtTable.Rows[nRecord][i].ToString();
+					sCaptions[i] = _dtTable.Columns[i].ColumnName + "：" + sValues[i];
 				}
 				aPages = new ArrayList();
 				foreach (GPageItem page in _aData)
@@ -202,7 +204,7 @@ namespace SP_Editor
 					{
 						if (gb.ObjectID == ObjectIDs.DbText && ((GDbText)gb).IsConnected)
 						{
-							((GDbText)gb).SetText(nRecord, sValues);
+							((GDbText)gb).SetText(nRecord, ((GDbText)gb).HasTitle ? sCaptions : sValues);
 						}
 						else if (gb.ObjectID == ObjectIDs.DbBarcode && ((GDbBarcode)gb).IsConnected)
 						{

@@ -1,8 +1,8 @@
 /*
  * File > Database through frmMain's handlers, on a small .csv and .xlsx made here: connect and list
  * the table and its rows, the next record pushed into a bound text, a filter leaving one row (and
- * comparing a CSV's numbers as numbers), the bound text's right-click menu, a cell pasted as a
- * barcode, disconnect, and the Office check and a broken file refusing to connect.
+ * comparing a CSV's numbers as numbers), the bound text's right-click menu, its caption in print, a
+ * cell pasted as a barcode, disconnect, and the Office check and a broken file refusing to connect.
  * The Office keys the connect check reads are seeded into the tests' own Mono registry.
  */
 using System;
@@ -18,6 +18,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using MyGraphics;
 using OfficeHosts;
+using PrintSetup;
 using Xunit;
 using static SPEditor.Tests.DocumentTests;
 
@@ -97,6 +98,24 @@ namespace SPEditor.Tests
 				Ctl<TextBox>(dlg, "tbxValue").Text = value;
 				Accept(dlg);
 			});
+		}
+
+		/// <summary> File > Print, one copy, to the stand-in printer: what it was sent. </summary>
+		private static byte[] Print(MainWindow w)
+		{
+			string dir = TempFile("printer");
+			Directory.CreateDirectory(dir);
+			Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, dir);
+			try
+			{
+				// The print dialog, then the print form, which prints and closes.
+				Assert.Equal(2, Dialogs(() => Click(w, "mniFilePrint_Click"), dlg => Ctl<Button>(dlg, "btnOK").PerformClick(), dlg => { }));
+				return File.ReadAllBytes(Path.Combine(dir, UsbCtrlFunc.OUTPUT_FILE));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, null);
+			}
 		}
 
 		[Fact]
@@ -179,6 +198,21 @@ namespace SPEditor.Tests
 				ContextMenuStrip menu = w.Field<ContextMenuStrip>("popDbEdit");
 				Assert.True(menu.Visible);
 				menu.Close();
+			}
+		}
+
+		[Fact]
+		public void CaptionsArePrintedAsShown()
+		{
+			using (MainWindow w = Connect(Csv()))
+			{
+				Grid(w).CurrentCell = Grid(w)[0, 0];
+				Click(w, "popDbText_Click");
+				w.Field<ToolStripComboBox>("tsbDbCaptionCmb").SelectedIndex = 1;
+				byte[] bound = Print(w);
+				// Unlinked, the text prints as the page shows it ("名称：苹果"), once a record.
+				Dialogs(() => Click(w, "mniFileDbDisconnect_Click"), dlg => dlg.DialogResult = DialogResult.Yes);
+				Assert.Equal(Print(w).Take(bound.Length / 2), bound.Take(bound.Length / 2));
 			}
 		}
 
