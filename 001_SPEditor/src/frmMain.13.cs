@@ -651,6 +651,7 @@ namespace SP_Editor
                 if (_dbConnection.Open())
                 {
                     _bInitializing = true;
+                    tsbDbFilter.Checked = false;
                     ttbDbName.Text = _dbConnection.DbName;
                     lsbDbTable.Items.Clear();
                     lsbDbTable.Items.AddRange(_dbConnection.TableNames);

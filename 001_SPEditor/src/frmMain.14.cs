@@ -670,6 +670,8 @@ namespace SP_Editor
             {
                 return;
             }
+            // The new table is bound as it is: a filter on the old one goes.
+            tsbDbFilter.Checked = false;
             // While _bInitializing is set, the table loads without confirmation. This also covers
             // the re-entrant call made when a declined switch restores the old selection below.
             if (_bInitializing)

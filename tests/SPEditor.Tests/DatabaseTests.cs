@@ -1,8 +1,9 @@
 /*
  * File > Database through frmMain's handlers, on a small .csv and .xlsx made here: connect and list
  * the table and its rows, the next record pushed into a bound text, a filter leaving one row (and
- * comparing a CSV's numbers as numbers), the bound text's right-click menu, its caption in print, a
- * cell pasted as a barcode, disconnect, and the Office check and a broken file refusing to connect.
+ * comparing a CSV's numbers as numbers), the bound text's right-click menu, its caption in print,
+ * printing after another table is chosen, a cell pasted as a barcode, disconnect, and the Office
+ * check and a broken file refusing to connect.
  * The Office keys the connect check reads are seeded into the tests' own Mono registry.
  */
 using System;
@@ -27,23 +28,13 @@ namespace SPEditor.Tests
 	public class DatabaseTests
 	{
 		/// <summary>
-		/// Writes a workbook of one sheet, "Sheet1", holding the rows as text cells: the plainest
-		/// Office Open XML package.
+		/// Writes a workbook of one sheet a table, "Sheet1", "Sheet2"..., holding the rows as text
+		/// cells: the plainest Office Open XML package.
 		/// </summary>
-		internal static void WriteXlsx(string path, string[][] rows)
+		internal static void WriteXlsx(string path, params string[][][] sheets)
 		{
 			const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
 			const string pkg = "http://schemas.openxmlformats.org/package/2006/relationships";
-			StringBuilder sheet = new StringBuilder();
-			for (int r = 0; r < rows.Length; r++)
-			{
-				sheet.Append("<row r=\"" + (r + 1) + "\">");
-				for (int c = 0; c < rows[r].Length; c++)
-				{
-					sheet.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
-				}
-				sheet.Append("</row>");
-			}
 			using (ZipArchive zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
 			{
 				void Put(string name, string xml)
@@ -53,16 +44,32 @@ namespace SPEditor.Tests
 						sw.Write("<?xml version=\"1.0\" encoding=\"utf-8\"?>" + xml);
 					}
 				}
+				StringBuilder names = new StringBuilder(), rels = new StringBuilder();
+				for (int n = 1; n <= sheets.Length; n++)
+				{
+					StringBuilder sheet = new StringBuilder();
+					string[][] rows = sheets[n - 1];
+					for (int r = 0; r < rows.Length; r++)
+					{
+						sheet.Append("<row r=\"" + (r + 1) + "\">");
+						for (int c = 0; c < rows[r].Length; c++)
+						{
+							sheet.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
+						}
+						sheet.Append("</row>");
+					}
+					Put("xl/worksheets/sheet" + n + ".xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" + sheet + "</sheetData></worksheet>");
+					names.Append("<sheet name=\"Sheet" + n + "\" sheetId=\"" + n + "\" r:id=\"r" + n + "\"/>");
+					rels.Append("<Relationship Id=\"r" + n + "\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet" + n + ".xml\"/>");
+				}
 				Put("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">"
 					+ "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>"
 					+ "<Default Extension=\"xml\" ContentType=\"application/xml\"/>"
-					+ "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/>"
-					+ "<Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+					+ "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/></Types>");
 				Put("_rels/.rels", "<Relationships xmlns=\"" + pkg + "\"><Relationship Id=\"r1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
 				Put("xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\">"
-					+ "<sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"r1\"/></sheets></workbook>");
-				Put("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + pkg + "\"><Relationship Id=\"r1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
-				Put("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" + sheet + "</sheetData></worksheet>");
+					+ "<sheets>" + names + "</sheets></workbook>");
+				Put("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + pkg + "\">" + rels + "</Relationships>");
 			}
 		}
 
@@ -213,6 +220,26 @@ namespace SPEditor.Tests
 				// Unlinked, the text prints as the page shows it ("名称：苹果"), once a record.
 				Dialogs(() => Click(w, "mniFileDbDisconnect_Click"), dlg => dlg.DialogResult = DialogResult.Yes);
 				Assert.Equal(Print(w).Take(bound.Length / 2), bound.Take(bound.Length / 2));
+			}
+		}
+
+		[Fact]
+		public void PrintingAfterAnotherTableIsChosenTakesItsRows()
+		{
+			string path = TempFile("货品.xlsx");
+			WriteXlsx(path, new[] { new[] { "名称" }, new[] { "苹果" }, new[] { "梨" } }, new[] { new[] { "数量" }, new[] { "3" }, new[] { "5" }, new[] { "7" } });
+			using (MainWindow w = Connect(path))
+			{
+				PrintTests.FillFirstPage(w);
+				Filter(w, "名称", "=", "苹果");
+				int page = Print(w).Length;
+				// Another table in the list, then File > Database > Change to the CSV.
+				Dialogs(() => w.Field<ListBox>("lsbDbTable").SelectedIndex = 1, dlg => dlg.DialogResult = DialogResult.Yes);
+				Assert.Equal(3 * page, Print(w).Length);
+				Filter(w, "数量", "=", "5");
+				w.Field<OpenFileDialog>("openDataBase").FileName = Csv();
+				Dialogs(() => Click(w, "mniFileDbOpen_Click"), dlg => dlg.DialogResult = DialogResult.Yes, Accept);
+				Assert.Equal(2 * page, Print(w).Length);
 			}
 		}
 

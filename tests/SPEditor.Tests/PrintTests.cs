@@ -161,7 +161,7 @@ namespace SPEditor.Tests
 		}
 
 		/// <summary> A page that is not empty, so printing asks nothing about blank pages. </summary>
-		private static void FillFirstPage(MainWindow w)
+		internal static void FillFirstPage(MainWindow w)
 		{
 			w.Field<ArrayList>("_gItems").Add(new GRectangle { Location = new PointF(30, 20), Size = new SizeF(120, 60) });
 		}
