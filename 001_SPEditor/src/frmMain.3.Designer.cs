@@ -266,7 +266,6 @@ namespace SP_Editor
 			// 
 			// pnlClient
 			// 
-			this.pnlClient.Controls.Add(this.exRichTextBox);
 			this.pnlClient.Controls.Add(this.pnlView);
 			this.pnlClient.Location = new System.Drawing.Point(35, 17);
 			this.pnlClient.Name = "pnlClient";
@@ -286,6 +285,7 @@ namespace SP_Editor
 			// 
 			// pnlView
 			// 
+			this.pnlView.Controls.Add(this.exRichTextBox);
 			this.pnlView.AutoScroll = true;
 			this.pnlView.AutoScrollMinSize = new System.Drawing.Size(900, 900);
 			this.pnlView.BackColor = System.Drawing.SystemColors.ActiveBorder;

@@ -96,14 +96,20 @@ namespace MyGraphics
 			try
 			{
 				box.ReadOnly = false;
+				// Shown before the document goes in: under Mono a box first shown after its RTF is
+				// set drops the keys typed into it until it is clicked.
+				box.Visible = true;
 				box.Rtf = _strRtf;
-				box.Location = Point.Round(new PointF(_pfLocation.X * _fZoom, _pfLocation.Y * _fZoom));
+				// The box is on the canvas: its location is in the canvas's client area, which is scrolled.
+				box.Location = Point.Round(new PointF(_pfLocation.X * _fZoom, _pfLocation.Y * _fZoom))
+					+ (System.Drawing.Size)((ScrollableControl)box.Parent).AutoScrollPosition;
 				box.Size = System.Drawing.Size.Round(new SizeF(Math.Max(_sfSize.Width * _fZoom, 100f), Math.Max(_sfSize.Height * _fZoom, 40f)));
 				_editor = box;
 				box.Leave += new EventHandler(Editor_Leave);
-				box.Visible = true;
 				box.BringToFront();
-				box.Focus();
+				// The window's active control, so the window gives it the keyboard back when it is
+				// activated again (after Insert > Object's dialog) instead of ending the edit.
+				box.FindForm().ActiveControl = box;
 				return true;
 			}
 			catch (Exception)
@@ -188,6 +194,11 @@ namespace MyGraphics
 			Region rgn = new Region(rect);
 			rgn.Transform(this.GetMatrix());
 			return rgn;
+		}
+
+		public override bool PtInRgn(PointF point)
+		{
+			return PointInRgn(GetRgn(), point);
 		}
 
 		public override int HitTest(PointF point)

@@ -1,11 +1,13 @@
 /*
  * The Office and WPS jobs through frmMain's handlers, with the Office/WPS keys seeded into the
  * tests' own Mono registry: a workbook's cells imported as text items over the pages and as one
- * table, a WPS .et file refused with the dialog's message, a new Word object inserted and its text
- * edited, and Insert > Object stopping at its message when Word's key is absent.
+ * table, a WPS .et file refused with the dialog's message, a new Word object inserted, its text
+ * edited, selected by a click and edited again in place, and Insert > Object stopping at its
+ * message when Word's key is absent.
  */
 using System;
 using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -97,6 +99,29 @@ namespace SPEditor.Tests
 				// The item draws the text it took back from the box (the document's last paragraph mark aside).
 				string drawn = (string)typeof(GWord).GetField("_strText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(word);
 				Assert.Equal("你好，标签", drawn.TrimEnd('\n'));
+			}
+		}
+
+		[Fact]
+		public void WordObjectIsSelectedByAClickAndEditedAgainOnIt()
+		{
+			using (MainWindow w = Open())
+			{
+				Dialogs(() => Click(w, "mniInsertObject_Click"), Accept);
+				GWord word = w.Field<ArrayList>("_gItems").OfType<GWord>().Single();
+				RichTextBox box = w.Field<RichTextBox>("exRichTextBox");
+				Control view = w.Field<Control>("pnlView");
+				// A click on the item ends its edit and selects it; a double-click there edits it again.
+				Point pt = Point.Round(word.Location) + new Size(5, 5);
+				foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseDoubleClick" })
+				{
+					typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0) });
+					MainWindow.Pump();
+				}
+				Assert.Same(word, Assert.Single(w.Field<ArrayList>("_selectedItems")));
+				Assert.True(box.Visible && box.Focused);
+				Assert.Equal(view.PointToScreen(Point.Round(word.Location)), box.Parent.PointToScreen(box.Location));
 			}
 		}
 

@@ -1,5 +1,5 @@
 /*
- * The rich text box frmMain keeps hidden beside the canvas (exRichTextBox), through which an
+ * The rich text box frmMain keeps hidden on the canvas (exRichTextBox), through which an
  * inserted Word object is edited (GWord.BeginEdit).
  */
 using System.Windows.Forms;
