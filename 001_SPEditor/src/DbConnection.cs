@@ -117,15 +117,16 @@ namespace SP_Editor
 		}
 
 		/// <summary>
-		/// Reads every sheet of a workbook, or the one table of a CSV or text file. With
-		/// firstRowIsHeader the first row names the columns, else every row is data.
+		/// Reads every sheet of a workbook (a WPS .et is laid out as an .xls), or the one table of a
+		/// CSV or text file. With firstRowIsHeader the first row names the columns, else every row
+		/// is data.
 		/// </summary>
 		internal static List<DataTable> ReadTables(string path, bool firstRowIsHeader)
 		{
 			string ext = Path.GetExtension(path).ToLowerInvariant();
 			using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
-				return ReadTables(stream, ext != ".xls" && ext != ".xlsx", firstRowIsHeader,
+				return ReadTables(stream, ext != ".xls" && ext != ".xlsx" && ext != ".et", firstRowIsHeader,
 					Path.GetFileNameWithoutExtension(path));
 			}
 		}

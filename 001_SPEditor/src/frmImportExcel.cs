@@ -83,22 +83,11 @@ namespace SP_Editor
 			get { return _gTableItems; }
 		}
 
-		/// <summary>
-		/// Whether the file is of a kind this dialog reads; if not, the reason has been shown.
-		/// </summary>
-		protected virtual bool CanRead(string path)
-		{
-			return true;
-		}
-
 		private void frmImportExcel_Load(object sender, EventArgs e)
 		{
 			try
 			{
-				if (CanRead(_strFile))
-				{
-					_sheets = DbConnection.ReadTables(_strFile, false);
-				}
+				_sheets = DbConnection.ReadTables(_strFile, false);
 			}
 			catch (Exception ex)
 			{

@@ -1,9 +1,9 @@
 /*
  * The Office and WPS jobs through frmMain's handlers, with the Office/WPS keys seeded into the
  * tests' own Mono registry: a workbook's cells imported as text items over the pages and as one
- * table, a WPS .et file refused with the dialog's message, a new Word object inserted, its text
- * edited, selected by a click and edited again in place, and Insert > Object stopping at its
- * message when Word's key is absent.
+ * table, a WPS .et file's cells imported and an unreadable one refused with the dialog's message, a
+ * new Word object inserted, its text edited, selected by a click and edited again in place, and
+ * Insert > Object stopping at its message when Word's key is absent.
  */
 using System;
 using System.Collections;
@@ -14,6 +14,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using MyGraphics;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using OfficeHosts;
 using Xunit;
 using static SPEditor.Tests.DocumentTests;
@@ -68,7 +70,29 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
-		public void EtFileIsRefusedWithTheDialogsMessage()
+		public void EtFileCellsBecomeTextItems()
+		{
+			// WPS writes .et as an Excel 97 (BIFF8) workbook.
+			string path = TempFile("表格.et");
+			HSSFWorkbook book = new HSSFWorkbook();
+			IRow row = book.CreateSheet("表").CreateRow(0);
+			row.CreateCell(0).SetCellValue("甲");
+			row.CreateCell(1).SetCellValue("乙");
+			using (FileStream fs = File.Create(path))
+			{
+				book.Write(fs);
+			}
+			using (MainWindow w = Open())
+			{
+				w.Field<OpenFileDialog>("openETFile").FileName = path;
+				Dialogs(() => Click(w, "mniFileImportET_Click"), Accept, dlg => Ctl<Button>(dlg, "btnOK").PerformClick());
+				Assert.Equal(new[] { "甲", "乙" },
+					w.Field<ArrayList>("_pageItems").Cast<GPageItem>().Select(p => TextOf(Assert.IsType<GText>(Assert.Single(p.GraphicsItems)))));
+			}
+		}
+
+		[Fact]
+		public void UnreadableEtFileIsRefusedWithTheDialogsMessage()
 		{
 			string path = TempFile("表格.et");
 			File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
