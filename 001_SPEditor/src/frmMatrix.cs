@@ -1,7 +1,7 @@
 /*
  * Array copy: copies the selected items (Items) in rows and columns, the copies spaced by the
  * items' bound plus a gap in millimetres. "拾取" hands the choice of the gaps to the canvas through
- * _cbMouse and hides the dialog; the point clicked there comes back through SetXY as the top-left
+ * _cbMouse and ends the dialog; the point clicked there comes back through SetXY as the top-left
  * corner of the next copy down and to the right, and the dialog is shown again. OK makes NewItems
  * (the copies, selected, without the originals) and calls _cbOK, which adds them to the page.
  */
@@ -85,7 +85,7 @@ namespace SP_Editor
 		{
 			if (_cbMouse != null)
 				_cbMouse();
-			Hide();
+			DialogResult = DialogResult.Cancel;
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)

@@ -461,12 +461,10 @@ namespace SPEditor.Tests
 				Canvas c = new Canvas(w);
 				c.AddRectangle(40, 40, 40, 20);
 
-				// The pick hides the dialog; the point clicked on the canvas shows it again with the
-				// gaps it gives: the top-left corner of the copy down and to the right.
-				MainWindow.Answer<frmMatrix>(() => c.Command("tsbMatrix"), DialogResult.Cancel, f =>
-				{
-					((Button)f.Controls["btnPick"]).PerformClick();
-				});
+				// The pick ends the dialog and leaves the canvas open to the click, which shows it
+				// again with the gaps it gives: the top-left corner of the copy down and to the right.
+				DocumentTests.Dialogs(() => c.Command("tsbMatrix"), f => ((Button)f.Controls["btnPick"]).PerformClick());
+				Assert.True(c.View.Enabled);
 				RectangleF first = ((GBase)c.Items[0]).GetBound();
 				decimal gapX = 0, gapY = 0;
 				MainWindow.Answer<frmMatrix>(() => c.Click(100, 90), DialogResult.OK, f =>
