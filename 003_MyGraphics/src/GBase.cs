@@ -41,8 +41,7 @@ namespace MyGraphics
 		[NonSerialized()]
 		protected	bool				_bSelected	= true;
 		/// <summary>
-		/// View scale used only by GetMatrix(Matrix), which divides by it, so it must be nonzero
-		/// whenever that method runs.
+		/// View scale, set by Zoom; the subclasses scale their drag and size outlines by it.
 		/// </summary>
 		[NonSerialized()]
 		protected	float				_fZoom		= 1;
@@ -578,7 +577,7 @@ namespace MyGraphics
 
 		public virtual void Zoom(float zoom)
 		{
-			// Only stores the factor; GetMatrix(Matrix) reads it each time it runs.
+			// Only stores the factor; the subclasses read it each time they draw an outline.
 			_fZoom	= zoom;
 
 		}
@@ -661,53 +660,10 @@ namespace MyGraphics
 
 		public virtual Matrix GetMatrix(Matrix m)
 		{
-			// Does the same rotate-then-mirror as GetMatrix(), but on a view matrix m that already
-			// carries zoom and scroll offset. Each step divides the zoom out, works about
-			// _pfLocation moved by the offset in unzoomed units, then scales back. m is changed in
-			// place and also returned. Example: zoom 2 and m.OffsetX 40 give offset.X 20, so the
-			// rotation turns about _pfLocation.X + 20.
-			PointF offset = new PointF(m.OffsetX / _fZoom, m.OffsetY / _fZoom);
-			if (_fAngle != 0)
-			{
-				Matrix newmatrix = new Matrix();
-				newmatrix.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				newmatrix.Translate(-_pfLocation.X - offset.X, -_pfLocation.Y - offset.Y, MatrixOrder.Append);
-				newmatrix.Rotate(_fAngle, MatrixOrder.Append);
-				newmatrix.Translate(_pfLocation.X + offset.X, _pfLocation.Y + offset.Y, MatrixOrder.Append);
-				newmatrix.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-				m.Multiply(newmatrix, MatrixOrder.Append);
-			}
-			if (_rftFlipType == RotateFlipType.RotateNoneFlipX)
-			{
-				m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				m.Translate(-_pfLocation.X - offset.X, -_pfLocation.Y - offset.Y, MatrixOrder.Append);
-				Matrix		flip		= new Matrix(-1, 0, 0, 1, 0, 0);
-				m.Multiply(flip, MatrixOrder.Append);
-				m.Translate(_pfLocation.X + offset.X, _pfLocation.Y + offset.Y, MatrixOrder.Append);
-				m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-			}
-			else if ((_rftFlipType == RotateFlipType.Rotate180FlipX) || 
-				(_rftFlipType == RotateFlipType.Rotate180FlipX))
-			{
-				m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				m.Translate(-_pfLocation.X - offset.X, -_pfLocation.Y - offset.Y, MatrixOrder.Append);
-				Matrix		flip		= new Matrix(1, 0, 0, -1, 0, 0);
-				m.Multiply(flip, MatrixOrder.Append);
-				m.Translate(_pfLocation.X + offset.X, _pfLocation.Y + offset.Y, MatrixOrder.Append);
-				m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-			}
-			else if ((_rftFlipType == RotateFlipType.Rotate180FlipNone) || 
-				(_rftFlipType == RotateFlipType.Rotate180FlipNone))
-			{
-				m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				m.Translate(-_pfLocation.X - offset.X, -_pfLocation.Y - offset.Y, MatrixOrder.Append);
-				Matrix		flip		= new Matrix(-1, 0, 0, -1, 0, 0);
-				m.Multiply(flip, MatrixOrder.Append);
-				m.Translate(_pfLocation.X + offset.X, _pfLocation.Y + offset.Y, MatrixOrder.Append);
-				m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-			}
-
-
+			// Puts the rotate-then-mirror of GetMatrix() before the view matrix m, so the item
+			// turns about _pfLocation whatever scale and offset m carries: the canvas's zoom and
+			// scroll, or a thumbnail's fit. m is changed in place and also returned.
+			m.Multiply(GetMatrix(), MatrixOrder.Prepend);
 			return m;
 		}
 

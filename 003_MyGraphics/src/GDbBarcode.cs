@@ -629,59 +629,6 @@ namespace MyGraphics
 			return matrix;
 		}
 
-		public override Matrix GetMatrix(Matrix m)
-		{
-			PointF p = Location;
-			// The device matrix already holds zoom, so its offset is divided by zoom to work in
-			// unzoomed units; zoom 2 with offset (40,0) gives (20,0).
-			PointF offset = new PointF(m.OffsetX / _fZoom, m.OffsetY / _fZoom);
-			Matrix r;
-			
-			if (_fAngle != 0)
-			{
-				r = new Matrix();
-				// Each step scales down, pivots at Location plus offset, then scales back up, so
-				// the rotation happens in unzoomed units. The passed matrix itself is changed and
-				// returned.
-				r.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				r.Translate(-p.X - offset.X, -p.Y - offset.Y, MatrixOrder.Append);
-				r.Rotate(_fAngle, MatrixOrder.Append);
-				r.Translate(p.X + offset.X, p.Y + offset.Y, MatrixOrder.Append);
-				r.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-				m.Multiply(r, MatrixOrder.Append);
-			}
-
-			if (_rftFlipType == RotateFlipType.RotateNoneFlipX)
-			{
-				m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				m.Translate(-p.X - offset.X, -p.Y - offset.Y, MatrixOrder.Append);
-				r = new Matrix(-1, 0, 0, 1, 0, 0);
-				m.Multiply(r, MatrixOrder.Append);
-				m.Translate(p.X + offset.X, p.Y + offset.Y, MatrixOrder.Append);
-				m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-			}
-			else if (_rftFlipType == RotateFlipType.Rotate180FlipX || _rftFlipType == RotateFlipType.Rotate180FlipX)
-			{
-				m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				m.Translate(-p.X - offset.X, -p.Y - offset.Y, MatrixOrder.Append);
-				r = new Matrix(1, 0, 0, -1, 0, 0);
-				m.Multiply(r, MatrixOrder.Append);
-				m.Translate(p.X + offset.X, p.Y + offset.Y, MatrixOrder.Append);
-				m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-			}
-			else if (_rftFlipType == RotateFlipType.Rotate180FlipNone || _rftFlipType == RotateFlipType.Rotate180FlipNone)
-			{
-				m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-				m.Translate(-p.X - offset.X, -p.Y - offset.Y, MatrixOrder.Append);
-				r = new Matrix(-1, 0, 0, -1, 0, 0);
-				m.Multiply(r, MatrixOrder.Append);
-				m.Translate(p.X + offset.X, p.Y + offset.Y, MatrixOrder.Append);
-				m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-			}
-
-			return m;
-		}
-
 		#endregion
 
 		public override PointF TransformPointF(PointF pf)

@@ -596,59 +596,6 @@ namespace MyGraphics
             return m;
         }
         /// <summary>
-        /// Appends to the device matrix passed in and returns that same instance. Each step undoes
-        /// the zoom, moves the pivot to the origin, rotates or mirrors, moves the pivot back and
-        /// reapplies the zoom, so the pivot keeps its screen position at any zoom.
-        /// </summary>
-        public override Matrix GetMatrix(Matrix m)
-        {
-            PointF pf = Location;
-            // The device offset converted to element units. With zoom 2, offset (40,0) and
-            // Location (100,50), the pivot is (120,50) unscaled, which is (240,100) on screen.
-            PointF pf2 = new PointF(m.OffsetX / _fZoom, m.OffsetY / _fZoom);
-
-            //自身的旋转
-            Matrix m2;
-            if (_fAngle != 0)
-            {
-                m2 = new Matrix();
-                m2.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-                m2.Translate(-pf.X - pf2.X, -pf.Y - pf2.Y, MatrixOrder.Append);
-                m2.Rotate(_fAngle, MatrixOrder.Append);
-                m2.Translate(pf.X + pf2.X,pf.Y + pf2.Y , MatrixOrder.Append);
-                m2.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-                m.Multiply(m2, MatrixOrder.Append);
-            }
-            if (_rftFlipType == RotateFlipType.RotateNoneFlipX)
-            {
-                m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-                m.Translate(-pf.X - pf2.X, -pf.Y - pf2.Y, MatrixOrder.Append);
-                m2 = new Matrix(-1, 0, 0, 1, 0, 0);
-                m.Multiply(m2, MatrixOrder.Append);
-                m.Translate(pf.X + pf2.X, pf.Y + pf2.Y, MatrixOrder.Append);
-                m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-            }
-            else if (_rftFlipType == RotateFlipType.RotateNoneFlipX || _rftFlipType == RotateFlipType.Rotate180FlipX)
-            {
-                m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-                m.Translate(-pf.X - pf2.X, -pf.Y - pf2.Y, MatrixOrder.Append);
-                m2 = new Matrix(1, 0, 0, -1, 0, 0);
-                m.Multiply(m2, MatrixOrder.Append);
-                m.Translate(pf.X + pf2.X, pf.Y + pf2.Y, MatrixOrder.Append);
-                m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-            }
-            else if (_rftFlipType == RotateFlipType.Rotate180FlipNone || _rftFlipType == RotateFlipType.Rotate180FlipNone)
-            {
-                m.Scale(1 / _fZoom, 1 / _fZoom, MatrixOrder.Append);
-                m.Translate(-pf.X - pf2.X, -pf.Y - pf2.Y, MatrixOrder.Append);
-                m2 = new Matrix(-1, 0, 0, -1, 0, 0);
-                m.Multiply(m2, MatrixOrder.Append);
-                m.Translate(pf.X + pf2.X, pf.Y + pf2.Y, MatrixOrder.Append);
-                m.Scale(_fZoom, _fZoom, MatrixOrder.Append);
-            }
-            return m;
-        }
-        /// <summary>
         /// Without rotation or flip the point is returned unchanged; otherwise it is mapped using
         /// Location as the pivot, the same pivot GetMatrix uses.
         /// </summary>

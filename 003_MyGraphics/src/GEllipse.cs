@@ -144,9 +144,10 @@ namespace MyGraphics
 		public override void Draw(Rectangle Rect, Graphics g)
 		{
 			// Saving the state lets the Restore at the end undo the rotation and flip transform
-			// set on the next line, so later shapes draw unaffected.
+			// set on the next line, so later shapes draw unaffected. The base's GetMatrix(Matrix)
+			// fits any view (a thumbnail's too); this class's own is for the zoomed drag outline.
 			GraphicsState originalState = g.Save();
-			g.Transform = GetMatrix(g.Transform);
+			g.Transform = base.GetMatrix(g.Transform);
 			Pen pen = new Pen(_colorLine, _fLineWidth);
 			if (_nCompoundArrayIndex == 0)
 			{

@@ -731,7 +731,9 @@ namespace MyGraphics
 		{
 			Layout();
 			GraphicsState gs = g.Save();
-			g.MultiplyTransform(GetMatrix());
+			// Set, not multiplied in: libgdiplus's MultiplyTransform draws nothing under a clip,
+			// as a page's thumbnail has.
+			g.Transform = GetMatrix(g.Transform);
 			List<TableCell> selected = _bEditing && (_nRow != _nAnchorRow || _nColumn != _nAnchorColumn) ? SelectedCells() : new List<TableCell>();
 			using (SolidBrush sb = new SolidBrush(Color.FromArgb(64, SystemColors.Highlight)))
 			{

@@ -761,7 +761,11 @@ namespace MyGraphics
 		{
 			EnsureLayout();
 			GraphicsState gs = g.Save();
-			g.MultiplyTransform(LocalMatrix());
+			// Set, not multiplied in: libgdiplus's MultiplyTransform draws nothing under a clip,
+			// as a page's thumbnail has.
+			Matrix m = g.Transform;
+			m.Multiply(LocalMatrix());
+			g.Transform = m;
 			int n = 0;
 			int a = SelStart;
 			int b = SelEnd;

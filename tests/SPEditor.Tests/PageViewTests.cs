@@ -219,12 +219,49 @@ namespace SPEditor.Tests
 					strip.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
 					foreach (GPageItem page in Pages(w))
 					{
-						Rectangle rc = page.DestRect;
+						bmp.Save("/tmp/thumb18.png");
+					Rectangle rc = page.DestRect;
 						rc.Offset(strip.AutoScrollPosition);
 						// The thumbnail's gray frame, and its page number beside it.
 						Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel(rc.X + rc.Width / 2, rc.Y).ToArgb());
 						Assert.Contains(Enumerable.Range(0, 17 * 12), n => bmp.GetPixel(2 + n % 17, rc.Y + n / 17).GetBrightness() < 0.5f);
 					}
+				}
+			}
+		}
+
+		[Fact]
+		public void RotatedItemAndTextAreDrawnInTheThumbnail()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GPageItem page = (GPageItem)Pages(w)[0];
+				Rectangle src = page.SourceRect, rc = page.DestRect;
+				GRectangle rect = new GRectangle { Location = src.Location + new Size(40, 20), Size = new SizeF(100, 40), FillColor = Color.Black };
+				GText text = new GText(w.Field<Panel>("pnlView"), src.Location + new Size(200, 130));
+				text.PasteString("ABCDEF", false);
+				text.IsSelected = false;
+				w.Field<ArrayList>("_gItems").AddRange(new GBase[] { rect, text });
+				w.Field<ArrayList>("_selectedItems").Add(rect);
+				// Position & size turns the rectangle by 30 degrees and draws the thumbnail again.
+				Assert.Equal(1, DocumentTests.Dialogs(() => DocumentTests.Click(w, "tsbLocationSize_Click"), dlg =>
+				{
+					DocumentTests.Ctl<NumericUpDown>(dlg, "nudAngle").Value = 30;
+					DocumentTests.Accept(dlg);
+				}));
+				Panel strip = w.Field<Panel>("pnlPreview");
+				using (Bitmap bmp = new Bitmap(strip.Width, strip.Height))
+				{
+					strip.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+					// A page point in the thumbnail: the page is fitted and centred.
+					float f = Math.Min((float)rc.Width / src.Width, (float)rc.Height / src.Height);
+					Func<float, float, Color> at = (x, y) => bmp.GetPixel(
+						(int)(rc.X + strip.AutoScrollPosition.X + (rc.Width - src.Width * f) / 2 + (x - src.X) * f),
+						(int)(rc.Y + strip.AutoScrollPosition.Y + (rc.Height - src.Height * f) / 2 + (y - src.Y) * f));
+					RectangleF rf = rect.GetTransformedBound();
+					Assert.True(at(rf.X + rf.Width / 2, rf.Y + rf.Height / 2).GetBrightness() < 0.3f);
+					rf = text.GetBound();
+					Assert.Contains(Enumerable.Range(0, 100), n => at(rf.X + rf.Width * (n % 10) / 10, rf.Y + rf.Height * (n / 10) / 10).GetBrightness() < 0.8f);
 				}
 			}
 		}
