@@ -1116,6 +1116,8 @@ namespace SP_Editor {
         {
             if (this._curGTable != null)
             {
+                // Recorded as Edit > 删除 records its removals, so Undo puts the table back.
+                this.AddUndo(DataRecordType.DRTGroupAdd, new object[] { this._curGTable });
                 // The table is removed from _gItems before its area is repainted and it is
                 // deselected; SetSelectedItems gets Keys.Shift here, where the other calls pass
                 // Keys.None.

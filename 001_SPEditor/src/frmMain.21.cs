@@ -789,6 +789,7 @@ namespace SP_Editor
             for (int count = 0; count < _pageItems.Count; count++)
             {
                 al = ((GPageItem)_pageItems[count]).GraphicsItems;
+                DataRecord dr = new DataRecord(DataRecordType.DRTGroupAdd);
                 // Each list is walked backwards so that RemoveAt does not shift items that have
                 // not yet been checked.
                 for (int counti = al.Count - 1; counti >= 0; counti--)
@@ -800,6 +801,7 @@ namespace SP_Editor
                         // pages are only previewed.
                         if (count == _nCurrentPage)
                         { itemRegion.Union(item.GetRgn()); }
+                        dr.AddItem2List(counti, item.Copy());
                         al.RemoveAt(counti);
                         bRefreshPreview = true;
                     }
@@ -808,6 +810,7 @@ namespace SP_Editor
                 // their preview redrawn.
                 if (bRefreshPreview)
                 {
+                    AddUndo((GPageItem)_pageItems[count], dr);
                     RefreshPreview(count);
                     bRefreshPreview = false;
                 }
@@ -826,15 +829,18 @@ namespace SP_Editor
         private void popPageFrameClearCurrent_Click(object sender, EventArgs e)
         {
             Region itemRegion = new Region(Rectangle.Empty);
+            DataRecord dr = new DataRecord(DataRecordType.DRTGroupAdd);
             for (int count = this._gItems.Count - 1; count >= 0; count--)
             {
                 GBase item = (GBase)_gItems[count];
                 if (item.ObjectID == ObjectIDs.PageFrame)
                 {
                     itemRegion.Union(item.GetRgn());
+                    dr.AddItem2List(count, item.Copy());
                     _gItems.RemoveAt(count);
                 }
             }
+            AddUndo(CurrentPage, dr);
             pnlView.Invalidate(RegionToClient(itemRegion));
             this.RefreshPreview(_nCurrentPage);
             _selectedItems.Clear();
@@ -852,17 +858,20 @@ namespace SP_Editor
             for (int count = _nCurrentPage + 1; count < _pageItems.Count; count++)
             {
                 al = ((GPageItem)_pageItems[count]).GraphicsItems;
+                DataRecord dr = new DataRecord(DataRecordType.DRTGroupAdd);
                 for (int counti = al.Count - 1; counti >= 0; counti--)
                 {
                     GBase item = (GBase)al[counti];
                     if (item.ObjectID == ObjectIDs.PageFrame)
                     {
+                        dr.AddItem2List(counti, item.Copy());
                         al.RemoveAt(counti);
                         bRefresh = true;
                     }
                 }
                 if (bRefresh)
                 {
+                    AddUndo((GPageItem)_pageItems[count], dr);
                     this.RefreshPreview(count);
                     bRefresh = false;
                 }

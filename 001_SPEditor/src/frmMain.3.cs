@@ -378,6 +378,19 @@ namespace SP_Editor
                 AddUndo(drt, lsGitems);
             }
         }
+        /// <summary>
+        /// Records the items taken off a page (dr: their indices and copies) as one step of that
+        /// page's undo list, as DeleteSelectedItems records its own; nothing if none were taken.
+        /// </summary>
+        private void AddUndo(GPageItem page, DataRecord dr)
+        {
+            if (dr.IndexList.Count == 0)
+                return;
+            dr.Sort();
+            page.AddUndo(dr);
+            page.RedoData.Clear();
+            SetUndoRedoButtonSate(_lsUndo.Count, _lsRedo.Count);
+        }
         private void ClearUndoRedo()
         {
             _lsUndo.Clear();

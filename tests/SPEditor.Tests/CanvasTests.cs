@@ -304,6 +304,39 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
+		public void ClearedPageFramesComeBackWithUndo()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				Canvas c = new Canvas(w);
+				MethodInfo keyDown = typeof(frmMain).GetMethod("frmMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				// A frame (Insert > 页框) on this page and on a new one after it.
+				MainWindow.Answer<frmPageFrame>(() => c.Command("mniInsertPageFrame"), DialogResult.OK);
+				c.Command("popPreviewNewPage");
+				MainWindow.Answer<frmPageFrame>(() => c.Command("mniInsertPageFrame"), DialogResult.OK);
+				c.Command("popPageFrameClearCurrent");
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+				Assert.IsType<PageFrame>(Assert.Single(c.Items.Cast<GBase>()));
+				c.Command("mniEditRedo");
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+
+				// From the first page: the following pages' frames, then all; each page undoes its own.
+				keyDown.Invoke(w.Form, new object[] { null, new KeyEventArgs(Keys.PageUp) });
+				c.Command("popPageFrameClearBack");
+				c.Command("popPageFrameClearAll");
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+				Assert.IsType<PageFrame>(Assert.Single(c.Items.Cast<GBase>()));
+				keyDown.Invoke(w.Form, new object[] { null, new KeyEventArgs(Keys.PageDown) });
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+				Assert.IsType<PageFrame>(Assert.Single(c.Items.Cast<GBase>()));
+			}
+		}
+
+		[Fact]
 		public void AlignLeftLinesUpTheSelectedItems()
 		{
 			using (MainWindow w = new MainWindow())

@@ -89,6 +89,21 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
+		public void DeletedTableComesBackWithUndo()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				InsertTable(w);
+				DocumentTests.Click(w, "mniTableDelTable_Click");
+				Assert.Empty(w.Field<ArrayList>("_gItems"));
+				DocumentTests.Click(w, "mniEditUndo_Click");
+				Assert.IsType<GTable>(Assert.Single(w.Field<ArrayList>("_gItems")));
+				DocumentTests.Click(w, "mniEditRedo_Click");
+				Assert.Empty(w.Field<ArrayList>("_gItems"));
+			}
+		}
+
+		[Fact]
 		public void AlignmentPlacesTheCellText()
 		{
 			using (MainWindow w = new MainWindow())
