@@ -809,12 +809,12 @@ namespace SP_Editor
                 MessageBox.Show(this, "文件已经被打开！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            _strFullDocPath = toolStripMenuItem.Tag.ToString();
-            if (!File.Exists(_strFullDocPath))
+            if (!File.Exists(toolStripMenuItem.Tag.ToString()))
             {
                 MessageBox.Show(this, "文件不存在！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
+            _strFullDocPath = toolStripMenuItem.Tag.ToString();
             // The selection is cleared before loading so that no items from the old document stay
             // selected.
             SetSelectedItems(null, Keys.None);

@@ -84,6 +84,27 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
+		public void RecentFileThatIsGoneIsNotWhereTheDocumentIsSaved()
+		{
+			string path = DocumentTests.TempFile("已删除.sps");
+			using (MainWindow w = new MainWindow())
+			{
+				w.Field<SaveFileDialog>("saveFileDialog").FileName = path;
+				DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFileSaveAs_Click"), DocumentTests.Accept);
+			}
+			File.Delete(path);
+			using (MainWindow w = new MainWindow())
+			{
+				ToolStripMenuItem item = w.Field<ToolStripMenuItem>("mniFileLatest").DropDownItems
+					.OfType<ToolStripMenuItem>().Single(i => (string)i.Tag == path);
+				// 文件不存在; then File > Save asks where to save (and is cancelled).
+				Assert.Equal(1, DocumentTests.Dialogs(item.PerformClick, d => Answer(d, DialogResult.OK)));
+				DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFileSave_Click"));
+				Assert.False(File.Exists(path));
+			}
+		}
+
+		[Fact]
 		public void ExitAsksToSaveThenClosesKeepingThePageSetup()
 		{
 			try
