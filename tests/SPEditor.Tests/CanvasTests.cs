@@ -304,6 +304,39 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
+		public void ClearedPageFramesComeBackWithUndo()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				Canvas c = new Canvas(w);
+				MethodInfo keyDown = typeof(frmMain).GetMethod("frmMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				// A frame (Insert > 页框) on this page and on a new one after it.
+				MainWindow.Answer<frmPageFrame>(() => c.Command("mniInsertPageFrame"), DialogResult.OK);
+				c.Command("popPreviewNewPage");
+				MainWindow.Answer<frmPageFrame>(() => c.Command("mniInsertPageFrame"), DialogResult.OK);
+				c.Command("popPageFrameClearCurrent");
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+				Assert.IsType<PageFrame>(Assert.Single(c.Items.Cast<GBase>()));
+				c.Command("mniEditRedo");
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+
+				// From the first page: the following pages' frames, then all; each page undoes its own.
+				keyDown.Invoke(w.Form, new object[] { null, new KeyEventArgs(Keys.PageUp) });
+				c.Command("popPageFrameClearBack");
+				c.Command("popPageFrameClearAll");
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+				Assert.IsType<PageFrame>(Assert.Single(c.Items.Cast<GBase>()));
+				keyDown.Invoke(w.Form, new object[] { null, new KeyEventArgs(Keys.PageDown) });
+				Assert.Empty(c.Items);
+				c.Command("mniEditUndo");
+				Assert.IsType<PageFrame>(Assert.Single(c.Items.Cast<GBase>()));
+			}
+		}
+
+		[Fact]
 		public void AlignLeftLinesUpTheSelectedItems()
 		{
 			using (MainWindow w = new MainWindow())
@@ -461,12 +494,10 @@ namespace SPEditor.Tests
 				Canvas c = new Canvas(w);
 				c.AddRectangle(40, 40, 40, 20);
 
-				// The pick hides the dialog; the point clicked on the canvas shows it again with the
-				// gaps it gives: the top-left corner of the copy down and to the right.
-				MainWindow.Answer<frmMatrix>(() => c.Command("tsbMatrix"), DialogResult.Cancel, f =>
-				{
-					((Button)f.Controls["btnPick"]).PerformClick();
-				});
+				// The pick ends the dialog and leaves the canvas open to the click, which shows it
+				// again with the gaps it gives: the top-left corner of the copy down and to the right.
+				DocumentTests.Dialogs(() => c.Command("tsbMatrix"), f => ((Button)f.Controls["btnPick"]).PerformClick());
+				Assert.True(c.View.Enabled);
 				RectangleF first = ((GBase)c.Items[0]).GetBound();
 				decimal gapX = 0, gapY = 0;
 				MainWindow.Answer<frmMatrix>(() => c.Click(100, 90), DialogResult.OK, f =>
