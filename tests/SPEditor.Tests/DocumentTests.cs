@@ -58,10 +58,25 @@ namespace SPEditor.Tests
 			return next;
 		}
 
-		/// <summary> Presses the dialog's default button (a file dialog's Open or Save). </summary>
+		/// <summary>
+		/// Presses the dialog's default button (a file dialog's Open or Save). Mono's file dialog
+		/// lists its folder on a thread of its own and can hang when Open is pressed meanwhile: it
+		/// is pressed half a second later, as a person would.
+		/// </summary>
 		internal static void Accept(Form dlg)
 		{
-			((Button)dlg.AcceptButton).PerformClick();
+			if (dlg.GetType().Assembly != typeof(Form).Assembly)
+			{
+				((Button)dlg.AcceptButton).PerformClick();
+				return;
+			}
+			System.Windows.Forms.Timer later = new System.Windows.Forms.Timer { Interval = 500 };
+			later.Tick += delegate
+			{
+				later.Dispose();
+				((Button)dlg.AcceptButton).PerformClick();
+			};
+			later.Start();
 		}
 
 		internal static T Ctl<T>(Form dlg, string name) where T : Control
