@@ -19,7 +19,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using MyGraphics;
 using OfficeHosts;
-using PrintSetup;
 using Xunit;
 using static SPEditor.Tests.DocumentTests;
 
@@ -105,24 +104,6 @@ namespace SPEditor.Tests
 				Ctl<TextBox>(dlg, "tbxValue").Text = value;
 				Accept(dlg);
 			});
-		}
-
-		/// <summary> File > Print, one copy, to the stand-in printer: what it was sent. </summary>
-		private static byte[] Print(MainWindow w)
-		{
-			string dir = TempFile("printer");
-			Directory.CreateDirectory(dir);
-			Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, dir);
-			try
-			{
-				// The print dialog, then the print form, which prints and closes.
-				Assert.Equal(2, Dialogs(() => Click(w, "mniFilePrint_Click"), dlg => Ctl<Button>(dlg, "btnOK").PerformClick(), dlg => { }));
-				return File.ReadAllBytes(Path.Combine(dir, UsbCtrlFunc.OUTPUT_FILE));
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, null);
-			}
 		}
 
 		[Fact]
@@ -216,10 +197,10 @@ namespace SPEditor.Tests
 				Grid(w).CurrentCell = Grid(w)[0, 0];
 				Click(w, "popDbText_Click");
 				w.Field<ToolStripComboBox>("tsbDbCaptionCmb").SelectedIndex = 1;
-				byte[] bound = Print(w);
+				byte[] bound = PrintTests.Print(w);
 				// Unlinked, the text prints as the page shows it ("名称：苹果"), once a record.
 				Dialogs(() => Click(w, "mniFileDbDisconnect_Click"), dlg => dlg.DialogResult = DialogResult.Yes);
-				Assert.Equal(Print(w).Take(bound.Length / 2), bound.Take(bound.Length / 2));
+				Assert.Equal(PrintTests.Print(w).Take(bound.Length / 2), bound.Take(bound.Length / 2));
 			}
 		}
 
@@ -232,14 +213,14 @@ namespace SPEditor.Tests
 			{
 				PrintTests.FillFirstPage(w);
 				Filter(w, "名称", "=", "苹果");
-				int page = Print(w).Length;
+				int page = PrintTests.Print(w).Length;
 				// Another table in the list, then File > Database > Change to the CSV.
 				Dialogs(() => w.Field<ListBox>("lsbDbTable").SelectedIndex = 1, dlg => dlg.DialogResult = DialogResult.Yes);
-				Assert.Equal(3 * page, Print(w).Length);
+				Assert.Equal(3 * page, PrintTests.Print(w).Length);
 				Filter(w, "数量", "=", "5");
 				w.Field<OpenFileDialog>("openDataBase").FileName = Csv();
 				Dialogs(() => Click(w, "mniFileDbOpen_Click"), dlg => dlg.DialogResult = DialogResult.Yes, Accept);
-				Assert.Equal(2 * page, Print(w).Length);
+				Assert.Equal(2 * page, PrintTests.Print(w).Length);
 			}
 		}
 

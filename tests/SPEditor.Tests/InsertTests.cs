@@ -89,32 +89,17 @@ namespace SPEditor.Tests
 		[Fact]
 		public void SerialNumber_EachPrintedSetCountsUp()
 		{
-			string dir = DocumentTests.TempFile("printer");
-			Directory.CreateDirectory(dir);
-			Environment.SetEnvironmentVariable(PrintSetup.UsbCtrlFunc.PRINTER_DIR_VARIABLE, dir);
-			try
+			using (MainWindow w = new MainWindow())
 			{
-				using (MainWindow w = new MainWindow())
-				{
-					SerialNumber sn = Insert<SerialNumber, frmSerialNumber>(w, "mniInsertSN_Click", d => Set(d, "txtText", "8"));
-					// The print dialog (three numbered sets), then the print form, which prints and closes.
-					Assert.Equal(2, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFilePrint_Click"), dlg =>
-					{
-						Set(dlg, "nudCount", 3);
-						((Button)dlg.AcceptButton).PerformClick();
-					}, dlg => Assert.IsType<frmPrintCtrl>(dlg)));
-					byte[] sent = File.ReadAllBytes(Path.Combine(dir, PrintSetup.UsbCtrlFunc.OUTPUT_FILE));
-					Assert.Equal(0, sent.Length % 3);
-					int nSet = sent.Length / 3;
-					// 8, 9 and 0 are printed: each set differs from the one before; the page keeps 8.
-					Assert.NotEqual(sent.Take(nSet), sent.Skip(nSet).Take(nSet));
-					Assert.NotEqual(sent.Skip(nSet).Take(nSet), sent.Skip(2 * nSet));
-					Assert.Equal("8", sn.Text);
-				}
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable(PrintSetup.UsbCtrlFunc.PRINTER_DIR_VARIABLE, null);
+				SerialNumber sn = Insert<SerialNumber, frmSerialNumber>(w, "mniInsertSN_Click", d => Set(d, "txtText", "8"));
+				// Three numbered sets.
+				byte[] sent = PrintTests.Print(w, dlg => Set(dlg, "nudCount", 3));
+				Assert.Equal(0, sent.Length % 3);
+				int nSet = sent.Length / 3;
+				// 8, 9 and 0 are printed: each set differs from the one before; the page keeps 8.
+				Assert.NotEqual(sent.Take(nSet), sent.Skip(nSet).Take(nSet));
+				Assert.NotEqual(sent.Skip(nSet).Take(nSet), sent.Skip(2 * nSet));
+				Assert.Equal("8", sn.Text);
 			}
 		}
 

@@ -240,8 +240,7 @@ namespace SPEditor.Tests
 					strip.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
 					foreach (GPageItem page in Pages(w))
 					{
-						bmp.Save("/tmp/thumb18.png");
-					Rectangle rc = page.DestRect;
+						Rectangle rc = page.DestRect;
 						rc.Offset(strip.AutoScrollPosition);
 						// The thumbnail's gray frame, and its page number beside it.
 						Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel(rc.X + rc.Width / 2, rc.Y).ToArgb());

@@ -221,35 +221,42 @@ namespace SPEditor.Tests
 			}
 		}
 
-		[Fact]
-		public void TwoCopiesOfAPageReachThePrinter()
+		/// <summary>
+		/// File > Print to the stand-in printer: the print dialog, set by fill and accepted, then the
+		/// print form, which prints and closes. Returns what the printer was sent.
+		/// </summary>
+		internal static byte[] Print(MainWindow w, Action<Form> fill = null)
 		{
 			string dir = TempFile("printer");
 			Directory.CreateDirectory(dir);
 			Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, dir);
 			try
 			{
-				using (MainWindow w = new MainWindow())
+				Assert.Equal(2, Dialogs(() => Click(w, "mniFilePrint_Click"), dlg =>
 				{
-					FillFirstPage(w);
-					// The print dialog (two copies), then the print form, which prints and closes.
-					Assert.Equal(2, Dialogs(() => Click(w, "mniFilePrint_Click"), dlg =>
-					{
-						Ctl<NumericUpDown>(dlg, "nudCopy").Value = 2;
-						Ctl<Button>(dlg, "btnOK").PerformClick();
-					}, dlg => Assert.IsType<frmPrintCtrl>(dlg)));
-
-					PTDatas ptSetup = new PTDatas { Copy = 2 };
-					ptSetup.PageIndexs.Add(0);
-					PrintInfo info = new PrintInfo(w.Field<PGDatas>("_pgSetup"), ptSetup);
-					byte[] sent = File.ReadAllBytes(Path.Combine(dir, UsbCtrlFunc.OUTPUT_FILE));
-					Assert.Equal(2 * info.FrameCount * PrintInfo.FRAME_SIZE, sent.Length);
-					Assert.Equal(0x55, sent[info.FrameCount * PrintInfo.FRAME_SIZE]);
-				}
+					fill?.Invoke(dlg);
+					Ctl<Button>(dlg, "btnOK").PerformClick();
+				}, dlg => Assert.IsType<frmPrintCtrl>(dlg)));
+				return File.ReadAllBytes(Path.Combine(dir, UsbCtrlFunc.OUTPUT_FILE));
 			}
 			finally
 			{
 				Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, null);
+			}
+		}
+
+		[Fact]
+		public void TwoCopiesOfAPageReachThePrinter()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				FillFirstPage(w);
+				byte[] sent = Print(w, dlg => Ctl<NumericUpDown>(dlg, "nudCopy").Value = 2);
+				PTDatas ptSetup = new PTDatas { Copy = 2 };
+				ptSetup.PageIndexs.Add(0);
+				PrintInfo info = new PrintInfo(w.Field<PGDatas>("_pgSetup"), ptSetup);
+				Assert.Equal(2 * info.FrameCount * PrintInfo.FRAME_SIZE, sent.Length);
+				Assert.Equal(0x55, sent[info.FrameCount * PrintInfo.FRAME_SIZE]);
 			}
 		}
 
