@@ -190,7 +190,9 @@ namespace SP_Editor
 					{
 						continue;
 					}
-					if (csv && double.TryParse(v as string, NumberStyles.Float, CultureInfo.InvariantCulture, out double d))
+					// A code written with leading zeros (00123) stays text, so its zeros are kept.
+					if (csv && !(v is string s && s.Length > 1 && s[0] == '0' && char.IsDigit(s[1]))
+						&& double.TryParse(v as string, NumberStyles.Float, CultureInfo.InvariantCulture, out double d))
 					{
 						v = d;
 					}

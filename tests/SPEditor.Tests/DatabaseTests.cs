@@ -1,9 +1,9 @@
 /*
  * File > Database through frmMain's handlers, on a small .csv and .xlsx made here: connect and list
  * the table and its rows, the next record pushed into a bound text, a filter leaving one row (and
- * comparing a CSV's numbers as numbers), the bound text's right-click menu, its caption in print,
- * printing after another table is chosen, a cell pasted as a barcode, disconnect, and the Office
- * check and a broken file refusing to connect.
+ * comparing a CSV's numbers as numbers, while its codes keep their leading zeros), the bound text's
+ * right-click menu, its caption in print, printing after another table is chosen, a cell pasted as
+ * a barcode, disconnect, and the Office check and a broken file refusing to connect.
  * The Office keys the connect check reads are seeded into the tests' own Mono registry.
  */
 using System;
@@ -164,12 +164,14 @@ namespace SPEditor.Tests
 		public void CsvNumbersFilterAsNumbers()
 		{
 			string path = TempFile("数.csv");
-			File.WriteAllText(path, "名称,数量\n苹果,7\n梨,12\n桃,\n");
+			File.WriteAllText(path, "名称,编号,数量\n苹果,00123,7\n梨,04567,12\n桃,,\n");
 			using (MainWindow w = Connect(path))
 			{
 				Filter(w, "数量", ">", "6");
 				DataView view = Assert.IsType<DataView>(Grid(w).DataSource);
 				Assert.Equal(new object[] { "苹果", "梨" }, view.Cast<DataRowView>().Select(r => r["名称"]));
+				// A column of codes with leading zeros keeps them.
+				Assert.Equal(new object[] { "00123", "04567" }, view.Cast<DataRowView>().Select(r => r["编号"]));
 			}
 		}
 
