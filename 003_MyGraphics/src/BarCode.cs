@@ -1544,6 +1544,17 @@ namespace MyGraphics
             // Only the location is taken; width and height keep coming from the data and _fHeight.
             _pfLocation = rf.Location;
         }
+
+        public override PointF GetLocation()
+        {
+            return new PointF(_pfLocation.X, _pfLocation.Y);
+        }
+
+        // The size is the bound's, as the data, module, height and padding make it.
+        public override SizeF GetSize()
+        {
+            return GetBound().Size;
+        }
 		#endregion
 
     }

@@ -211,6 +211,22 @@ namespace MyGraphics
 			return new RectangleF(_pfLocation, _sfSize);
 		}
 
+		public override void SetRect(RectangleF rf)
+		{
+			_pfLocation = rf.Location;
+			_sfSize = rf.Size;
+		}
+
+		public override PointF GetLocation()
+		{
+			return new PointF(_pfLocation.X, _pfLocation.Y);
+		}
+
+		public override SizeF GetSize()
+		{
+			return new SizeF(_sfSize.Width, _sfSize.Height);
+		}
+
 		public override void EndDrag(float cx, float cy)
 		{
 			this._pfLocation.X += cx;

@@ -1,7 +1,7 @@
 /*
  * The barcode dialogs through frmMain's own handlers: Insert > barcode with frmBarCode answered
- * here, a double-click on the barcode editing it, and a double-click on a database barcode
- * opening frmDbBarcode.
+ * here, a double-click on the barcode editing it, Position & size showing and moving it, and a
+ * double-click on a database barcode opening frmDbBarcode.
  */
 using System;
 using System.Collections;
@@ -86,6 +86,34 @@ namespace SPEditor.Tests
 				Assert.Equal(BarCodeSymbology.EAN13, edited.Symbology);
 				Assert.Equal("4006381333931", edited.DisplayText);
 				Assert.Equal(bc.Location, edited.Location);
+			}
+		}
+
+		[Fact]
+		public void LocationSize_ShowsTheBarcodesPlaceAndSizeAndMovesItWhereTyped()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				ArrayList items = w.Field<ArrayList>("_gItems");
+				MainWindow.Answer<frmBarCode>(() => DocumentTests.Click(w, "mniInsertBarCode_Click"), DialogResult.OK, d =>
+				{
+					Set(d, "cmbSymbology", "Code 128");
+					Set(d, "txtData", "Zx9");
+				});
+				BarCode bc = (BarCode)items[items.Count - 1];
+				PointF at = bc.Location;
+				w.Field<ArrayList>("_selectedItems").Add(bc);
+				// The dialog shows the barcode at the page's origin with its width; X 10 mm and 90 degrees.
+				MainWindow.Answer<frmItemRect>(() => DocumentTests.Click(w, "tsbLocationSize_Click"), DialogResult.OK, f =>
+				{
+					Assert.Equal(0m, DocumentTests.Ctl<NumericUpDown>(f, "nudY").Value);
+					Assert.Equal((decimal)Math.Round(bc.GetBound().Width / 4, 2), DocumentTests.Ctl<NumericUpDown>(f, "nudWidth").Value);
+					Set(f, "nudX", 10);
+					Set(f, "nudAngle", 90);
+					((Button)f.Controls["btnOK"]).PerformClick();
+				});
+				Assert.Equal(new PointF(at.X + 40, at.Y), bc.Location);
+				Assert.Equal(90f, bc.Angle);
 			}
 		}
 
