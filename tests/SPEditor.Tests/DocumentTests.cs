@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -27,18 +28,20 @@ namespace SPEditor.Tests
 		internal static int Dialogs(Action open, params Action<Form>[] steps)
 		{
 			int next = 0;
-			Form last = null;
+			// The dialogs taken and still shown: a parent on top again once its child closes, its
+			// step still running, is not taken twice.
+			HashSet<Form> taken = new HashSet<Form>();
 			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
 			{
 				timer.Interval = 50;
 				timer.Tick += delegate
 				{
+					taken.RemoveWhere(f => f.IsDisposed || !f.Visible);
 					Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-					if (dlg == null || dlg == last)
+					if (dlg == null || !taken.Add(dlg))
 					{
 						return;
 					}
-					last = dlg;
 					if (next < steps.Length)
 					{
 						// Run from the dialog's queue, not inside Tick: Mono fires no timer whose
