@@ -73,7 +73,7 @@ namespace SP_Editor
 					case CurrentJobs.Select:
 						if(_bMouseMove)
 						{
-							Graphics cg = pnlView.CreateGraphics();
+							using Graphics cg = pnlView.CreateGraphics();
 							// 描绘一下用户看到的选择框
 							MyGraphics.GRectangle.DrawPreview(cg, _ptPre, _ptOrg, _fZoom);
 							// The box between _ptPre and _ptOrg is turned into view coordinates.

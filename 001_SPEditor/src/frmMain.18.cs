@@ -774,7 +774,7 @@ namespace SP_Editor
             {
                 if (_nCertainPage != -1)
                 {
-                    Graphics graphics = pnlPreview.CreateGraphics();
+                    using Graphics graphics = pnlPreview.CreateGraphics();
                     int iWidth = pnlPreview.Width - 16;
                     int iTop = pnlPreview.AutoScrollPosition.Y;
                     int i = (e.Y - iTop) / (iWidth / 2);

@@ -106,7 +106,7 @@ namespace SP_Editor
                 }  
                 // The graphics object draws straight onto the panel outside a paint event, so
                 // these outlines live only until the panel is next repainted.
-                Graphics dc = this.pnlView.CreateGraphics();
+                using Graphics dc = this.pnlView.CreateGraphics();
 
                 switch(this._job) 
                 {
@@ -523,7 +523,7 @@ namespace SP_Editor
             }
             else if (CurrentJob == CurrentJobs.Polygon && _lsPointTmp.Count > 0)
             {
-                Graphics gsDrawing = pnlView.CreateGraphics();
+                using Graphics gsDrawing = pnlView.CreateGraphics();
                 this._bMouseMove = true;
                 // Redraws the polygon's placed vertices on every move.
                 GFreeLine.DrawPreview(gsDrawing, _lsPointTmp, _fZoom);

@@ -113,6 +113,13 @@ namespace SPEditor.Tests
 			Form.Dispose();
 			_guard.Dispose();
 			Pump();
+			// The window's end is the program's end: what it left to the finalizer goes now, while
+			// nothing draws. Mono leaves a window Graphics to the finalizer for every form it makes
+			// (Form's auto-scale measure), and cairo links and unlinks window surfaces without a
+			// lock, so finishing them on the finalizer thread while the next window is built and
+			// painted corrupts the heap.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 		}
 	}
 }
