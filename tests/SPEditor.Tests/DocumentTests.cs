@@ -58,6 +58,7 @@ namespace SPEditor.Tests
 				timer.Start();
 				open();
 			}
+			MainWindow.FinalizeWhileNothingDraws();
 			return next;
 		}
 

@@ -57,6 +57,7 @@ namespace SPEditor.Tests
 			};
 			_guard.Start();
 			Form = new frmMain(args);
+			FinalizeWhileNothingDraws();
 			Form.Show();
 			// The test display has no window manager to activate the window: Activated is raised
 			// here as its activation would raise it.
@@ -102,6 +103,7 @@ namespace SPEditor.Tests
 				timer.Start();
 				open();
 			}
+			FinalizeWhileNothingDraws();
 		}
 
 		public void Dispose()
@@ -113,11 +115,18 @@ namespace SPEditor.Tests
 			Form.Dispose();
 			_guard.Dispose();
 			Pump();
-			// The window's end is the program's end: what it left to the finalizer goes now, while
-			// nothing draws. Mono leaves a window Graphics to the finalizer for every form it makes
-			// (Form's auto-scale measure), and cairo links and unlinks window surfaces without a
-			// lock, so finishing them on the finalizer thread while the next window is built and
-			// painted corrupts the heap.
+			FinalizeWhileNothingDraws();
+		}
+
+		/// <summary>
+		/// Mono leaves a window Graphics to the finalizer for every form it makes (Form's auto-scale
+		/// measure), and cairo links and unlinks window surfaces without a lock: finishing them on
+		/// the finalizer thread while this thread makes and paints windows corrupts the heap. The
+		/// tests make a window and its dialogs again and again in one process, so what they leave
+		/// goes here, while nothing draws, as it does at a program's end.
+		/// </summary>
+		public static void FinalizeWhileNothingDraws()
+		{
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
 		}
