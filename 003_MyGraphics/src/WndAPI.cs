@@ -9,7 +9,8 @@
  * advanced graphics mode, and RestoreTransform puts back the identity transform and the saved
  * mode. The NOTXOR previews of a drag (Rectangle32, Ellipse32, DrawPoints32) take no HDC: they
  * invert the outline on screen through ControlPaint, in the client coordinates of the control that
- * holds the mouse, so drawing the same outline twice still erases it.
+ * holds the mouse, or else of the one under the pointer, so drawing the same outline twice still
+ * erases it.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -725,7 +726,8 @@ namespace MyGraphics
 		}
 		/// <summary>
 		/// The control that holds the mouse: the canvas a move, size or rubber band is dragged on,
-		/// whose client coordinates the preview helpers receive. Null when no drag is under way.
+		/// whose client coordinates the preview helpers receive. With no button held (between a
+		/// polygon's clicks) nothing holds it, and the canvas is the control under the pointer.
 		/// </summary>
 		private static Control GetCanvas()
 		{
@@ -734,7 +736,13 @@ namespace MyGraphics
 				Control c = GetCanvas(f);
 				if (c != null) return c;
 			}
-			return null;
+			Point pointer = Control.MousePosition;
+			Control under = null;
+			foreach (Form f in Application.OpenForms)
+				if (f.Visible && f.Bounds.Contains(pointer))
+					for (Control c = f; c != null; c = c.GetChildAtPoint(c.PointToClient(pointer), GetChildAtPointSkip.Invisible))
+						under = c;
+			return under;
 		}
 		private static Control GetCanvas(Control parent)
 		{

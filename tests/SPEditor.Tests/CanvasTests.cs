@@ -140,6 +140,32 @@ namespace SPEditor.Tests
 			}
 		}
 
+		/// <summary>
+		/// Between a polygon's clicks no button is held, and its band from the first vertex to the
+		/// pointer shows on the canvas under the pointer, and is gone when the pointer moves on.
+		/// </summary>
+		[Fact]
+		public void PolygonBandsFollowThePointerBetweenClicks()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				Canvas c = new Canvas(w);
+				c.Command("tsbToolsPolygon");
+				c.Click(40, 40);
+				float zoom = w.Field<float>("_fZoom");
+				Point middle = Point.Round(new PointF(80 * zoom, 60 * zoom));
+				Rectangle area = new Rectangle(middle.X - 3, middle.Y - 3, 7, 7);
+				using (Bitmap before = GraphicsItemTests.Grab(c.View, area))
+				{
+					Cursor.Position = c.View.PointToScreen(Point.Round(new PointF(120 * zoom, 80 * zoom)));
+					c.Mouse("MouseMove", MouseButtons.None, 120, 80);
+					using (Bitmap shown = GraphicsItemTests.Grab(c.View, area)) Assert.False(GraphicsItemTests.Same(before, shown));
+					c.Mouse("MouseMove", MouseButtons.None, 120, 200);
+					using (Bitmap erased = GraphicsItemTests.Grab(c.View, area)) Assert.True(GraphicsItemTests.Same(before, erased));
+				}
+			}
+		}
+
 		[Fact]
 		public void MouseAndArrowKeysMoveAndResizeAnItem()
 		{

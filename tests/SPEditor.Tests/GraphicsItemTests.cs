@@ -256,14 +256,14 @@ namespace SPEditor.Tests
 			Assert.Equal(4, item.HitTest(new PointF(rf.Left - 2, rf.Bottom + 2)));
 			Assert.Equal(3, item.HitTest(new PointF(rf.Right + 2, rf.Bottom + 2)));
 		}
-		private static Bitmap Grab(Control c, Rectangle area)
+		internal static Bitmap Grab(Control c, Rectangle area)
 		{
 			Bitmap bmp = new Bitmap(area.Width, area.Height);
 			using (Graphics g = Graphics.FromImage(bmp)) g.CopyFromScreen(c.PointToScreen(area.Location), Point.Empty, area.Size);
 			return bmp;
 		}
 
-		private static bool Same(Bitmap a, Bitmap b)
+		internal static bool Same(Bitmap a, Bitmap b)
 		{
 			for (int x = 0; x < a.Width; x++)
 				for (int y = 0; y < a.Height; y++)
