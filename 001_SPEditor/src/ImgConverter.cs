@@ -178,10 +178,10 @@ namespace SP_Editor
             {
                 for (int i = 0; i < _szBmp.Width; i++)
                 {
-                    // The weights 0.3, 0.59 and 0.11 apply to the three bytes in memory order,
+                    // The weights 0.11, 0.59 and 0.3 apply to the three bytes in memory order,
                     // which for 24-bit data is blue, green, red; a weighted value below threshold
                     // sets the bit.
-                    nGray = (int)(0.3 * btBmp[j * _nStride + 3 * i] + 0.59 * btBmp[j * _nStride + 3 * i + 1] + 0.11 * btBmp[j * _nStride + 3 * i + 2]);
+                    nGray = (int)(0.11 * btBmp[j * _nStride + 3 * i] + 0.59 * btBmp[j * _nStride + 3 * i + 1] + 0.3 * btBmp[j * _nStride + 3 * i + 2]);
                     // Bits are filled lowest first: pixel 9 sets bit 1 of byte 1 in its row, value
                     // 0x02.
                     if (nGray < threshold)
@@ -196,9 +196,13 @@ namespace SP_Editor
         }
         public byte[] GetBytes(Color clr, int nIndex, int nCnt)
         {
-            // With a height of 100, nIndex 96 and nCnt 8 this gives 3 rows; a result of zero gives
-            // an empty array.
-            nCnt = Math.Min(_szBmp.Height - nIndex - 1, nCnt);
+            // With a height of 100, nIndex 96 and nCnt 8 this gives 4 rows; an nIndex at or past
+            // the height returns null.
+            nCnt = Math.Min(_szBmp.Height - nIndex, nCnt);
+            if (nCnt <= 0)
+            {
+                return null;
+            }
 
             Int32 nPitch = (_szBmp.Width + 7) / 8;
             byte[] btReturn = new byte[nPitch * nCnt];
