@@ -753,7 +753,7 @@ namespace PrintingControlInfo{
 		public void Refresh(byte[] b){
 			// SystemState (bytes 0-1) and CheckSum (bytes 3-4) are read low byte first; bytes 2,
 			// 5, 6 and 7 are single fields. Any exception, such as an array shorter than 8 bytes,
-			// is shown in a message box and swallowed. Fields read before the failing index keep
+			// is shown in a message box and then rethrown. Fields read before the failing index keep
 			// their new values and the rest keep their old ones.
 			try{
 				SystemState=b[1];
@@ -768,6 +768,7 @@ namespace PrintingControlInfo{
 				TPHType=b[7];
 			}catch(Exception ee){
 				System.Windows.Forms.MessageBox.Show(ee.Message);
+				throw;
 			}
 		}
 	}
