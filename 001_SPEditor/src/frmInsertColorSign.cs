@@ -1050,13 +1050,16 @@ namespace SP_Editor
             // colors before the traced path is stored.
             lbxItems.SelectedIndex = -1;
             // The form stays disabled during loading and tracing. It is enabled again even if
-            // either step throws, because the catch ignores the exception.
+            // either step throws, because the catch reports the exception and continues.
             Enabled = false;
             try
             {
-                Bitmap bit = (Bitmap)Image.FromFile(openImgDialog.FileName);
-                bit.SetResolution(96,96);
-                GraphicsPath pa = MyGraphics.ImgToPath.ConvertImg(bit);
+                GraphicsPath pa;
+                using (Bitmap bit = (Bitmap)Image.FromFile(openImgDialog.FileName))
+                {
+                    bit.SetResolution(96,96);
+                    pa = MyGraphics.ImgToPath.ConvertImg(bit);
+                }
                 Matrix m = new Matrix();
                 // Moves the outline so its bounding box starts at the origin: bounds at (40, 25)
                 // shift by (-40, -25).
@@ -1071,8 +1074,9 @@ namespace SP_Editor
                 _strType = "自定义";
                 
             }
-            catch
+            catch (Exception ex)
             { 
+                MessageBox.Show(this, ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Enabled = true;
             ResetScrollRgn();
@@ -1110,6 +1114,7 @@ namespace SP_Editor
                 {
                     MessageBox.Show(this, "至少选择一个图形！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     DialogResult = DialogResult.None;
+                    e.Cancel = true;
                 }
             }
         }
