@@ -199,6 +199,7 @@ namespace SP_Editor
 							// the release point. With no hit item it stays 0, so EndRotate gets 0.
 							if(_curHitItem != null)
 								angle = _curHitItem.GetRotatedAngle(_ptPre, _ptOrg);
+							AddUndo(DataRecordType.DRTObjectChange, _selectedItems);
 
 							foreach(GBase gTmp in _selectedItems)
 							{
@@ -934,9 +935,13 @@ namespace SP_Editor
 					}
 					ResetPreviewScrollRange();
 				}
-				catch{}
-				// Any exception from loading is caught by the empty catch, and the form is then
-				// re-enabled here.
+				catch(Exception ex)
+				{
+					_strFullDocPath = strOldPath;
+					MessageBox.Show(this, ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				// Any exception from loading restores the previous path and is shown to the user,
+				// and the form is then re-enabled here.
 				Cursor = System.Windows.Forms.Cursors.Default;
 				this.Enabled = true;
 
