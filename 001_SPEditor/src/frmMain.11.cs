@@ -174,7 +174,9 @@ namespace SP_Editor
                     MessageBox.Show(this, "使用本功能前请先安装 Microsoft Office Excel 2003 或更高版本！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                strCurVar = OfficeRK.OpenSubKey("ProgID").GetValue("").ToString();
+                using (OfficeRK)
+                using (var subRK = OfficeRK.OpenSubKey("ProgID"))
+                    strCurVar = subRK.GetValue("").ToString();
             }
             else
             {
@@ -184,7 +186,9 @@ namespace SP_Editor
                     MessageBox.Show(this, "使用本功能前请先安装 Microsoft Office Excel 2003 或更高版本！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                strCurVar = OfficeRK.OpenSubKey("CurVer").GetValue("").ToString();
+                using (OfficeRK)
+                using (var subRK = OfficeRK.OpenSubKey("CurVer"))
+                    strCurVar = subRK.GetValue("").ToString();
             }
             int nBeginIndex = strCurVar.LastIndexOf(".") + 1;
             int nVar = 0;
@@ -559,7 +563,7 @@ namespace SP_Editor
                     _fsCurrentFile.Close();
                 }
 
-                _fsCurrentFile = new FileStream(_strFullDocPath, FileMode.OpenOrCreate);
+                _fsCurrentFile = new FileStream(_strFullDocPath, FileMode.Create);
                 BinaryFormatter myBinaryFormat = new BinaryFormatter();
                 myBinaryFormat.Serialize(_fsCurrentFile, FILE_GUID_SP);
                 myBinaryFormat.Serialize(_fsCurrentFile, FILE_VERSION_NUMBER);
