@@ -472,9 +472,8 @@ namespace SP_Editor
                 // three bytes whatever the bitmap's own format is.
                 BitmapData bmData = img.LockBits(new Rectangle(0, 0, img.Width, img.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 IntPtr bmptr = bmData.Scan0;
-                // The byte count is width times height times three; for example, a 10 by 4 image
-                // gives 120 bytes.
-                int imgsize = bmData.Width * bmData.Height * 3;
+                // The byte count is the row stride times the height, so every row is copied.
+                int imgsize = Math.Abs(bmData.Stride) * bmData.Height;
                 byte[] imgValue = new byte[imgsize];
                 Marshal.Copy(bmptr, imgValue, 0, imgsize);
                 // Each lock is released right after its bytes are copied into a managed array, so
@@ -483,7 +482,7 @@ namespace SP_Editor
 
                 BitmapData nmData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 IntPtr nmptr = nmData.Scan0;
-                int bmpsize = nmData.Width * nmData.Height * 3;
+                int bmpsize = Math.Abs(nmData.Stride) * nmData.Height;
                 byte[] bmpValue = new byte[bmpsize];
                 Marshal.Copy(nmptr, bmpValue, 0, bmpsize);
                 bmp.UnlockBits(nmData);
@@ -493,10 +492,12 @@ namespace SP_Editor
                 if (imgsize != bmpsize)
                     return true;
 
-                // The loop stops at the first differing byte.
+                // The loop stops at the first differing byte; row padding bytes are skipped.
+                int rowbytes = bmData.Width * 3;
+                int stride = Math.Abs(bmData.Stride);
                 for (int i = 0; i < imgsize; i++)
                 {
-                    if (imgValue[i] != bmpValue[i])
+                    if (i % stride < rowbytes && imgValue[i] != bmpValue[i])
                         return true;
                 }
 
@@ -542,8 +543,8 @@ namespace SP_Editor
                 if(_fsCurrentFile!=null)
                     _fsCurrentFile.Close();
 
-                // OpenOrCreate reuses an existing file or creates a new one at the chosen path.
-                _fsCurrentFile = new FileStream(_strFullDocPath, FileMode.OpenOrCreate);
+                // Create empties an existing file or creates a new one at the chosen path.
+                _fsCurrentFile = new FileStream(_strFullDocPath, FileMode.Create);
                 BinaryFormatter bnFormatter = new BinaryFormatter();
                 // Four objects are serialized in a fixed order: identifier, version number, page
                 // setup and page items, so any reader must deserialize them in the same order.
@@ -823,8 +824,10 @@ namespace SP_Editor
                 frmP.CopyData(_pageItems);
 
                 frmP.ShowDialog(this);
+                frmP.Dispose();
 
             }
+            frm.Dispose();
 
             #endregion
 
