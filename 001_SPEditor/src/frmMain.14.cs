@@ -39,7 +39,7 @@ namespace SP_Editor
 			
 			// The whole file is read into memory at once; every later offset indexes into buf or
 			// into the decoded fc.text.
-			FileStream fs = File.Open(openSPFDlg.FileName, FileMode.Open);
+			FileStream fs = File.Open(openSPFDlg.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			byte[] buf = new byte[fs.Length];
 			fs.Read(buf, 0, buf.Length);
 			fs.Close();
