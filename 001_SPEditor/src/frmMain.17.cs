@@ -406,10 +406,8 @@ namespace SP_Editor {
                     try
                     {
                         fSize = (float)Convert.ToDouble(strFontSize);
-                        // Sizes from 5 to 200 inclusive are applied. Above 200 the code throws to
-                        // reuse the catch path's warning. Below 5 nothing is applied and no
-                        // warning appears, so typing 3 leaves both the size and the typed text as
-                        // they were.
+                        // Sizes from 5 to 200 inclusive are applied. Outside that range the code
+                        // throws to reuse the catch path's warning.
                         if (fSize >= 5 && fSize <= 200)
                         {
                             this._fCurrentFontSize = fSize;
@@ -430,7 +428,7 @@ namespace SP_Editor {
                                 this._bNeedChangeFont = true;
                             }
                         }
-                        else if (fSize > 200)
+                        else
                         {
                             throw new Exception("数值必须介于 5 和 200 之间!");
                         }
@@ -776,6 +774,7 @@ namespace SP_Editor {
             }
             e.Graphics.FillRectangle(brh, rct);
             e.Graphics.DrawRectangle(Pens.Black, rct);
+            brh.Dispose();
         }
         /// <summary>
         /// 字体阴影菜单项点击
