@@ -446,6 +446,7 @@ namespace SP_Editor
                     pageTmp.DrawPreview(rcClip, graphics);
                 }
                 grafixTmp.Render();
+                grafixTmp.Dispose();
             }
             catch
             {
@@ -1066,6 +1067,12 @@ namespace SP_Editor
                     this.tsbToolsEllipse.Checked = false;
                     this.mniInsertEllipse.Checked = false;
                     break;
+                case CurrentJobs.FreeLine:
+                    this.tsbToolsFreeLine.Checked = false;
+                    break;
+                case CurrentJobs.Polygon:
+                    this.tsbToolsPolygon.Checked = false;
+                    break;
             }
         }
 
@@ -1078,7 +1085,7 @@ namespace SP_Editor
         private void tsbToolsImage_Click(object sender, System.EventArgs e)
         {
             ResetJob(_job);
-            this.openImage.InitialDirectory = Application.ExecutablePath;
+            this.openImage.InitialDirectory = Application.StartupPath;
             if (this.openImage.ShowDialog(this) == DialogResult.OK)
             {
                 try
@@ -1112,7 +1119,7 @@ namespace SP_Editor
         private void tsbToolsBarbola_Click(object sender, System.EventArgs e)
         {
             ResetJob(_job);
-            this.openImage.InitialDirectory = Application.ExecutablePath;
+            this.openImage.InitialDirectory = Application.StartupPath;
             if (this.openImage.ShowDialog(this) == DialogResult.OK)
             {
                 try
