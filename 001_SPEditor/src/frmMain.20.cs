@@ -359,8 +359,12 @@ public partial class frmMain : Form
 				}
 				return;
 			}
-			// The first selected item is the reference; it is cast to GText and must start inside
+			// The first selected item is the reference; it must be text, and it must start inside
 			// one of the sub-page rectangles.
+			if (_selectedItems.Count == 0 || ((MyGraphics.GBase)_selectedItems[0]).ObjectID != MyGraphics.ObjectIDs.Text)
+			{
+				return;
+			}
 			MyGraphics.GBase gBase = (MyGraphics.GText)_selectedItems[0];
 			RectangleF bound = gBase.GetBound();
 			RectangleF rf = RectangleF.Empty;
@@ -387,7 +391,7 @@ public partial class frmMain : Form
 				ptOrg = _ptOrg;
 				for (int k = 0; k < _pgSetup.SubPageCount; k++)
 				{
-					ptOrg.Y += (int)((float)k * _pgSetup.GetSubPageSizeInPoint().Height);
+					ptOrg.Y = _ptOrg.Y + (int)((float)k * _pgSetup.GetSubPageSizeInPoint().Height);
 					rf = new RectangleF(_pgSetup.GetSubPageLocation(k), _pgSetup.GetSubPageSizeInPoint());
 					MyGraphics.GPageItem gPageItem2 = (MyGraphics.GPageItem)_pageItems[j];
 					if (j == _nCurrentPage)
