@@ -215,6 +215,8 @@ namespace SP_Editor
             GPageItem tmpGPageItem = null;
             // The spacing is read once before the loop, so every page gets the same value, even
             // the page that holds the source item.
+            if (((GBase)_selectedItems[0]).ObjectID != ObjectIDs.Text)
+            { return; }
             Spacing tmp = ((GText)_selectedItems[0]).GetRowSpacing();
             for (int count = FirstIndex; count <= LastIndex; count++)
             {
@@ -306,6 +308,8 @@ namespace SP_Editor
             GPageItem tmpGPageItem = null;
             // Read once from the source item; the loop applies only Value, and only when the
             // spacing is valid.
+            if (((GBase)_selectedItems[0]).ObjectID != ObjectIDs.Text)
+            { return; }
             Spacing tmp = ((GText)_selectedItems[0]).GetTextJustification();
             for (int count = FirstIndex; count <= LastIndex; count++)
             {
