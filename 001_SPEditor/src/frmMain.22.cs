@@ -564,6 +564,7 @@ namespace SP_Editor
 				rfc.Inflate(-2f, -2f);
 				rg.Exclude(rfc);
 				e.Graphics.FillRegion(Brushes.Blue, rg);
+				rg.Dispose();
 			}
 		}
 
@@ -583,6 +584,7 @@ namespace SP_Editor
 				rfc.Inflate(-2f, -2f);
 				rg.Exclude(rfc);
 				e.Graphics.FillRegion(Brushes.Blue, rg);
+				rg.Dispose();
 			}
 		}
 
