@@ -184,15 +184,15 @@ namespace SP_Editor
         {
             // AutoScrollPosition is negative once the panel is scrolled, so Math.Abs gives the
             // scrolled distance in pixels; it is divided by the zoom to get document units. Scroll
-            // -200 at zoom 2 gives (int)(100 - 0.5) = 99. The point itself is not rescaled.
+            // -200 at zoom 2 gives (int)(100 + 0.5) = 100. The point itself is not rescaled.
             int nX, nY;
             Point pt1 = pnlView.AutoScrollPosition;
             nX = Math.Abs(pt1.X);
             nY = Math.Abs(pnlView.AutoScrollPosition.Y);
             if (_fZoom != 1)
             {
-                nX = (int)(nX / _fZoom - 0.5f);
-                nY = (int)(nY / _fZoom - 0.5f);
+                nX = (int)(nX / _fZoom + 0.5f);
+                nY = (int)(nY / _fZoom + 0.5f);
             }
             pt.X += nX;
             pt.Y += nY;
@@ -276,14 +276,14 @@ namespace SP_Editor
                 nX = (int)(nX / _fZoom + 0.5f);
                 nY = (int)(nY / _fZoom + 0.5f);
             }
-            // The translation happens in unscaled units, before the scale matrix is applied.
-            rg.Translate(nX, nY);
+            // The region is first divided by the zoom; the translation then happens in document units.
             if (_fZoom != 1)
             {
                 mt = new Matrix();
-                mt.Scale(_fZoom, _fZoom);
+                mt.Scale(1 / _fZoom, 1 / _fZoom);
                 rg.Transform(mt);
             }
+            rg.Translate(nX, nY);
             return rg;
         }
 
