@@ -22,6 +22,7 @@ namespace SP_Editor {
             // Rebuilds the list from scratch, so repeated calls never stack holes from an earlier
             // setup. Index 0 must be the page outline, because the painting code fills only that
             // entry and reads its bounds.
+            foreach (GraphicsPath gp in _lsPagePaths) gp.Dispose();
             _lsPagePaths.Clear();
             _lsPagePaths.TrimExcess();
             // sizeFR is a local copy of the page size. The multi-sub-page branches overwrite one
@@ -479,6 +480,7 @@ namespace SP_Editor {
                 graphics.DrawLine(pen, new Point(5, 10), new Point(5, 45));
             }
             graphics.SmoothingMode = sm;
+            pen.Dispose();
         }
         //显示打印区域
         private void ShowPrintArea(Graphics graphics, PointF pfMargin, PGDatas pgSetup) {
@@ -542,6 +544,7 @@ namespace SP_Editor {
                     }
                 }
             }
+            pen.Dispose();
         }
         //重新设置滚动条范围
         private void ResetViewScrollRang(System.Drawing.Size size) {      //传入视图大小
