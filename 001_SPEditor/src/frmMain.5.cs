@@ -358,6 +358,13 @@ namespace SP_Editor
 					mniLayOutOrderTop.Enabled = true;
 					mniLayOutOrderBottom.Enabled = true;
 				}
+				else
+				{
+					tsbLayoutSend2Top.Enabled = false;
+					tsbLayoutSend2Bottom.Enabled = false;
+					mniLayOutOrderTop.Enabled = false;
+					mniLayOutOrderBottom.Enabled = false;
+				}
 				if(_selectedItems.Count > 1)
 				{
 					tsbLayoutLeft.Enabled = true;
@@ -372,6 +379,21 @@ namespace SP_Editor
 					tsbLayoutTop.Enabled = true;
 					tsbLayoutBottom.Enabled = true;
 					tsbLayoutTBCenter.Enabled = true;
+				}
+				else
+				{
+					tsbLayoutLeft.Enabled = false;
+					mniLayOutAlignLeft.Enabled = false;
+					mniLayOutAlignRight.Enabled = false;
+					mniLayOutAlignCenter.Enabled = false;
+					mniLayOutAlignTop.Enabled = false;
+					mniLayOutAlignMiddle.Enabled = false;
+					mniLayOutAlignBottom.Enabled = false;
+					tsbLayoutLRCenter.Enabled = false;
+					tsbLayoutRight.Enabled = false;
+					tsbLayoutTop.Enabled = false;
+					tsbLayoutBottom.Enabled = false;
+					tsbLayoutTBCenter.Enabled = false;
 				}
 			}
 			else
