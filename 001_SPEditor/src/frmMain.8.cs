@@ -308,6 +308,7 @@ namespace SP_Editor
                         _lsPointTmp.Add(point);
                         break;
                 }
+                region.Dispose();
             }
 
             if (e.Button == MouseButtons.Right)
