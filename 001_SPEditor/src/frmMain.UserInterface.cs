@@ -111,7 +111,7 @@ namespace SP_Editor
             // 
             // openDataBase
             // 
-            this.openDataBase.Filter = "数据库文件(*.mdb;*.accdb;*.xls;*.xlsx;*.csv;*.txt)|*.mdb;*.accdb;*.xls;*.xlsx;*.csv;*.txt|数据库文件(*.mdb;*.accdb)|*.mdb;*.accdb|Excel文件(*.xls*.xlsx)|*.xls*.xlsx|CSV文件(*.csv)|*.csv|文本文件(*.txt)|*.txt";
+            this.openDataBase.Filter = "数据库文件(*.mdb;*.accdb;*.xls;*.xlsx;*.csv;*.txt)|*.mdb;*.accdb;*.xls;*.xlsx;*.csv;*.txt|数据库文件(*.mdb;*.accdb)|*.mdb;*.accdb|Excel文件(*.xls;*.xlsx)|*.xls;*.xlsx|CSV文件(*.csv)|*.csv|文本文件(*.txt)|*.txt";
             // 
             // popDataBase
             // 
