@@ -473,6 +473,7 @@ namespace SP_Editor
                     GraphicsUnit.Pixel);                
 
                 containter.Render();
+                containter.Dispose();
             }            
         }
 
@@ -531,6 +532,7 @@ namespace SP_Editor
                 graphics.DrawLine(p, new Point(5, 10), new Point(5, 45));
             }
             graphics.SmoothingMode = sm;
+            p.Dispose();
         }
         
         /// <summary>
@@ -609,6 +611,10 @@ namespace SP_Editor
             // Page rectangle in bitmap pixels: the paint margin times 2.95 gives its top-left, and
             // PrintInfo gives its size.
             Rectangle rect = new Rectangle(new Point((int)(pfPageMargin.X * 2.95f), (int)(pfPageMargin.Y * 2.95f)), _ptInfo.PageInfo.PageSize);
+            if (_bmpPrint != null)
+            {
+                _bmpPrint.Dispose();
+            }
             _bmpPrint = new Bitmap(rect.Right, rect.Bottom, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             
 			Graphics g = Graphics.FromImage(_bmpPrint);
@@ -660,7 +666,10 @@ namespace SP_Editor
                         GCutFrame frame = (GCutFrame)gb;                        
                         if (frame.IsFilled)
                         {
-                            g.FillPath(new SolidBrush(frame.FillColor), gb.GetGraphicsPath());
+                            using (SolidBrush bshFill = new SolidBrush(frame.FillColor))
+                            {
+                                g.FillPath(bshFill, gb.GetGraphicsPath());
+                            }
                         }
                     }
                     else
@@ -748,6 +757,7 @@ namespace SP_Editor
                         gr.FillRectangle(Brushes.White, rtTmp);
                     }
                 }
+                gr.Dispose();
             }
             g.Dispose();            
             {
@@ -780,7 +790,7 @@ namespace SP_Editor
         /// <summary>
         /// Tiles a small black dot pattern over the bitmap, picked by nIndex, with any index other
         /// than 1 to 4 using the last pattern. Columns start at the rectangle's left edge and step
-        /// 14 pixels (16 for index 1); rows start at the top of the bitmap and step 8. The counts
+        /// 14 pixels (16 for index 1); rows start at the rectangle's top edge and step 8. The counts
         /// are width/14+1 and height/8+1, so a 700×400 rectangle gives 51 columns and 51 rows.
         /// </summary>
         private void DrawLocalBackground(Bitmap bmp, Rectangle rt, int nIndex)
@@ -795,7 +805,7 @@ namespace SP_Editor
             {
                 for (int i = 0; i < nWCount; i++)
                 {
-                    ptTemp.Y = 0;
+                    ptTemp.Y = rt.Y;
                     for (int j = 0; j < nHCount; j++)
                     {
                         // SetPixel throws for coordinates outside the bitmap, so each pixel group
@@ -848,7 +858,7 @@ namespace SP_Editor
             {
                 for (int i = 0; i < nWCount; i++)
                 {
-                    ptTemp.Y = 0;
+                    ptTemp.Y = rt.Y;
                     for (int j = 0; j < nHCount; j++)
                     {
                         try
@@ -913,7 +923,7 @@ namespace SP_Editor
             {
                 for (int i = 0; i < nWCount; i++)
                 {
-                    ptTemp.Y = 0;
+                    ptTemp.Y = rt.Y;
                     for (int j = 0; j < nHCount; j++)
                     {
                         try { bmp.SetPixel(ptTemp.X + 1, ptTemp.Y + 3, Color.Black); }
@@ -951,7 +961,7 @@ namespace SP_Editor
             {
                 for (int i = 0; i < nWCount; i++)
                 {
-                    ptTemp.Y = 0;
+                    ptTemp.Y = rt.Y;
                     for (int j = 0; j < nHCount; j++)
                     {
                         try
@@ -1019,7 +1029,7 @@ namespace SP_Editor
             {
                 for (int i = 0; i < nWCount; i++)
                 {
-                    ptTemp.Y = 0;
+                    ptTemp.Y = rt.Y;
                     for (int j = 0; j < nHCount; j++)
                     {
                         try
@@ -1143,6 +1153,11 @@ namespace SP_Editor
                 }
             }
             g.Dispose();
+            bshOne.Dispose();
+            bshTwo.Dispose();
+            bshThree.Dispose();
+            bshFour.Dispose();
+            bshFive.Dispose();
         }
 
         /// <summary>
