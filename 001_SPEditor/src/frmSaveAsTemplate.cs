@@ -236,6 +236,8 @@ namespace SP_Editor
             { }
 
             bg.Render();
+            bg.Dispose();
+            m.Dispose();
         }
 
         #endregion
@@ -315,7 +317,7 @@ namespace SP_Editor
             FileStream fs = null;
             try
             {
-                fs = new FileStream(path, FileMode.OpenOrCreate);
+                fs = new FileStream(path, FileMode.Create);
             }
             catch (Exception e1)
             {
@@ -345,6 +347,7 @@ namespace SP_Editor
             {
                 // On failure the file is deleted, the selected list entry (if any) is removed, and
                 // the dialog stays open.
+                fs.Close();
                 if (File.Exists(path))
                 {
                     File.Delete(path);
