@@ -56,6 +56,7 @@ namespace SP_Editor
 			// 
 			// nudSpacing
 			// 
+			this.nudSpacing.DecimalPlaces = 2;
 			this.nudSpacing.Location = new System.Drawing.Point(144, 35);
 			this.nudSpacing.Minimum = new decimal(new int[] {
 			10,
