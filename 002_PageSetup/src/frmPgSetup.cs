@@ -111,7 +111,7 @@ namespace PageSetup
 
             try
             {
-                fs = new FileStream(_sFilePatch, FileMode.OpenOrCreate);
+                fs = new FileStream(_sFilePatch, FileMode.Create);
                 BinaryFormatter formatter = new BinaryFormatter();
 
                 formatter.Serialize(fs, _pgItems);
@@ -749,6 +749,7 @@ namespace PageSetup
                 else
                 {
                     nudSpaceWidth.Value = nudSpaceWidth.Maximum;
+                    _pageSetup.HoleOrSpaceWidth = (float)nudSpaceWidth.Maximum;
                 }
                 nudSpaceWidth.Value = (decimal)_pageSetup.HoleOrSpaceWidth;
                 nudSpaceWidth.Focus();
