@@ -138,7 +138,11 @@ namespace MyGraphics
             {
                 _bcSymbology = value;
                 _bcGenerator = GetBarCodeGenerator(_bcSymbology);
-                if (!_bcGenerator.IsValidText(_strCodeData))
+                if (_bcSymbology == BarCodeSet.BarCodeSymbology.Codabar)
+                {
+                    ((BarCodeSet.CodabarGenerator)_bcGenerator).StartStopPair = _startStopPair;
+                }
+                if (!_bcGenerator.IsValidText(_strCodeData.Replace("#",String.Empty)))
                 {
                     _strCodeData = String.Empty;
                     _fWidth = 0;
@@ -849,6 +853,7 @@ namespace MyGraphics
             _bcGenerator.DrawBarCodeText(g , _strDisplayText , 
                 font , textRect , _stringFormat , 
                 _textAlignment, _fModule);
+            font.Dispose();
     
         }
 
@@ -1276,6 +1281,7 @@ namespace MyGraphics
             tempRgn.Inflate(fZoom * 3 , fZoom * 3);
             g.FillEllipse(Brushes.White , tempRgn);
             g.DrawEllipse(pen , tempRgn);
+            pen.Dispose();
          
         }
 
@@ -1285,7 +1291,10 @@ namespace MyGraphics
             // Returns -1 outside the region, 5 for the top-middle handle, 7 for the bottom-middle
             // handle and 0 anywhere else inside. These are the only handles tested, which matches
             // EndSize changing only the height.
-            if (PointInRgn(GetRgn() , point))
+            Region rgn = GetRgn();
+            bool bIn = PointInRgn(rgn , point);
+            rgn.Dispose();
+            if (bIn)
             {
                  PointF pf = _pfLocation;
                  SizeF szf = GetBound().Size;
@@ -1327,7 +1336,10 @@ namespace MyGraphics
         public override bool PtInRgn(PointF point , int nFlags)
         {
             // nFlags is not used; this is the same region test that HitTest performs first.
-            return PointInRgn(GetRgn() , point);
+            Region rgn = GetRgn();
+            bool bIn = PointInRgn(rgn , point);
+            rgn.Dispose();
+            return bIn;
         }
 
         //拖动时的图像
@@ -1456,11 +1468,11 @@ namespace MyGraphics
             // The spacing width stays unscaled while the rest of the width is scaled. Example:
             // width 110, spacing 10 and module 2 give (110 - 10) × 2 + 10 = 210.
             rft = new RectangleF(_pfLocation.X , _pfLocation.Y , fWidth * _fModule + fSpace, _fHeight);
-            // Top and Bottom padding are added to the height whether or not HasPadding is set,
-            // while Left and Right are added only when it is.
-            rft.Height += _rtPaddingSetup.Top + _rtPaddingSetup.Bottom;
+            // Top and Bottom padding are added to the height, and Left and Right to the width,
+            // only when HasPadding is set.
             if (_bHasPadding)
             {
+                rft.Height += _rtPaddingSetup.Top + _rtPaddingSetup.Bottom;
                 rft.Width += _rtPaddingSetup.Left + _rtPaddingSetup.Right;
             }
             // QR is a square of the scaled width, and PDF417 scales its height by _fModule and
