@@ -264,6 +264,8 @@ namespace MyGraphics
                     // Each path is filled inside its own try, so a failure on path A still lets
                     // path B be drawn. B is filled second and lies on top where the two overlap.
                     g.FillPath(GetBrush(_colorA), gp);
+                    m.Dispose();
+                    gp.Dispose();
                 }
             }
             catch { }
@@ -280,6 +282,8 @@ namespace MyGraphics
                         MatrixOrder.Append);
                     gp.Transform(m);
                     g.FillPath(GetBrush(_colorB), gp);
+                    m.Dispose();
+                    gp.Dispose();
                 }
             }
             catch { }
@@ -302,7 +306,7 @@ namespace MyGraphics
             PointF pf = _pfLocation;
             float fw = 1.0f;
             RectangleF rf = RectangleF.Empty;
-            // The pen is created on every call and is not disposed here.
+            // The pen is created on every call and disposed at the end.
             Pen pen = new Pen(Brushes.Black, fw);
 
             pf = _pfLocation;
@@ -368,6 +372,7 @@ namespace MyGraphics
             rf.Inflate(fw * 3, fw * 3);
             g.FillEllipse(Brushes.White, rf);
             g.DrawEllipse(pen, rf);
+            pen.Dispose();
         }
 
         public override RectangleF GetBound()
@@ -395,7 +400,10 @@ namespace MyGraphics
         //判断点是否在图形区域内
         public override bool PtInRgn(PointF point)
         {
-            return PointInRgn(GetRgn(), point);
+            Region rgn = GetRgn();
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            return bIn;
         }
 
         /// <summary>
@@ -408,7 +416,9 @@ namespace MyGraphics
             RectangleF rf;
             Region r = this.GetRgn();
 
-            if (!PointInRgn(r, point))
+            bool bIn0 = PointInRgn(r, point);
+            r.Dispose();
+            if (!bIn0)
             {
                 return -1;
             }
@@ -417,7 +427,9 @@ namespace MyGraphics
             // the margin that selection adds in GetRgn.
             r = new Region(this.GetBound());
             r.Transform(GetMatrix());
-            if (PointInRgn(r, point))
+            bool bIn = PointInRgn(r, point);
+            r.Dispose();
+            if (bIn)
             {
                 return 0;
             }
@@ -432,6 +444,7 @@ namespace MyGraphics
                 pf = _pfLocation;
                 pf.X -= fw * 3;
                 pf.Y -= fw * 3;
+                pf = TransformPointF(pf);
                 rf = new RectangleF(pf, new SizeF(0, 0));
                 // Each handle's hit box is 8 by 8 around its centre, 2 units wider than the drawn
                 // circle so it is easier to hit.
