@@ -283,9 +283,11 @@ namespace MyGraphics
 				g.Transform = GetMatrix(g.Transform);
 				HatchBrush hbr = new HatchBrush(HatchStyle.ForwardDiagonal, Color.Black, Color.Transparent);
 				g.FillRectangle(hbr, new RectangleF(Location, _sfSize));
+				hbr.Dispose();
 				// Restoring first makes the handle transform below build on the caller's transform
 				// rather than on one already rotated.
 				g.Restore(gstate);
+				gstate = g.Save();
 			}
 			
 			g.Transform = GetMatrix(g.Transform);
@@ -373,6 +375,7 @@ namespace MyGraphics
 			rf.Inflate(poffset * 3, poffset * 3);
 			g.FillEllipse(Brushes.White, rf);
 			g.DrawEllipse(p, rf);
+			p.Dispose();
 		}
 
 		public override void DrawDragging(Graphics g, Point ptTopLeft, float cx, float cy)
@@ -458,7 +461,10 @@ namespace MyGraphics
 		/// </summary>
 		public override int HitTest(PointF point)
 		{
-			if (PointInRgn(GetRgn(), point))
+			Region rgn = GetRgn();
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			if (bIn)
 			{
 				SizeF sf = _sfSize;
 				PointF pt = Location;
@@ -497,7 +503,10 @@ namespace MyGraphics
 
 		public override bool PtInRgn(PointF point, int nFlags)
 		{
-			return PointInRgn(GetRgn(), point);
+			Region rgn = GetRgn();
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			return bIn;
 		}
 
 		public override RectangleF GetBound()
