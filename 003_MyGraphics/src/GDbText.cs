@@ -206,7 +206,7 @@ namespace MyGraphics
         }
         /// <summary>
         /// The stored fields are copies, so the caller's items are not shared with this element.
-        /// Each source item's Parent is set before it is copied. An empty array leaves the column
+        /// Each copy's Parent is set to this element. An empty array leaves the column
         /// with no fields.
         /// </summary>
         public GDbText(DbTextItem[] array)
@@ -218,8 +218,9 @@ namespace MyGraphics
             }
             for (int i = 0; i < array.Length; i++)
             {
-                array[i].Parent = this;
-                _lsItems.Add(array[i].Copy());//拷贝很重要
+                DbTextItem itemCopy = array[i].Copy();
+                itemCopy.Parent = this;
+                _lsItems.Add(itemCopy);//拷贝很重要
             }
         }
         /// <summary>
@@ -336,16 +337,7 @@ namespace MyGraphics
             foreach (DbTextItem item in _lsItems)
             {
                 rfTemp = item.GetBoundF();
-                rf.X = Math.Min(rf.Left, rfTemp.Left);
-                rf.Y = Math.Min(rf.Top, rfTemp.Top);
-                if (rf.Right < rfTemp.Right)
-                {
-                    rf.Width = rfTemp.Right - rf.Left;
-                }
-                if (rf.Bottom < rfTemp.Bottom)
-                {
-                    rf.Height = rfTemp.Bottom - rf.Top;
-                }
+                rf = RectangleF.Union(rf, rfTemp);
             }
             return rf;
         }
