@@ -12,6 +12,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using SPDATA;
 using System.Windows.Forms;
 
@@ -122,6 +123,16 @@ namespace MyGraphics
         protected float[] _fCompoundArray_3 = new float[] { 0, 0.6F, 0.8F, 1 };
         [NonSerialized]
         protected float[] _fCompoundArray_4 = new float[] { 0, 0.15F, 0.35F, 0.65F, 0.85F, 1 };
+
+        [OnDeserialized]
+        private void RestoreCompoundArrays(StreamingContext context)
+        {
+            _fCompoundArray_0 = new float[] { 0, 1 };
+            _fCompoundArray_1 = new float[] { 0, 0.35F, 0.65F, 1 };
+            _fCompoundArray_2 = new float[] { 0, 0.2F, 0.4F, 1 };
+            _fCompoundArray_3 = new float[] { 0, 0.6F, 0.8F, 1 };
+            _fCompoundArray_4 = new float[] { 0, 0.15F, 0.35F, 0.65F, 0.85F, 1 };
+        }
 
         /// <summary>
         /// Holds the path in the shape's own coordinates; Draw and the outline methods translate a
@@ -251,6 +262,9 @@ namespace MyGraphics
                 p.CompoundArray = _fCompoundArray_4;
             }
             g.DrawPath(p, gp);
+            gp.Dispose();
+            p.Dispose();
+            m.Dispose();
             // Handles are drawn inside the same transform, so they rotate and flip with the shape.
             if (_bSelected)
             {
@@ -321,6 +335,7 @@ namespace MyGraphics
                 rf.Inflate(nball * 3, nball * 3);
                 g.FillEllipse(Brushes.White, rf);
                 g.DrawEllipse(pn, rf);
+                pn.Dispose();
         }
 
         /// <summary>
@@ -463,7 +478,9 @@ namespace MyGraphics
         public override bool PtInRgn(PointF point)
         {
             Region rgn = GetRgn();
-            return PointInRgn(rgn, point);
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            return bIn;
         }
 
         /// <summary>
@@ -474,7 +491,9 @@ namespace MyGraphics
         public override int HitTest(PointF point)
         {
             Region rgn0 = GetRgn();
-            if (!PointInRgn(rgn0, point))
+            bool bIn0 = PointInRgn(rgn0, point);
+            rgn0.Dispose();
+            if (!bIn0)
             {
                 return -1;
             }
@@ -574,7 +593,9 @@ namespace MyGraphics
             // margin that miss every handle return -1.
             Region rgn = new Region(GetBound());
             rgn.Transform(GetMatrix());
-            if (PointInRgn(rgn, point))
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            if (bIn)
             {
                 return 0;
             }
