@@ -69,6 +69,8 @@ namespace MyGraphics
 				{
 					_sfSize = _image.Size;
 
+					if (_imTmp != null)
+						_imTmp.Dispose();
 					_imTmp = GetImage();
 				}
 			}
@@ -127,6 +129,8 @@ namespace MyGraphics
 
                 // The cache is rebuilt on every assignment, including when the value does not
                 // change, because the cache depends on the mode.
+                if (_imTmp != null)
+                    _imTmp.Dispose();
                 _imTmp = GetImage();
             }
         }
@@ -239,7 +243,7 @@ namespace MyGraphics
                 IntPtr img_Scan0 = img_bmData.Scan0;
 
                 //定义数组长度
-                int img_matrixLen = img_bmData.Width * img_bmData.Height * 3;
+                int img_matrixLen = img_bmData.Stride * img_bmData.Height;
 
                 //定义matrix数组作为缓冲区
                 byte[] img_matrix = new byte[img_matrixLen];
@@ -253,7 +257,7 @@ namespace MyGraphics
                 //图片二
                 System.Drawing.Imaging.BitmapData bmp_bmData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 IntPtr bmp_Scan0 = bmp_bmData.Scan0;
-                int bmp_matrixLen = bmp_bmData.Width * bmp_bmData.Height * 3;
+                int bmp_matrixLen = bmp_bmData.Stride * bmp_bmData.Height;
                 byte[] bmp_matrix = new byte[bmp_matrixLen];
                 System.Runtime.InteropServices.Marshal.Copy(bmp_Scan0, bmp_matrix, 0, bmp_matrixLen);
                 bmp.UnlockBits(bmp_bmData);
@@ -269,7 +273,7 @@ namespace MyGraphics
                 //逐字节比较
                 for (int i = 0; i < img_matrixLen; i++)
                 {
-                    if (img_matrix[i] != bmp_matrix[i])
+                    if (i % img_bmData.Stride < img_bmData.Width * 3 && img_matrix[i] != bmp_matrix[i])
                     {
                         return true;
                     }
@@ -296,6 +300,7 @@ namespace MyGraphics
 
 			if (_image == null)
 			{
+				g.Restore(state);
 				return;
 			}
 
@@ -305,7 +310,10 @@ namespace MyGraphics
 			Rect = GetSourceRect();
 
 			// Draw the image by calling DrawImage method.
-			g.DrawImage(_imTmp, Rectangle.Round(GetDestRect()), Rect.Left, Rect.Top, Rect.Width, Rect.Height, GraphicsUnit.Pixel, GetAttributes());
+			using (ImageAttributes imgAttri = GetAttributes())
+			{
+				g.DrawImage(_imTmp, Rectangle.Round(GetDestRect()), Rect.Left, Rect.Top, Rect.Width, Rect.Height, GraphicsUnit.Pixel, imgAttri);
+			}
 
 			// Display handles when selected.
 			if (_bSelected)
@@ -402,6 +410,7 @@ namespace MyGraphics
 			rf.Inflate(fblank * 3, fblank * 3);
 			g.FillEllipse(Brushes.White, rf);
 			g.DrawEllipse(p, rf);
+			p.Dispose();
 		}
 		#endregion
 
@@ -442,7 +451,10 @@ namespace MyGraphics
         {
             // The test goes through GetRgn, so while the picture is selected, points on the
             // handles also count as inside.
-            return PointInRgn(GetRgn(), point);
+            Region rgn = GetRgn();
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            return bIn;
         }
 
         /// <summary>
@@ -458,7 +470,9 @@ namespace MyGraphics
             Region rgn = new Region(rf);
             rgn.Transform(GetMatrix());
 
-            if (PointInRgn(rgn, point) == true)
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            if (bIn)
             {
                 return 0;
             }
@@ -472,6 +486,7 @@ namespace MyGraphics
 				pf = _pfLocation;
 				pf.X -= fblank * 3;
 				pf.Y -= fblank * 3;
+				pf = TransformPointF(pf);
 				rf = new RectangleF(pf, new SizeF(0.0f, 0.0f));
 				// Hit boxes are 8x8 around the handle centre, slightly larger than the 6x6 circles
 				// drawn, so the handles are easier to grab.
@@ -705,6 +720,9 @@ namespace MyGraphics
 					}						
 				}
 			}
+			if (_imTmp != null)
+				_imTmp.Dispose();
+			_imTmp = GetImage();
 		}
 		#endregion
 
@@ -733,6 +751,7 @@ namespace MyGraphics
 			Bitmap bmp = (Bitmap)_image.GetThumbnailImage(100, 100, callback, IntPtr.Zero);
 
 			List<MajorColor> l = ColorAnalysis.PrincipalColorAnalysis(bmp, 100, 2);       //获取图片的主颜色
+			bmp.Dispose();
 			List<Color> lColor = new List<Color>();
 			foreach (MajorColor m in l)
 			{
@@ -841,6 +860,7 @@ namespace MyGraphics
 				imgAttri.SetColorMatrix(cm);
 				g.DrawImage(_image, new Rectangle(0, 0, _image.Width, _image.Height), 0, 0, _image.Width, _image.Height, GraphicsUnit.Pixel, imgAttri);
 				g.Dispose();
+				imgAttri.Dispose();
 			}
 			else if (_nColorType == 2)	// Black and White
 			{
@@ -891,7 +911,7 @@ namespace MyGraphics
 				new float[]{0, x, 0, 0, 0},
 				new float[]{0, 0, x, 0, 0},
 				new float[]{0, 0, 0, 1, 0},
-				new float[]{y, y, y, 1, 1}
+				new float[]{y, y, y, 0, 1}
 			});
 			ImageAttributes imgAttri = new ImageAttributes();
 			imgAttri.SetColorMatrix(cm);
