@@ -266,7 +266,12 @@ namespace MyGraphics
             matrix.Translate(this._pfLocation.X, this._pfLocation.Y, MatrixOrder.Append);
 
             gp.Transform(matrix);
-            g.FillPath(new SolidBrush(this._cForeColor), gp);
+            using (SolidBrush brush = new SolidBrush(this._cForeColor))
+            {
+                g.FillPath(brush, gp);
+            }
+            gp.Dispose();
+            matrix.Dispose();
             g.SmoothingMode = smt;
 
             // Draws the handles while the element transform is still active, so they rotate and
@@ -293,6 +298,7 @@ namespace MyGraphics
             matrix.Scale(0.4f, 0.4f);
 
             gp.Transform(matrix);
+            matrix.Dispose();
             matrix = new Matrix();
             SizeF size = gp.GetBounds().Size;
             // Centres the shape using the leftover space. A 200×100 path becomes 80×40 after the
@@ -302,6 +308,8 @@ namespace MyGraphics
 
             gp.Transform(matrix);
             g.FillPath(Brushes.Black, gp);
+            gp.Dispose();
+            matrix.Dispose();
             g.SmoothingMode = smt;
         }
 
@@ -397,6 +405,7 @@ namespace MyGraphics
             rcPoint.Inflate(cx * 3, cx * 3);
             g.FillEllipse(Brushes.White, rcPoint);
             g.DrawEllipse(pen, rcPoint);
+            pen.Dispose();
         }
 
 
@@ -437,7 +446,10 @@ namespace MyGraphics
 
         public override bool PtInRgn(PointF point)
         {
-            return PointInRgn(GetRgn(), point);
+            Region rgn = GetRgn();
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            return bIn;
         }
 
         /// <summary>
@@ -449,7 +461,9 @@ namespace MyGraphics
         public override int HitTest(PointF point)
         {
             Region rgn = GetRgn();
-            if (!PointInRgn(rgn, point))
+            bool inRgn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            if (!inRgn)
             {
                 return -1;
             }
@@ -458,7 +472,9 @@ namespace MyGraphics
             // so the body check never hides a handle.
             rgn = new Region(this.GetBoundF());
             rgn.Transform(this.GetMatrix());
-            if (PointInRgn(rgn, point))
+            bool inBody = PointInRgn(rgn, point);
+            rgn.Dispose();
+            if (inBody)
             {
                 return 0;
             }
