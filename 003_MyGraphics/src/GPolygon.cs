@@ -74,6 +74,7 @@ namespace MyGraphics
             Matrix m = new Matrix();
             m.Translate(_pfLocation.X, _pfLocation.Y);
             gp.Transform(m);
+            m.Dispose();
             Pen p = new Pen(_cLineColor, _fLineWidth);
             p.DashStyle = _dashStyle;
             if (_nCompoundArrayIndex == 0)
@@ -96,8 +97,13 @@ namespace MyGraphics
                 p.CompoundArray = _fCompoundArray_4;
             }
             // The fill goes first so the outline stroke is painted over the fill's edge.
-            g.FillPath(new SolidBrush(_cFillColor), gp);
+            using (SolidBrush sb = new SolidBrush(_cFillColor))
+            {
+                g.FillPath(sb, gp);
+            }
             g.DrawPath(p, gp);
+            p.Dispose();
+            gp.Dispose();
             if (_bSelected)
             {
                 ShowSelectedPoint(g);
@@ -160,7 +166,9 @@ namespace MyGraphics
             Matrix m = new Matrix();
             m.Translate(_pfLocation.X, _pfLocation.Y);
             gp.Transform(m);
+            m.Dispose();
             gp.Widen(p);
+            p.Dispose();
             List<PointF> lsPF = new List<PointF>();
             List<byte> lsB = new List<byte>();
             for (int i = 0; i < gp.PointCount; i++)
@@ -172,6 +180,7 @@ namespace MyGraphics
                 lsB.Add(gp.PathTypes[i]);
                 lsPF.Add(gp.PathPoints[i]);
             }
+            gp.Dispose();
             gp = new GraphicsPath();
             lsPF.Add(lsPF[0]);
             gp.AddLines(lsPF.ToArray());
