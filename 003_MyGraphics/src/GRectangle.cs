@@ -233,8 +233,12 @@ namespace MyGraphics
 				var rect = new RectangleF(this._pfLocation, this._sfSize);
 				// Fill comes first so the outline is painted over the edge of the fill; with a
 				// Transparent fill the FillRectangle call leaves no visible mark.
-				g.FillRectangle(new SolidBrush(_colorFill), rect);
+				using (SolidBrush brush = new SolidBrush(_colorFill))
+				{
+					g.FillRectangle(brush, rect);
+				}
 				g.DrawRectangle(p, rect.X, rect.Y, rect.Width, rect.Height);
+				p.Dispose();
 				if (this.IsSelected)
 				{
 					// Handles are drawn while the object's matrix is still applied, so they rotate
@@ -307,6 +311,7 @@ namespace MyGraphics
 			rect.Inflate(width * 3, width * 3);
 			g.FillEllipse(Brushes.White, rect);
 			g.DrawEllipse(pen, rect);
+			pen.Dispose();
 		}
 		#endregion
 
@@ -391,7 +396,9 @@ namespace MyGraphics
 		public override bool PtInRgn(PointF point)
 		{
 			Region rgn = this.GetRgn();
-			return this.PointInRgn(rgn, point);
+			bool bIn = this.PointInRgn(rgn, point);
+			rgn.Dispose();
+			return bIn;
 		}
 
 		/// <summary>
@@ -407,7 +414,9 @@ namespace MyGraphics
 			// top-left, 5 top-middle, 2 top-right, 8 left-middle, 4 bottom-left, 7 bottom-middle,
 			// 3 bottom-right, 6 right-middle. Handles are checked in that order, so on a very
 			// small rectangle where handle boxes overlap, the earlier one wins.
-			if (!this.PointInRgn(region, point))
+			bool bIn0 = this.PointInRgn(region, point);
+			region.Dispose();
+			if (!bIn0)
 			{
 				return -1; //没有选中
 			}
@@ -503,7 +512,10 @@ namespace MyGraphics
 				}
 			}
 			//判断鼠标位置
-			if (this.PointInRgn(this.GetBaseRgn(this._pfLocation, this._sfSize, this._fLineWidth, 1f), point))
+			Region rgnBase = this.GetBaseRgn(this._pfLocation, this._sfSize, this._fLineWidth, 1f);
+			bool bIn = this.PointInRgn(rgnBase, point);
+			rgnBase.Dispose();
+			if (bIn)
 			{
 				return 0;    //移动
 			}
