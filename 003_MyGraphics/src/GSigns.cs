@@ -232,7 +232,11 @@ namespace MyGraphics
 
 			try
 			{
-				g.FillPath(new SolidBrush(_foreColor), GetScaledPath());	// draw
+				using (SolidBrush sbBrush = new SolidBrush(_foreColor))
+				using (GraphicsPath gpScaled = GetScaledPath())
+				{
+					g.FillPath(sbBrush, gpScaled);	// draw
+				}
 			}
 			catch
 			{
@@ -262,6 +266,7 @@ namespace MyGraphics
 			// new path
 			GraphicsPath gpResult = new GraphicsPath(_pfPathPoints, _btPathTypes, _fillMode);
 			gpResult.Transform(mtxScale);	// transform path
+			mtxScale.Dispose();
 
 			return gpResult;
 		}
@@ -467,13 +472,17 @@ namespace MyGraphics
 			rfRect.Inflate(ff * 3, ff * 3);
 			g.FillEllipse(Brushes.White, rfRect);
 			g.DrawEllipse(p, rfRect);
+			p.Dispose();
 		}
 
 		
 		// determine whether there's a point(screen coordinates) in the inner region
 		public override bool PtInRgn(PointF point)
 		{
-			return PointInRgn(GetRgn(), point);
+			Region rgn = GetRgn();
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			return bIn;
 		}
 
 		// determine whether there's a point(screen coordinates) in the selected region
@@ -484,7 +493,9 @@ namespace MyGraphics
 			// Returns -1 outside, 0 on the body, or a handle code: 1 top-left, 2 top-right, 3
 			// bottom-right, 4 bottom-left, 5 top, 6 right, 7 bottom, 8 left. The body is tested
 			// first, so a point in both counts as the body.
-			if (!PointInRgn(rgn, point))
+			bool bIn0 = PointInRgn(rgn, point);
+			rgn.Dispose();
+			if (!bIn0)
 			{
 				return -1;
 			}
@@ -492,7 +503,9 @@ namespace MyGraphics
 			// inner region
 			rgn = new Region(new RectangleF(_pfLocation, _sfSize));
 			rgn.Transform(GetMatrix());
-			if (PointInRgn(rgn, point))
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			if (bIn)
 			{
 				return 0;
 			}
@@ -511,6 +524,7 @@ namespace MyGraphics
 				ptPoint = _pfLocation;
 				ptPoint.X = ptPoint.X - ff * 4;
 				ptPoint.Y = ptPoint.Y - ff * 4;
+				ptPoint = TransformPointF(ptPoint);
 				rfRect = new RectangleF(ptPoint, new SizeF(0,0));
 				rfRect.Inflate(ff * 4, ff * 4);
 				if (rfRect.Contains(point))
