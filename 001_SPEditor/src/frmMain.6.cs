@@ -1287,6 +1287,7 @@ namespace SP_Editor
 						gb.Draw(pnlView.ClientRectangle, g);
 					}
 					buffer.Render();
+					buffer.Dispose();
 				}
 				catch (Exception ex)
 				{
