@@ -182,7 +182,10 @@ namespace MyGraphics
         /// </summary>
         public void Draw(Rectangle Rect, Graphics g)
         {
-            g.DrawString(this._strText, this._ftTextFont, new SolidBrush(this._cForeColor), this._pfLocation);
+            using (SolidBrush brush = new SolidBrush(this._cForeColor))
+            {
+                g.DrawString(this._strText, this._ftTextFont, brush, this._pfLocation);
+            }
         }
 
         public void DrawDragging(Graphics g, Point ptTopLeft, float cx, float cy, float fZoom)
@@ -336,6 +339,7 @@ namespace MyGraphics
             rcPoint.Inflate(cx * 3, cx * 3);
             g.FillEllipse(Brushes.White, rcPoint);
             g.DrawEllipse(pen, rcPoint);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -346,7 +350,9 @@ namespace MyGraphics
         {
             Region rgn = GetRgn();
 
-            if (!PointInRgn(rgn, point))
+            bool bIn0 = PointInRgn(rgn, point);
+            rgn.Dispose();
+            if (!bIn0)
             {
                 return -1;
             }
@@ -355,7 +361,9 @@ namespace MyGraphics
             // Uses the parent's matrix, so body hits follow the group's rotation and flip rather
             // than anything stored on the item.
             rgn.Transform(this._gdtParent.GetMatrix());
-            if (PointInRgn(rgn, point))
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            if (bIn)
             {
                 return 0;
             }
@@ -492,7 +500,10 @@ namespace MyGraphics
 
         public bool PtInRgn(PointF point)
         {
-            return PointInRgn(GetRgn(), point);
+            Region rgn = GetRgn();
+            bool bIn = PointInRgn(rgn, point);
+            rgn.Dispose();
+            return bIn;
         }
 
         /// <summary>
