@@ -172,8 +172,12 @@ namespace MyGraphics
 
 			RectangleF rectangle = new RectangleF(_pfLocation, _sfSize);
 			// The fill is painted before the outline so the pen stroke stays on top.
-			g.FillEllipse(new SolidBrush(_colorFill), rectangle);
+			using (SolidBrush brush = new SolidBrush(_colorFill))
+			{
+				g.FillEllipse(brush, rectangle);
+			}
 			g.DrawEllipse(pen, rectangle);
+			pen.Dispose();
 
 			// The handles are drawn while the shape's transform is still active, so they rotate
 			// and flip with the ellipse.
@@ -250,6 +254,7 @@ namespace MyGraphics
 			rect.Inflate(deference * 3f, deference * 3f);
 			g.FillEllipse(Brushes.White, rect);
 			g.DrawEllipse(pen, rect);
+			pen.Dispose();
 		}
 
 		public override void DrawDragging(Graphics g, Point ptTopLeft, float cx, float cy)
@@ -424,7 +429,10 @@ namespace MyGraphics
 		}
 		public override bool PtInRgn(PointF point)
 		{
-			return PointInRgn(GetRgn(), point);
+			Region rgn = GetRgn();
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			return bIn;
 		}
 
 		public override int HitTest(PointF point)
@@ -432,7 +440,9 @@ namespace MyGraphics
 			Region rgn = GetRgn();
 			// This cheap rejection against the full region (ring plus handles) runs before any
 			// handle test.
-			if (!PointInRgn(rgn, point)) return (int)GHitTestInfo.Nothing;
+			bool bIn0 = PointInRgn(rgn, point);
+			rgn.Dispose();
+			if (!bIn0) return (int)GHitTestInfo.Nothing;
 
 			// Handle squares are checked in a fixed order and the first square that contains the
 			// point wins, so on a small ellipse with overlapping squares the earlier handle is
@@ -505,7 +515,9 @@ namespace MyGraphics
 			// When no handle matched, the point still counts as a body hit only if it lies in the
 			// ring, or in the interior when the ellipse has a fill.
 			rgn = GetEllipseRgn(_fLineWidth, 1f);
-			if (PointInRgn(rgn, point)) return (int)GHitTestInfo.Normal;
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			if (bIn) return (int)GHitTestInfo.Normal;
 			else return (int)GHitTestInfo.Nothing;
 		}
 		public override void EndDrag(float cx, float cy)
