@@ -198,12 +198,18 @@ namespace MyGraphics
 
 		public override bool PtInRgn(PointF point)
 		{
-			return PointInRgn(GetRgn(), point);
+			Region rgn = GetRgn();
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			return bIn;
 		}
 
 		public override int HitTest(PointF point)
 		{
-			return this.PointInRgn(this.GetRgn(), point) ? 0 : -1;
+			Region rgn = GetRgn();
+			bool bIn = PointInRgn(rgn, point);
+			rgn.Dispose();
+			return bIn ? 0 : -1;
 		}
 
 		public override RectangleF GetBound()
