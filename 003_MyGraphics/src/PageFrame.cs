@@ -126,7 +126,9 @@ namespace MyGraphics
 				{
 					Region rgn = new Region(rfInner);
 					rgn.Transform(GetMatrix());
-					if (PointInRgn(rgn, point))
+					bool bIn = PointInRgn(rgn, point);
+					rgn.Dispose();
+					if (bIn)
 					{
 						return -1;
 					}
