@@ -308,5 +308,36 @@ namespace SPEditor.Tests
 				Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(12, 30).ToArgb());
 			}
 		}
+
+		[Fact]
+		public void SerialMarkersSurviveChoosingTheSymbologyAgain()
+		{
+			BarCode bc = new BarCode();
+			bc.Symbology = BarCodeSymbology.Code39;
+			bc.HasSN = true;
+			bc.CodeData = "AB#0129#";
+			bc.Symbology = BarCodeSymbology.Code39;
+			Assert.Equal("AB#0129#", bc.CodeData);
+		}
+
+		[Fact]
+		public void CodabarKeepsAPairChosenBeforeTheSymbology()
+		{
+			BarCode expected = MakeBarCode(BarCodeSymbology.Codabar, "123", false);
+			expected.StartStopPair = CodabarStartStopPair.BN;
+			expected.PrepareDatas();
+			BarCode bc = new BarCode();
+			bc.StartStopPair = CodabarStartStopPair.BN;
+			bc.Symbology = BarCodeSymbology.Codabar;
+			bc.ShowText = false;
+			bc.CodeData = "123";
+			bc.Location = new PointF(10, 10);
+			bc.Height = 40;
+			bc.IsSelected = false;
+			Assert.True(bc.PrepareDatas());
+			using (Bitmap a = Render(expected))
+			using (Bitmap b = Render(bc))
+				Assert.True(GraphicsItemTests.Same(a, b));
+		}
 	}
 }

@@ -133,6 +133,14 @@ namespace SPEditor.Tests
 				Assert.InRange(bound.Bottom, 219, 222);
 				Assert.Equal(5, c.Items.Count);
 
+				// The select tool lets go of the free-line and polygon tools.
+				foreach (string tool in new[] { "tsbToolsFreeLine", "tsbToolsPolygon" })
+				{
+					c.Command(tool);
+					c.Command("tsbToolsSelect");
+					Assert.False(w.Field<ToolStripButton>(tool).Checked, tool);
+				}
+
 				// A drag shorter than the tool's threshold makes nothing.
 				c.Command("tsbToolsRectangle");
 				c.Drag(300, 300, 305, 305);
@@ -370,13 +378,19 @@ namespace SPEditor.Tests
 				Canvas c = new Canvas(w);
 				GRectangle first = c.AddRectangle(50, 40, 60, 30);
 				GRectangle second = c.AddRectangle(120, 120, 60, 30);
-				// Selects both with a rubber band around them.
+				GRectangle third = c.AddRectangle(250, 40, 60, 30);
+				// Selects the first two with a rubber band around them.
 				c.Drag(30, 20, 200, 170);
 				Assert.Equal(2, c.Selected.Count);
 
 				c.Command("tsbLayoutLeft");
 				Assert.Equal(first.GetTransformedBound().Left, second.GetTransformedBound().Left);
 				Assert.Equal(120f, second.Location.Y);
+
+				// Another item clicked is selected alone, with nothing to line it up with.
+				c.Click(250, 55);
+				Assert.Same(third, Assert.Single(c.Selected.Cast<GBase>()));
+				Assert.False(w.Field<ToolStripItem>("tsbLayoutLeft").Enabled);
 			}
 		}
 

@@ -151,6 +151,28 @@ namespace SPEditor.Tests
 		}
 
 		[Fact]
+		public void SavingOverALongerDocumentLeavesNoneOfIt()
+		{
+			string path = TempFile("两页.sps");
+			SaveTwoPages(path);
+			byte[] twoPages = File.ReadAllBytes(path);
+			using (MainWindow w = new MainWindow())
+			{
+				// File > Save As of an empty document onto the longer one: the file dialog, then its
+				// question whether to replace it.
+				w.Field<SaveFileDialog>("saveFileDialog").FileName = path;
+				Dialogs(() => Click(w, "mniFileSaveAs_Click"), Accept, dlg => dlg.DialogResult = DialogResult.Yes);
+				w.Field<FileStream>("_fsCurrentFile").Close();
+				Assert.True(new FileInfo(path).Length < twoPages.Length);
+				// The longer document put back, then File > Save.
+				File.WriteAllBytes(path, twoPages);
+				Click(w, "mniFileSave_Click");
+				w.Field<FileStream>("_fsCurrentFile").Close();
+				Assert.True(new FileInfo(path).Length < twoPages.Length);
+			}
+		}
+
+		[Fact]
 		public void FileGivenAtStartOpens()
 		{
 			string path = TempFile("启动.sps");

@@ -256,6 +256,67 @@ namespace SPEditor.Tests
 			Assert.Equal(4, item.HitTest(new PointF(rf.Left - 2, rf.Bottom + 2)));
 			Assert.Equal(3, item.HitTest(new PointF(rf.Right + 2, rf.Bottom + 2)));
 		}
+		/// <summary> The top-left handle turns with the item, as it is drawn: (17,17) or (16,16) about (20,20) by 90 degrees. </summary>
+		[Theory]
+		[InlineData("image")]
+		[InlineData("signs")]
+		[InlineData("colour sign")]
+		public void TopLeftHandleFollowsTheRotation(string name)
+		{
+			GBase item = Cases[name].Make();
+			item.IsSelected = true;
+			item.Angle = 90;
+			Assert.Equal(1, item.HitTest(new PointF(23, 17)));
+		}
+
+		[Fact]
+		public void ImageKeepsItsTransparentPixels()
+		{
+			Bitmap bmp = new Bitmap(60, 40);
+			using (Graphics g = Graphics.FromImage(bmp)) g.FillRectangle(Brushes.Red, 0, 0, 30, 40);
+			GImage item = new GImage { Image = bmp, Location = new PointF(20, 20) };
+			item.IsSelected = false;
+			item.Zoom(1);
+			using (Bitmap page = Render(item))
+			{
+				Assert.True(Near(page.GetPixel(30, 40), Color.Red));
+				Assert.Equal(Color.White.ToArgb(), page.GetPixel(70, 40).ToArgb());
+			}
+		}
+
+		/// <summary> A compound line (its arrays are not saved) still draws once loaded. </summary>
+		[Theory]
+		[InlineData("free line")]
+		[InlineData("polygon")]
+		public void CompoundLineDrawsAfterLoading(string name)
+		{
+			GBase item = MakeUnselected(Cases[name]);
+			item.LineProperty = new LineProperties { _nCompoundArrayIndex = 1, _fWidth = 6 };
+			BinaryFormatter bf = new BinaryFormatter();
+			MemoryStream ms = new MemoryStream();
+			bf.Serialize(ms, new ArrayList { item });
+			ms.Position = 0;
+			GBase loaded = (GBase)((ArrayList)bf.Deserialize(ms))[0];
+			loaded.OnReload();
+			loaded.Zoom(1);
+			using (Bitmap before = Render(item))
+			using (Bitmap after = Render(loaded))
+				Assert.True(Same(before, after));
+		}
+
+		[Fact]
+		public void DatabaseTextCopyLeavesTheOriginalAndItsBoundReachesEveryField()
+		{
+			GDbText original = (GDbText)MakeUnselected(Cases["database text"]);
+			GDbText copy = (GDbText)original.Copy();
+			copy.Angle = 90;
+			Assert.NotEqual(-1, original.HitTest(Cases["database text"].Hit));
+
+			DbTextItem a = new DbTextItem { Location = new PointF(10, 10), Size = new SizeF(50, 20) };
+			DbTextItem b = new DbTextItem { Location = new PointF(0, 30), Size = new SizeF(20, 20) };
+			Assert.Equal(new RectangleF(0, 10, 60, 40), new GDbText(new[] { a, b }).GetBound());
+		}
+
 		internal static Bitmap Grab(Control c, Rectangle area)
 		{
 			Bitmap bmp = new Bitmap(area.Width, area.Height);

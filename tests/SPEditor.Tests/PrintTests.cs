@@ -221,6 +221,36 @@ namespace SPEditor.Tests
 			}
 		}
 
+		[Fact]
+		public void PreviewPatternReachesTheBottomOfThePage()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				MainWindow.Answer<frmInsertBackgound>(() => Click(w, "mniInsertBackground_Click"), DialogResult.OK,
+					dlg => Ctl<ComboBox>(dlg, "cmbKind").SelectedIndex = 1);
+				Bitmap bmp = null;
+				Assert.Equal(1, Dialogs(() => Click(w, "mniFilePreview_Click"), dlg =>
+				{
+					bmp = new Bitmap((Bitmap)dlg.GetType().GetField("_bmpPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg));
+					Ctl<Button>(dlg, "btnClose").PerformClick();
+				}));
+				Assert.Contains(Enumerable.Range(0, bmp.Width), x => Enumerable.Range(bmp.Height - 8, 8)
+					.Any(y => bmp.GetPixel(x, y).ToArgb() == Color.Black.ToArgb()));
+			}
+		}
+
+		/// <summary> A pixel is printed as a dot when its lightness, red weighing more than blue, is below the threshold. </summary>
+		[Fact]
+		public void PrintDotsFollowTheLightnessOfRedAndBlue()
+		{
+			Bitmap bmp = new Bitmap(2, 1);
+			bmp.SetPixel(0, 0, Color.FromArgb(255, 128, 0));
+			bmp.SetPixel(1, 0, Color.FromArgb(0, 128, 255));
+			ImgConverter conv = new ImgConverter();
+			conv.SetImg(bmp);
+			Assert.Equal(new byte[] { 0x02 }, conv.GetBytes(128, 0, 1));
+		}
+
 		/// <summary>
 		/// File > Print to the stand-in printer: the print dialog, set by fill and accepted, then the
 		/// print form, which prints and closes. Returns what the printer was sent.

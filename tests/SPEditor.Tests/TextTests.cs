@@ -278,6 +278,27 @@ namespace SPEditor.Tests
 			}
 		}
 
+		/// <summary>
+		/// Layout > Apply > row or character spacing, with a picture selected before the text: the
+		/// first selected item is no text, and nothing is applied.
+		/// </summary>
+		[Fact]
+		public void SpacingIsAppliedOnlyFromAText()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GText text = NewText(w, "AB");
+				Type(w, "\x1b");
+				GImage image = new GImage { Image = new Bitmap(40, 20), Location = new PointF(10, 10) };
+				w.Field<ArrayList>("_gItems").Add(image);
+				w.Field<ArrayList>("_selectedItems").Insert(0, image);
+				float scale = text.GetRowSpacing().Scale;
+				DocumentTests.Click(w, "popComRS_Click");
+				DocumentTests.Click(w, "popComTJ_Click");
+				Assert.Equal(scale, text.GetRowSpacing().Scale);
+			}
+		}
+
 		[Fact]
 		public void TypingIsUndoneAndRedone()
 		{
