@@ -1,5 +1,5 @@
 /*
- * Tests of the drawable items of 003_MyGraphics: each item class drawn onto a bitmap (ink where it
+ * Tests of the drawable items of MyGraphics: each item class drawn onto a bitmap (ink where it
  * must draw, white where it must not), hit-tested inside and outside, and saved and loaded with
  * BinaryFormatter as the document file does; resizing by the handles of a rotated item; the handle
  * codes the canvas reads; the reversible previews the canvas draws while the mouse is dragged.
