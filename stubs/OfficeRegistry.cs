@@ -1,9 +1,9 @@
 /*
  * Stands in for the registration that installed Office (2016) and WPS Office leave in the
  * registry: the keys the editor's version checks read before the Excel and WPS imports, Insert >
- * Object and connecting a database (frmMain.11.cs, .13.cs, .16.cs). Seed() writes them into Mono's
- * registry (under MONO_REGISTRY_PATH where that is set); run as a program, it does just that, for
- * the start command.
+ * Object and connecting a database (frmMain.LoadAndSaveAs.cs, .PrintAndTemplates.cs,
+ * .EditAndInsertMenus.cs). Seed() writes them into Mono's registry (under MONO_REGISTRY_PATH where
+ * that is set); run as a program, it does just that, for the start command.
  */
 using Microsoft.Win32;
 
