@@ -77,7 +77,7 @@ namespace SP_Editor
 				foreach(GBase gb in _gItems)
 				{
 					if(gb.ObjectID == ObjectIDs.Text)
-						((GText)gb).Parent = (Panel)pnlView;
+						((GText)gb).Parent = pnlView;
 					// Items are rezoomed to the current zoom factor, which may have changed while
 					// another page was active.
 					gb.Zoom(_fZoom);
@@ -556,7 +556,7 @@ namespace SP_Editor
 		{
 			int nWidth = pnlPreview.Width - 16;
 			GPageItem item = new GPageItem();
-			item.Parent = (Panel)pnlView;
+			item.Parent = pnlView;
 			item.SourceRect = GetSourceRect(_pgSetup);
 			item.Background = CreateBackground(_pgSetup);
 			int idx = 0;

@@ -233,7 +233,7 @@ namespace SP_Editor
                         {
                             if (graphicsItem.ObjectID == ObjectIDs.Text)
                             {
-                                GText gText = (GText)(object)graphicsItem;
+                                GText gText = (GText)graphicsItem;
                                 if (gText.Length > 0)
                                 {
                                     num++;
@@ -319,7 +319,7 @@ namespace SP_Editor
                     gBase = (GBase)pageItem.GraphicsItems[num];
                     if (gBase.ObjectID == ObjectIDs.BarCode)
                     {
-                        if (((BarCode)(object)gBase).HasSN)
+                        if (((BarCode)gBase).HasSN)
                         {
                             flag = true;
                             break;
@@ -328,7 +328,7 @@ namespace SP_Editor
                     }
                     if (gBase.ObjectID == ObjectIDs.Text)
                     {
-                        if (((GText)(object)gBase).HasSN)
+                        if (((GText)gBase).HasSN)
                         {
                             flag = true;
                             break;
@@ -342,14 +342,14 @@ namespace SP_Editor
                     }
                     if (gBase.ObjectID == ObjectIDs.DbText)
                     {
-                        if (((GDbText)(object)gBase).IsConnected && dataTable != null && dataTable.Rows.Count > 0)
+                        if (((GDbText)gBase).IsConnected && dataTable != null && dataTable.Rows.Count > 0)
                         {
                             flag = true;
                             break;
                         }
                         continue;
                     }
-                    if (gBase.ObjectID == ObjectIDs.DbBarcode && dataTable != null && dataTable.Rows.Count > 0 && ((GDbBarcode)(object)gBase).IsConnected)
+                    if (gBase.ObjectID == ObjectIDs.DbBarcode && dataTable != null && dataTable.Rows.Count > 0 && ((GDbBarcode)gBase).IsConnected)
                     {
                         flag = true;
                         break;
@@ -917,11 +917,11 @@ namespace SP_Editor
                     // Text and table items must belong to the view panel before OnReload.
                     if (item.ObjectID == ObjectIDs.Text)
                     {
-                        ((GText)(object)item).Parent = (Panel)pnlView;
+                        ((GText)item).Parent = pnlView;
                     }
                     else if (item.ObjectID == ObjectIDs.Table)
                     {
-                        ((GTable)(object)item).Parent = (Panel)pnlView;
+                        ((GTable)item).Parent = pnlView;
                     }
                     item.OnReload();
                     // Each item is scaled to the current zoom so it matches what is already drawn.
@@ -951,11 +951,11 @@ namespace SP_Editor
                 {
                     if (item.ObjectID == ObjectIDs.Text)
                     {
-                        ((GText)(object)item).Parent = (Panel)pnlView;
+                        ((GText)item).Parent = pnlView;
                     }
                     else if (item.ObjectID == ObjectIDs.Table)
                     {
-                        ((GTable)(object)item).Parent = (Panel)pnlView;
+                        ((GTable)item).Parent = pnlView;
                     }
                     item.OnReload();
                     item.Zoom(_fZoom);

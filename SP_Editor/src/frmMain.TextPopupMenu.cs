@@ -263,7 +263,7 @@ public partial class frmMain : Form
 					{
 						if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 						{
-							gText = (MyGraphics.GText)(object)graphicsItem;
+							gText = (MyGraphics.GText)graphicsItem;
 							// The region is taken before and after SetFont so that both the old
 							// and the new extent of the text are repainted.
 							region.Union(graphicsItem.GetRgn());
@@ -281,7 +281,7 @@ public partial class frmMain : Form
 					{
 						if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.Text)
 						{
-							gText = (MyGraphics.GText)(object)graphicsItem2;
+							gText = (MyGraphics.GText)graphicsItem2;
 							font.Vertical = gText.VerticalText;
 							font.VerticalType = gText.VerticalType;
 							gText.SetFont(font);
@@ -335,7 +335,7 @@ public partial class frmMain : Form
 							if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
 								region.Union(graphicsItem.GetRgn());
-								point = ((MyGraphics.GText)(object)graphicsItem).Position;
+								point = ((MyGraphics.GText)graphicsItem).Position;
 								// EndDrag gets the offset from the text's position to the origin.
 								// Example: origin (10,20) and position (35,50) give (-25,-30).
 								graphicsItem.EndDrag(_ptOrg.X - point.X, _ptOrg.Y - point.Y);
@@ -350,7 +350,7 @@ public partial class frmMain : Form
 						{
 							if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
-								point = ((MyGraphics.GText)(object)graphicsItem2).Position;
+								point = ((MyGraphics.GText)graphicsItem2).Position;
 								graphicsItem2.EndDrag(_ptOrg.X - point.X, _ptOrg.Y - point.Y);
 							}
 						}
@@ -407,7 +407,7 @@ public partial class frmMain : Form
 								if (GetRectState(rf, bound) == 1)
 								{
 									region2.Union(graphicsItem3.GetRgn());
-									Point position = ((MyGraphics.GText)(object)graphicsItem3).Position;
+									Point position = ((MyGraphics.GText)graphicsItem3).Position;
 									graphicsItem3.EndDrag(ptOrg.X - position.X, ptOrg.Y - position.Y);
 									region2.Union(graphicsItem3.GetRgn());
 								}
@@ -424,7 +424,7 @@ public partial class frmMain : Form
 								bound = graphicsItem4.GetBound();
 								if (GetRectState(rf, bound) == 1)
 								{
-									Point position = ((MyGraphics.GText)(object)graphicsItem4).Position;
+									Point position = ((MyGraphics.GText)graphicsItem4).Position;
 									graphicsItem4.EndDrag(ptOrg.X - position.X, ptOrg.Y - position.Y);
 								}
 							}
