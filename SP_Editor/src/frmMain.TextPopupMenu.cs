@@ -54,24 +54,24 @@ public partial class frmMain : Form
 				return;
 			}
 			MyGraphics.GBase item = null;
-			int num = 0;
+			int nIndex = 0;
 			Region region = new Region(Rectangle.Empty);
 			MyGraphics.DataRecord dataRecord = new MyGraphics.DataRecord(MyGraphics.DataRecordType.DRTObjectList2);
 			// Each selected item is removed and inserted at index 0 in selection order, so the
 			// last one selected ends lowest. Example: _gItems [A,B,C,D] with C then D selected
 			// becomes [C,A,B,D] and then [D,C,A,B].
-			for (int num2 = 0; num2 < _selectedItems.Count; num2++)
+			for (int i = 0; i < _selectedItems.Count; i++)
 			{
-				item = (MyGraphics.GBase)_selectedItems[num2];
+				item = (MyGraphics.GBase)_selectedItems[i];
 				// The index is read before removal and stored in the undo record with the item.
 				// The record gets an entry even when IndexOf returns -1, but the list only changes
 				// for items it actually holds.
-				num = _gItems.IndexOf(item);
-				dataRecord.AddItem2List(num, item);
+				nIndex = _gItems.IndexOf(item);
+				dataRecord.AddItem2List(nIndex, item);
 				region.Union(item.GetRgn());
-				if (num != -1)
+				if (nIndex != -1)
 				{
-					_gItems.RemoveAt(num);
+					_gItems.RemoveAt(nIndex);
 					_gItems.Insert(0, item);
 				}
 			}
@@ -231,17 +231,17 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComFontItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComFontCurrent || sender == mniLayOutApplyFontCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComFontBack || sender == mniLayOutApplyFontNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
@@ -251,7 +251,7 @@ public partial class frmMain : Form
 			// direction.
 			MyGraphics.TFont font = CurrentFont();
 			MyGraphics.GText gText = null;
-			for (int i = num; i <= num2; i++)
+			for (int i = FirstIndex; i <= LastIndex; i++)
 			{
 				gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 				// Only the current page is shown in pnlView, so only it is invalidated; other
@@ -277,11 +277,11 @@ public partial class frmMain : Form
 				}
 				else
 				{
-					foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+					foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 					{
-						if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.Text)
+						if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 						{
-							gText = (MyGraphics.GText)graphicsItem2;
+							gText = (MyGraphics.GText)graphicsItem;
 							font.Vertical = gText.VerticalText;
 							font.VerticalType = gText.VerticalType;
 							gText.SetFont(font);
@@ -305,26 +305,26 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComLocationItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComLocationCurrent || sender == mniLayOutApplyCoordCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComLocationBack || sender == mniLayOutApplyCoordNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
-			int num3 = -1;
+			int nSubPageIndex = -1;
 			if (_pgSetup.SubPageCount == 1)
 			{
 				MyGraphics.GPageItem gPageItem = null;
 				Point point = Point.Empty;
-				for (int i = num; i <= num2; i++)
+				for (int i = FirstIndex; i <= LastIndex; i++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 					if (i == _nCurrentPage)
@@ -346,12 +346,12 @@ public partial class frmMain : Form
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							if (graphicsItem2.ObjectID == MyGraphics.ObjectIDs.Text)
+							if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
-								point = ((MyGraphics.GText)graphicsItem2).Position;
-								graphicsItem2.EndDrag(_ptOrg.X - point.X, _ptOrg.Y - point.Y);
+								point = ((MyGraphics.GText)graphicsItem).Position;
+								graphicsItem.EndDrag(_ptOrg.X - point.X, _ptOrg.Y - point.Y);
 							}
 						}
 					}
@@ -374,58 +374,58 @@ public partial class frmMain : Form
 				rf = new RectangleF(_pgSetup.GetSubPageLocation(n), _pgSetup.GetSubPageSizeInPoint());
 				if (GetRectState(rf, bound) != -1)
 				{
-					num3 = n;
+					nSubPageIndex = n;
 					break;
 				}
 			}
-			// num3 only records whether a sub-page was found; when none was, an error box is shown
+			// nSubPageIndex only records whether a sub-page was found; when none was, an error box is shown
 			// and nothing moves.
-			if (num3 == -1)
+			if (nSubPageIndex == -1)
 			{
 				MessageBox.Show(this, "选中文本不在打印区域内，无法完成动作！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
 			Point ptOrg = _ptOrg;
-			for (int j = num; j <= num2; j++)
+			for (int j = FirstIndex; j <= LastIndex; j++)
 			{
 				ptOrg = _ptOrg;
 				for (int k = 0; k < _pgSetup.SubPageCount; k++)
 				{
 					ptOrg.Y = _ptOrg.Y + (int)((float)k * _pgSetup.GetSubPageSizeInPoint().Height);
 					rf = new RectangleF(_pgSetup.GetSubPageLocation(k), _pgSetup.GetSubPageSizeInPoint());
-					MyGraphics.GPageItem gPageItem2 = (MyGraphics.GPageItem)_pageItems[j];
+					MyGraphics.GPageItem gPageItem = (MyGraphics.GPageItem)_pageItems[j];
 					if (j == _nCurrentPage)
 					{
-						Region region2 = new Region(Rectangle.Empty);
-						foreach (MyGraphics.GBase graphicsItem3 in gPageItem2.GraphicsItems)
+						Region region = new Region(Rectangle.Empty);
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							if (graphicsItem3.ObjectID == MyGraphics.ObjectIDs.Text)
+							if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
-								bound = graphicsItem3.GetBound();
+								bound = graphicsItem.GetBound();
 								// Only text whose top-left corner lies inside this sub-page's
 								// rectangle is moved; text that starts elsewhere is left alone.
 								if (GetRectState(rf, bound) == 1)
 								{
-									region2.Union(graphicsItem3.GetRgn());
-									Point position = ((MyGraphics.GText)graphicsItem3).Position;
-									graphicsItem3.EndDrag(ptOrg.X - position.X, ptOrg.Y - position.Y);
-									region2.Union(graphicsItem3.GetRgn());
+									region.Union(graphicsItem.GetRgn());
+									Point position = ((MyGraphics.GText)graphicsItem).Position;
+									graphicsItem.EndDrag(ptOrg.X - position.X, ptOrg.Y - position.Y);
+									region.Union(graphicsItem.GetRgn());
 								}
 							}
 						}
-						pnlView.Invalidate(RegionToClient(region2));
+						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem4 in gPageItem2.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							if (graphicsItem4.ObjectID == MyGraphics.ObjectIDs.Text)
+							if (graphicsItem.ObjectID == MyGraphics.ObjectIDs.Text)
 							{
-								bound = graphicsItem4.GetBound();
+								bound = graphicsItem.GetBound();
 								if (GetRectState(rf, bound) == 1)
 								{
-									Point position = ((MyGraphics.GText)graphicsItem4).Position;
-									graphicsItem4.EndDrag(ptOrg.X - position.X, ptOrg.Y - position.Y);
+									Point position = ((MyGraphics.GText)graphicsItem).Position;
+									graphicsItem.EndDrag(ptOrg.X - position.X, ptOrg.Y - position.Y);
 								}
 							}
 						}
@@ -459,17 +459,17 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComLayHLeftItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComLayHLeftCurrent || sender == mniLayOutApplyLayOutHLeftCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComLayHLeftBack || sender == mniLayOutApplyLayOutHLeftNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
@@ -477,11 +477,11 @@ public partial class frmMain : Form
 			SizeF size = _pgSetup.GetRealPageSeizeInPoint();
 			// Example: margin x 20 and offset x 5 give a target of 26, so an item whose left edge
 			// is at 40 gets EndDrag(-14, 0).
-			float num3 = (float)_ptMargin.X + (float)_ptOffset.X + 1f;
-			float num4 = 0f;
+			float SubPageLeft = (float)_ptMargin.X + (float)_ptOffset.X + 1f;
+			float itemLeft = 0f;
 			if (_pgSetup.SubPageCount <= 1 || _pgSetup.UniteSubPages)
 			{
-				for (int i = num; i <= num2; i++)
+				for (int i = FirstIndex; i <= LastIndex; i++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 					if (i == _nCurrentPage)
@@ -490,18 +490,18 @@ public partial class frmMain : Form
 						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
 							region.Union(graphicsItem.GetRgn());
-							num4 = graphicsItem.GetBound().Left;
-							graphicsItem.EndDrag(num3 - num4, 0f);
+							itemLeft = graphicsItem.GetBound().Left;
+							graphicsItem.EndDrag(SubPageLeft - itemLeft, 0f);
 							region.Union(graphicsItem.GetRgn());
 						}
 						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							num4 = graphicsItem2.GetBound().Left;
-							graphicsItem2.EndDrag(num3 - num4, 0f);
+							itemLeft = graphicsItem.GetBound().Left;
+							graphicsItem.EndDrag(SubPageLeft - itemLeft, 0f);
 						}
 					}
 					RefreshPreview(i);
@@ -521,44 +521,44 @@ public partial class frmMain : Form
 					list.Add(item);
 				}
 				RectangleF rectangleF = RectangleF.Empty;
-				for (int k = num; k <= num2; k++)
+				for (int k = FirstIndex; k <= LastIndex; k++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[k];
 					if (k == _nCurrentPage)
 					{
-						Region region2 = new Region(Rectangle.Empty);
-						foreach (MyGraphics.GBase graphicsItem3 in gPageItem.GraphicsItems)
+						Region region = new Region(Rectangle.Empty);
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							rectangleF = graphicsItem3.GetBound();
+							rectangleF = graphicsItem.GetBound();
 							// The first intersecting rectangle wins, so an item spanning two
 							// sub-pages aligns to the earlier one in sub-page order.
-							foreach (RectangleF item2 in list)
+							foreach (RectangleF rtSub in list)
 							{
-								if (item2.IntersectsWith(rectangleF))
+								if (rtSub.IntersectsWith(rectangleF))
 								{
-									region2.Union(graphicsItem3.GetRgn());
-									num3 = item2.Left;
-									num4 = rectangleF.Left;
-									graphicsItem3.EndDrag(num3 - num4, 0f);
-									region2.Union(graphicsItem3.GetRgn());
+									region.Union(graphicsItem.GetRgn());
+									SubPageLeft = rtSub.Left;
+									itemLeft = rectangleF.Left;
+									graphicsItem.EndDrag(SubPageLeft - itemLeft, 0f);
+									region.Union(graphicsItem.GetRgn());
 									break;
 								}
 							}
 						}
-						pnlView.Invalidate(RegionToClient(region2));
+						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem4 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							rectangleF = graphicsItem4.GetBound();
-							foreach (RectangleF item3 in list)
+							rectangleF = graphicsItem.GetBound();
+							foreach (RectangleF rtSub in list)
 							{
-								if (item3.IntersectsWith(rectangleF))
+								if (rtSub.IntersectsWith(rectangleF))
 								{
-									num3 = item3.Left;
-									num4 = rectangleF.Left;
-									graphicsItem4.EndDrag(num3 - num4, 0f);
+									SubPageLeft = rtSub.Left;
+									itemLeft = rectangleF.Left;
+									graphicsItem.EndDrag(SubPageLeft - itemLeft, 0f);
 									break;
 								}
 							}
@@ -577,17 +577,17 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComLayHCenterItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComLayHCenterCurrent || sender == mniLayOutApplyLayOutHCenterCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComLayHCenterBack || sender == mniLayOutApplyLayOutHCenterNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
@@ -613,11 +613,11 @@ public partial class frmMain : Form
 			SizeF size = _pgSetup.GetRealPageSeizeInPoint();
 			// The target x is the page's horizontal middle. Example: margin 20, offset 0 and width
 			// 600 give 320, so an item centered at 200 gets EndDrag(120, 0).
-			float num3 = (float)_ptMargin.X + (float)_ptOffset.X + size.Width / 2f;
+			float SubPageCenterX = (float)_ptMargin.X + (float)_ptOffset.X + size.Width / 2f;
 			PointF point = Point.Empty;
 			if (_pgSetup.SubPageCount <= 1 || _pgSetup.UniteSubPages)
 			{
-				for (int i = num; i <= num2; i++)
+				for (int i = FirstIndex; i <= LastIndex; i++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 					if (i == _nCurrentPage)
@@ -627,17 +627,17 @@ public partial class frmMain : Form
 						{
 							region.Union(graphicsItem.GetRgn());
 							point = graphicsItem.Center;
-							graphicsItem.EndDrag(num3 - point.X, 0f);
+							graphicsItem.EndDrag(SubPageCenterX - point.X, 0f);
 							region.Union(graphicsItem.GetRgn());
 						}
 						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							point = graphicsItem2.Center;
-							graphicsItem2.EndDrag(num3 - point.X, 0f);
+							point = graphicsItem.Center;
+							graphicsItem.EndDrag(SubPageCenterX - point.X, 0f);
 						}
 					}
 					RefreshPreview(i);
@@ -653,44 +653,44 @@ public partial class frmMain : Form
 				list.Add(item);
 			}
 			RectangleF rectangleF = RectangleF.Empty;
-			for (int k = num; k <= num2; k++)
+			for (int k = FirstIndex; k <= LastIndex; k++)
 			{
 				gPageItem = (MyGraphics.GPageItem)_pageItems[k];
 				if (k == _nCurrentPage)
 				{
-					Region region2 = new Region(Rectangle.Empty);
-					foreach (MyGraphics.GBase graphicsItem3 in gPageItem.GraphicsItems)
+					Region region = new Region(Rectangle.Empty);
+					foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 					{
-						rectangleF = graphicsItem3.GetBound();
-						foreach (RectangleF item2 in list)
+						rectangleF = graphicsItem.GetBound();
+						foreach (RectangleF rtSub in list)
 						{
-							if (item2.IntersectsWith(rectangleF))
+							if (rtSub.IntersectsWith(rectangleF))
 							{
-								region2.Union(graphicsItem3.GetRgn());
+								region.Union(graphicsItem.GetRgn());
 								// For sub-pages the target is the middle of the matched rectangle,
 								// replacing the whole-page target computed above.
-								num3 = item2.Left + item2.Width / 2f;
-								point = graphicsItem3.Center;
-								graphicsItem3.EndDrag(num3 - point.X, 0f);
-								region2.Union(graphicsItem3.GetRgn());
+								SubPageCenterX = rtSub.Left + rtSub.Width / 2f;
+								point = graphicsItem.Center;
+								graphicsItem.EndDrag(SubPageCenterX - point.X, 0f);
+								region.Union(graphicsItem.GetRgn());
 								break;
 							}
 						}
 					}
-					pnlView.Invalidate(RegionToClient(region2));
+					pnlView.Invalidate(RegionToClient(region));
 				}
 				else
 				{
-					foreach (MyGraphics.GBase graphicsItem4 in gPageItem.GraphicsItems)
+					foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 					{
-						rectangleF = graphicsItem4.GetBound();
-						foreach (RectangleF item3 in list)
+						rectangleF = graphicsItem.GetBound();
+						foreach (RectangleF rtSub in list)
 						{
-							if (item3.IntersectsWith(rectangleF))
+							if (rtSub.IntersectsWith(rectangleF))
 							{
-								num3 = item3.Left + item3.Width / 2f;
-								point = graphicsItem4.Center;
-								graphicsItem4.EndDrag(num3 - point.X, 0f);
+								SubPageCenterX = rtSub.Left + rtSub.Width / 2f;
+								point = graphicsItem.Center;
+								graphicsItem.EndDrag(SubPageCenterX - point.X, 0f);
 								break;
 							}
 						}
@@ -706,17 +706,17 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComLayHRightItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComLayHRightCurrent || sender == mniLayOutApplyLayOutHRightCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComLayHRightBack || sender == mniLayOutApplyLayOutHRightNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
@@ -724,11 +724,11 @@ public partial class frmMain : Form
 			SizeF size = _pgSetup.GetRealPageSeizeInPoint();
 			// Example: margin 20, offset 0 and width 600 give 619, so an item whose right edge is
 			// at 500 gets EndDrag(119, 0).
-			float num3 = (float)_ptMargin.X + (float)_ptOffset.X + size.Width - 1f;
-			float num4 = 0f;
+			float SubPageRight = (float)_ptMargin.X + (float)_ptOffset.X + size.Width - 1f;
+			float itemRight = 0f;
 			if (_pgSetup.SubPageCount <= 1 || _pgSetup.UniteSubPages)
 			{
-				for (int i = num; i <= num2; i++)
+				for (int i = FirstIndex; i <= LastIndex; i++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 					if (i == _nCurrentPage)
@@ -737,18 +737,18 @@ public partial class frmMain : Form
 						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
 							region.Union(graphicsItem.GetRgn());
-							num4 = graphicsItem.GetBound().Right;
-							graphicsItem.EndDrag(num3 - num4, 0f);
+							itemRight = graphicsItem.GetBound().Right;
+							graphicsItem.EndDrag(SubPageRight - itemRight, 0f);
 							region.Union(graphicsItem.GetRgn());
 						}
 						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							num4 = graphicsItem2.GetBound().Right;
-							graphicsItem2.EndDrag(num3 - num4, 0f);
+							itemRight = graphicsItem.GetBound().Right;
+							graphicsItem.EndDrag(SubPageRight - itemRight, 0f);
 						}
 					}
 					RefreshPreview(i);
@@ -765,42 +765,42 @@ public partial class frmMain : Form
 					list.Add(item);
 				}
 				RectangleF rectangleF = default(RectangleF);
-				for (int k = num; k <= num2; k++)
+				for (int k = FirstIndex; k <= LastIndex; k++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[k];
 					if (k == _nCurrentPage)
 					{
-						Region region2 = new Region(Rectangle.Empty);
-						foreach (MyGraphics.GBase graphicsItem3 in gPageItem.GraphicsItems)
+						Region region = new Region(Rectangle.Empty);
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							rectangleF = graphicsItem3.GetBound();
-							foreach (RectangleF item2 in list)
+							rectangleF = graphicsItem.GetBound();
+							foreach (RectangleF rtSub in list)
 							{
-								if (item2.IntersectsWith(rectangleF))
+								if (rtSub.IntersectsWith(rectangleF))
 								{
-									region2.Union(graphicsItem3.GetRgn());
-									num3 = item2.Right;
-									num4 = rectangleF.Right;
-									graphicsItem3.EndDrag(num3 - num4, 0f);
-									region2.Union(graphicsItem3.GetRgn());
+									region.Union(graphicsItem.GetRgn());
+									SubPageRight = rtSub.Right;
+									itemRight = rectangleF.Right;
+									graphicsItem.EndDrag(SubPageRight - itemRight, 0f);
+									region.Union(graphicsItem.GetRgn());
 									break;
 								}
 							}
 						}
-						pnlView.Invalidate(RegionToClient(region2));
+						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem4 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							rectangleF = graphicsItem4.GetBound();
-							foreach (RectangleF item3 in list)
+							rectangleF = graphicsItem.GetBound();
+							foreach (RectangleF rtSub in list)
 							{
-								if (item3.IntersectsWith(rectangleF))
+								if (rtSub.IntersectsWith(rectangleF))
 								{
-									num3 = item3.Right;
-									num4 = rectangleF.Right;
-									graphicsItem4.EndDrag(num3 - num4, 0f);
+									SubPageRight = rtSub.Right;
+									itemRight = rectangleF.Right;
+									graphicsItem.EndDrag(SubPageRight - itemRight, 0f);
 									break;
 								}
 							}
@@ -819,27 +819,27 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComLayVTopItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComLayVTopCurrent || sender == mniLayOutApplyLayOutVTopCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComLayVTopBack || sender == mniLayOutApplyLayOutVTopNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
 			MyGraphics.GPageItem gPageItem = null;
 			SizeF size = _pgSetup.GetRealPageSeizeInPoint();
-			float num3 = (float)_ptMargin.Y + (float)_ptOffset.Y + 1f;
-			float num4 = 0f;
+			float SubPageTop = (float)_ptMargin.Y + (float)_ptOffset.Y + 1f;
+			float itemTop = 0f;
 			if (_pgSetup.SubPageCount <= 1 || _pgSetup.UniteSubPages)
 			{
-				for (int i = num; i <= num2; i++)
+				for (int i = FirstIndex; i <= LastIndex; i++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 					if (i == _nCurrentPage)
@@ -848,18 +848,18 @@ public partial class frmMain : Form
 						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
 							region.Union(graphicsItem.GetRgn());
-							num4 = graphicsItem.GetBound().Top;
-							graphicsItem.EndDrag(0f, num3 - num4);
+							itemTop = graphicsItem.GetBound().Top;
+							graphicsItem.EndDrag(0f, SubPageTop - itemTop);
 							region.Union(graphicsItem.GetRgn());
 						}
 						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							num4 = graphicsItem2.GetBound().Top;
-							graphicsItem2.EndDrag(0f, num3 - num4);
+							itemTop = graphicsItem.GetBound().Top;
+							graphicsItem.EndDrag(0f, SubPageTop - itemTop);
 						}
 					}
 					RefreshPreview(i);
@@ -876,42 +876,42 @@ public partial class frmMain : Form
 					list.Add(item);
 				}
 				RectangleF rectangleF = default(RectangleF);
-				for (int k = num; k <= num2; k++)
+				for (int k = FirstIndex; k <= LastIndex; k++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[k];
 					if (k == _nCurrentPage)
 					{
-						Region region2 = new Region(Rectangle.Empty);
-						foreach (MyGraphics.GBase graphicsItem3 in gPageItem.GraphicsItems)
+						Region region = new Region(Rectangle.Empty);
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							rectangleF = graphicsItem3.GetBound();
-							foreach (RectangleF item2 in list)
+							rectangleF = graphicsItem.GetBound();
+							foreach (RectangleF rtSub in list)
 							{
-								if (item2.IntersectsWith(rectangleF))
+								if (rtSub.IntersectsWith(rectangleF))
 								{
-									region2.Union(graphicsItem3.GetRgn());
-									num3 = item2.Top;
-									num4 = rectangleF.Top;
-									graphicsItem3.EndDrag(0f, num3 - num4);
-									region2.Union(graphicsItem3.GetRgn());
+									region.Union(graphicsItem.GetRgn());
+									SubPageTop = rtSub.Top;
+									itemTop = rectangleF.Top;
+									graphicsItem.EndDrag(0f, SubPageTop - itemTop);
+									region.Union(graphicsItem.GetRgn());
 									break;
 								}
 							}
 						}
-						pnlView.Invalidate(RegionToClient(region2));
+						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem4 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							rectangleF = graphicsItem4.GetBound();
-							foreach (RectangleF item3 in list)
+							rectangleF = graphicsItem.GetBound();
+							foreach (RectangleF rtSub in list)
 							{
-								if (item3.IntersectsWith(rectangleF))
+								if (rtSub.IntersectsWith(rectangleF))
 								{
-									num3 = item3.Top;
-									num4 = rectangleF.Top;
-									graphicsItem4.EndDrag(0f, num3 - num4);
+									SubPageTop = rtSub.Top;
+									itemTop = rectangleF.Top;
+									graphicsItem.EndDrag(0f, SubPageTop - itemTop);
 									break;
 								}
 							}
@@ -929,17 +929,17 @@ public partial class frmMain : Form
 		/// </summary>
 		private void popComLayVCenterItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = _pageItems.Count - 1;
+			int FirstIndex = 0;
+			int LastIndex = _pageItems.Count - 1;
 			if (sender == popComLayVCenterCurrent || sender == mniLayOutApplyLayOutVCenterCurrent)
 			{
-				num = (num2 = _nCurrentPage);
+				FirstIndex = (LastIndex = _nCurrentPage);
 			}
 			else if (sender == popComLayVCenterBack || sender == mniLayOutApplyLayOutVCenterNext)
 			{
-				num = _nCurrentPage + 1;
+				FirstIndex = _nCurrentPage + 1;
 			}
-			if (num > num2)
+			if (FirstIndex > LastIndex)
 			{
 				return;
 			}
@@ -962,11 +962,11 @@ public partial class frmMain : Form
 			SizeF size = _pgSetup.GetRealPageSeizeInPoint();
 			// The target y is the page's vertical middle. Example: margin y 30, offset y 0 and
 			// height 800 give 430, so an item centered at 100 gets EndDrag(0, 330).
-			float num3 = (float)_ptMargin.Y + (float)_ptOffset.Y + size.Height / 2f;
-			float num4 = 0f;
+			float SubPageCenterY = (float)_ptMargin.Y + (float)_ptOffset.Y + size.Height / 2f;
+			float itemCenterY = 0f;
 			if (_pgSetup.SubPageCount <= 1 || _pgSetup.UniteSubPages)
 			{
-				for (int i = num; i <= num2; i++)
+				for (int i = FirstIndex; i <= LastIndex; i++)
 				{
 					gPageItem = (MyGraphics.GPageItem)_pageItems[i];
 					if (i == _nCurrentPage)
@@ -976,19 +976,19 @@ public partial class frmMain : Form
 						{
 							region.Union(graphicsItem.GetRgn());
 							PointF pointF = graphicsItem.Center;
-							num4 = pointF.Y;
-							graphicsItem.EndDrag(0f, num3 - num4);
+							itemCenterY = pointF.Y;
+							graphicsItem.EndDrag(0f, SubPageCenterY - itemCenterY);
 							region.Union(graphicsItem.GetRgn());
 						}
 						pnlView.Invalidate(RegionToClient(region));
 					}
 					else
 					{
-						foreach (MyGraphics.GBase graphicsItem2 in gPageItem.GraphicsItems)
+						foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 						{
-							PointF pointF = graphicsItem2.Center;
-							num4 = pointF.Y;
-							graphicsItem2.EndDrag(0f, num3 - num4);
+							PointF pointF = graphicsItem.Center;
+							itemCenterY = pointF.Y;
+							graphicsItem.EndDrag(0f, SubPageCenterY - itemCenterY);
 						}
 					}
 					RefreshPreview(i);
@@ -1004,46 +1004,46 @@ public partial class frmMain : Form
 				list.Add(item);
 			}
 			RectangleF rectangleF = default(RectangleF);
-			for (int k = num; k <= num2; k++)
+			for (int k = FirstIndex; k <= LastIndex; k++)
 			{
 				gPageItem = (MyGraphics.GPageItem)_pageItems[k];
 				if (k == _nCurrentPage)
 				{
-					Region region2 = new Region(Rectangle.Empty);
-					foreach (MyGraphics.GBase graphicsItem3 in gPageItem.GraphicsItems)
+					Region region = new Region(Rectangle.Empty);
+					foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 					{
-						rectangleF = graphicsItem3.GetBound();
-						foreach (RectangleF item2 in list)
+						rectangleF = graphicsItem.GetBound();
+						foreach (RectangleF rtSub in list)
 						{
-							if (item2.IntersectsWith(rectangleF))
+							if (rtSub.IntersectsWith(rectangleF))
 							{
-								region2.Union(graphicsItem3.GetRgn());
+								region.Union(graphicsItem.GetRgn());
 								// For each sub-page the target is the middle of the matched
 								// rectangle's height.
-								num3 = item2.Top + item2.Height / 2f;
-								PointF pointF = graphicsItem3.Center;
-								num4 = pointF.Y;
-								graphicsItem3.EndDrag(0f, num3 - num4);
-								region2.Union(graphicsItem3.GetRgn());
+								SubPageCenterY = rtSub.Top + rtSub.Height / 2f;
+								PointF pointF = graphicsItem.Center;
+								itemCenterY = pointF.Y;
+								graphicsItem.EndDrag(0f, SubPageCenterY - itemCenterY);
+								region.Union(graphicsItem.GetRgn());
 								break;
 							}
 						}
 					}
-					pnlView.Invalidate(RegionToClient(region2));
+					pnlView.Invalidate(RegionToClient(region));
 				}
 				else
 				{
-					foreach (MyGraphics.GBase graphicsItem4 in gPageItem.GraphicsItems)
+					foreach (MyGraphics.GBase graphicsItem in gPageItem.GraphicsItems)
 					{
-						rectangleF = graphicsItem4.GetBound();
-						foreach (RectangleF item3 in list)
+						rectangleF = graphicsItem.GetBound();
+						foreach (RectangleF rtSub in list)
 						{
-							if (item3.IntersectsWith(rectangleF))
+							if (rtSub.IntersectsWith(rectangleF))
 							{
-								num3 = item3.Top + item3.Height / 2f;
-								PointF pointF = graphicsItem4.Center;
-								num4 = pointF.Y;
-								graphicsItem4.EndDrag(0f, num3 - num4);
+								SubPageCenterY = rtSub.Top + rtSub.Height / 2f;
+								PointF pointF = graphicsItem.Center;
+								itemCenterY = pointF.Y;
+								graphicsItem.EndDrag(0f, SubPageCenterY - itemCenterY);
 								break;
 							}
 						}
