@@ -484,20 +484,20 @@ namespace MyGraphics
                 RectangleF rect = GetBoundF();
 
                 SizeF size = rect.Size;
-                PointF point2 = rect.Location;
+                PointF ptHandle = rect.Location;
 
                 float cx = 1;
 
                 RectangleF rcPoint = RectangleF.Empty;
 
-                point2 = rect.Location;
-                point2.X -= cx * 4;
-                point2.Y -= cx * 4;
+                ptHandle = rect.Location;
+                ptHandle.X -= cx * 4;
+                ptHandle.Y -= cx * 4;
                 // Moves the handle centre into canvas coordinates first. The 8×8 hit box is then
                 // built around it without rotation, so the hit box stays upright even when the
                 // element is rotated.
-                point2 = TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
@@ -505,48 +505,48 @@ namespace MyGraphics
                 }
 
 
-                point2 = rect.Location;
-                point2.X += size.Width / 2;
+                ptHandle = rect.Location;
+                ptHandle.X += size.Width / 2;
                 // Sits 4.5 units above the top edge, whereas the other handles are tested 4 units
                 // out.
-                point2.Y -= cx * 4.5f;
-                point2 = TransformPointF(point2);
+                ptHandle.Y -= cx * 4.5f;
+                ptHandle = TransformPointF(ptHandle);
 
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
                     return 5;
                 }
 
-                point2 = rect.Location;
-                point2.X += (size.Width + (cx * 4));
-                point2.Y -= cx * 4;
-                point2 = TransformPointF(point2);
+                ptHandle = rect.Location;
+                ptHandle.X += (size.Width + (cx * 4));
+                ptHandle.Y -= cx * 4;
+                ptHandle = TransformPointF(ptHandle);
 
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point)) { return 2; }
 
 
 
 
-                point2 = rect.Location;
-                point2.X -= cx * 4;
-                point2.Y += size.Height / 2;
-                point2 = TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X -= cx * 4;
+                ptHandle.Y += size.Height / 2;
+                ptHandle = TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
                     return 8;
                 }
 
-                point2 = rect.Location;
-                point2.X -= cx * 4;
-                point2.Y += (size.Height + (cx * 4));
-                point2 = TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X -= cx * 4;
+                ptHandle.Y += (size.Height + (cx * 4));
+                ptHandle = TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
@@ -554,11 +554,11 @@ namespace MyGraphics
                 }
 
 
-                point2 = rect.Location;
-                point2.X += size.Width / 2;
-                point2.Y += (size.Height + (cx * 4));
-                point2 = TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X += size.Width / 2;
+                ptHandle.Y += (size.Height + (cx * 4));
+                ptHandle = TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
@@ -566,22 +566,22 @@ namespace MyGraphics
                 }
 
 
-                point2 = rect.Location;
-                point2.X += (size.Width + (cx * 4));
-                point2.Y += (size.Height + (cx * 4));
-                point2 = TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X += (size.Width + (cx * 4));
+                ptHandle.Y += (size.Height + (cx * 4));
+                ptHandle = TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
                     return 3;
                 }
 
-                point2 = rect.Location;
-                point2.X += (size.Width + (cx * 4));
-                point2.Y += size.Height / 2;
-                point2 = TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X += (size.Width + (cx * 4));
+                ptHandle.Y += size.Height / 2;
+                ptHandle = TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
