@@ -373,66 +373,41 @@ namespace MyGraphics
                 RectangleF rect = GetBoundF();
 
                 SizeF size = rect.Size;
-                PointF point2 = rect.Location;
+                PointF ptHandle = rect.Location;
 
                 float cx = 1;
 
                 RectangleF rcPoint = RectangleF.Empty;
 
-                point2 = rect.Location;
-                point2.X -= cx * 4;
-                point2.Y -= cx * 4;
+                ptHandle = rect.Location;
+                ptHandle.X -= cx * 4;
+                ptHandle.Y -= cx * 4;
                 // Each handle centre is mapped through the parent. Its hit box is then an upright
                 // 8×8 square in canvas coordinates.
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
                     return 0;
                 }
 
-                point2 = rect.Location;
-                point2.X += size.Width / 2;
-                point2.Y -= cx * 4.5f;
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X += size.Width / 2;
+                ptHandle.Y -= cx * 4.5f;
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
                     return 0;
                 }
 
-                point2 = rect.Location;
-                point2.X += (size.Width + (cx * 4));
-                point2.Y -= cx * 4;
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
-                rcPoint.Inflate(cx * 4, cx * 4);
-                if (rcPoint.Contains(point))
-                {
-                    return 0;
-                }
-
-
-
-
-                point2 = rect.Location;
-                point2.X -= cx * 4;
-                point2.Y += size.Height / 2;
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
-                rcPoint.Inflate(cx * 4, cx * 4);
-                if (rcPoint.Contains(point))
-                {
-                    return 0;
-                }
-
-                point2 = rect.Location;
-                point2.X -= cx * 4;
-                point2.Y += (size.Height + (cx * 4));
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X += (size.Width + (cx * 4));
+                ptHandle.Y -= cx * 4;
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
@@ -440,11 +415,24 @@ namespace MyGraphics
                 }
 
 
-                point2 = rect.Location;
-                point2.X += size.Width / 2;
-                point2.Y += (size.Height + (cx * 4));
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+
+
+                ptHandle = rect.Location;
+                ptHandle.X -= cx * 4;
+                ptHandle.Y += size.Height / 2;
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
+                rcPoint.Inflate(cx * 4, cx * 4);
+                if (rcPoint.Contains(point))
+                {
+                    return 0;
+                }
+
+                ptHandle = rect.Location;
+                ptHandle.X -= cx * 4;
+                ptHandle.Y += (size.Height + (cx * 4));
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
@@ -452,22 +440,34 @@ namespace MyGraphics
                 }
 
 
-                point2 = rect.Location;
-                point2.X += (size.Width + (cx * 4));
-                point2.Y += (size.Height + (cx * 4));
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+                ptHandle = rect.Location;
+                ptHandle.X += size.Width / 2;
+                ptHandle.Y += (size.Height + (cx * 4));
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
                     return 0;
                 }
 
-                point2 = rect.Location;
-                point2.X += (size.Width + (cx * 4));
-                point2.Y += size.Height / 2;
-                point2 = this._gdtParent.TransformPointF(point2);
-                rcPoint = new RectangleF(point2, new SizeF(0, 0));
+
+                ptHandle = rect.Location;
+                ptHandle.X += (size.Width + (cx * 4));
+                ptHandle.Y += (size.Height + (cx * 4));
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
+                rcPoint.Inflate(cx * 4, cx * 4);
+                if (rcPoint.Contains(point))
+                {
+                    return 0;
+                }
+
+                ptHandle = rect.Location;
+                ptHandle.X += (size.Width + (cx * 4));
+                ptHandle.Y += size.Height / 2;
+                ptHandle = this._gdtParent.TransformPointF(ptHandle);
+                rcPoint = new RectangleF(ptHandle, new SizeF(0, 0));
                 rcPoint.Inflate(cx * 4, cx * 4);
                 if (rcPoint.Contains(point))
                 {
