@@ -58,13 +58,13 @@ namespace SP_Editor
             // Only _devList[0] is probed. A handle of -1 means the open failed; the device is then
             // reset by its ID and opened once more.
             IntPtr devHandle = UsbCtrlFunc.OpenByPath(_devList[0].DevPath);
-            int num;
+            int nret;
             if (devHandle == (IntPtr)(-1))
             {
-                num = UsbCtrlFunc.ResetDev(_devList[0].DevID);
+                nret = UsbCtrlFunc.ResetDev(_devList[0].DevID);
                 // ResetDev reports success with 1; any other value ends the print with the
                 // no-device message.
-                if (num != 1)
+                if (nret != 1)
                 {
                     MessageBox.Show("无可用设备！\n请检查设备电源是否打开、USB连线是否正确连接、驱动是否被正确安装！", "信息",
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -213,7 +213,7 @@ namespace SP_Editor
         /// </summary>
         private void DeleteNullPage()
         {
-            bool flag = false;
+            bool bEmptyPage = false;
             for (int i = 0; i < _pageItems.Count; i++)
             {
                 // Only pages the user selected for printing are examined.
@@ -222,13 +222,13 @@ namespace SP_Editor
                     GPageItem gPageItem = (GPageItem)_pageItems[i];
                     if (gPageItem.GraphicsItems.Count <= 0)
                     {
-                        flag = true;
+                        bEmptyPage = true;
                     }
                     else
                     {
-                        // num counts the printable items on the page: every non-text item, plus
+                        // nPrintableItems counts the printable items on the page: every non-text item, plus
                         // text items with non-zero Length.
-                        int num = 0;
+                        int nPrintableItems = 0;
                         foreach (GBase graphicsItem in gPageItem.GraphicsItems)
                         {
                             if (graphicsItem.ObjectID == ObjectIDs.Text)
@@ -236,24 +236,24 @@ namespace SP_Editor
                                 GText gText = (GText)graphicsItem;
                                 if (gText.Length > 0)
                                 {
-                                    num++;
+                                    nPrintableItems++;
                                 }
                             }
                             else
                             {
-                                num++;
+                                nPrintableItems++;
                             }
                         }
-                        if (num <= 0)
+                        if (nPrintableItems <= 0)
                         {
-                            flag = true;
+                            bEmptyPage = true;
                         }
                     }
                     // The Count > 1 guard keeps a one-page job from losing its only page.
-                    if (flag && _ptSetup.PageIndexs.Count > 1)
+                    if (bEmptyPage && _ptSetup.PageIndexs.Count > 1)
                     {
                         _ptSetup.PageIndexs.Remove(i);
-                        flag = false;
+                        bEmptyPage = false;
                     }
                 }
             }
@@ -301,7 +301,7 @@ namespace SP_Editor
             {
                 UsbCtrlFunc.CloseHandle(devHandle);
             }
-            bool flag = false;
+            bool bHasSN = false;
             GBase gBase = null;
             DataTable dataTable = null;
             if (!tsbDbFilter.Checked)
@@ -321,7 +321,7 @@ namespace SP_Editor
                     {
                         if (((BarCode)gBase).HasSN)
                         {
-                            flag = true;
+                            bHasSN = true;
                             break;
                         }
                         continue;
@@ -330,56 +330,56 @@ namespace SP_Editor
                     {
                         if (((GText)gBase).HasSN)
                         {
-                            flag = true;
+                            bHasSN = true;
                             break;
                         }
                         continue;
                     }
                     if (gBase.ObjectID == ObjectIDs.SerialNumber)
                     {
-                        flag = true;
+                        bHasSN = true;
                         break;
                     }
                     if (gBase.ObjectID == ObjectIDs.DbText)
                     {
                         if (((GDbText)gBase).IsConnected && dataTable != null && dataTable.Rows.Count > 0)
                         {
-                            flag = true;
+                            bHasSN = true;
                             break;
                         }
                         continue;
                     }
                     if (gBase.ObjectID == ObjectIDs.DbBarcode && dataTable != null && dataTable.Rows.Count > 0 && ((GDbBarcode)gBase).IsConnected)
                     {
-                        flag = true;
+                        bHasSN = true;
                         break;
                     }
                 }
-                if (flag)
+                if (bHasSN)
                 {
                     break;
                 }
             }
-            bool flag2 = false;
-            bool flag3 = false;
-            foreach (GPageItem pageItem2 in _pageItems)
+            bool bHasImage = false;
+            bool bHasNonImage = false;
+            foreach (GPageItem pageItem in _pageItems)
             {
-                for (num = 0; num < pageItem2.GraphicsItems.Count; num++)
+                for (num = 0; num < pageItem.GraphicsItems.Count; num++)
                 {
-                    gBase = (GBase)pageItem2.GraphicsItems[num];
+                    gBase = (GBase)pageItem.GraphicsItems[num];
                     if (gBase.ObjectID == ObjectIDs.Image)
                     {
-                        if (!flag2)
+                        if (!bHasImage)
                         {
-                            flag2 = true;
+                            bHasImage = true;
                         }
                     }
-                    else if (!flag3)
+                    else if (!bHasNonImage)
                     {
-                        flag3 = true;
+                        bHasNonImage = true;
                     }
                 }
-                if (flag2 && flag3)
+                if (bHasImage && bHasNonImage)
                 {
                     break;
                 }
