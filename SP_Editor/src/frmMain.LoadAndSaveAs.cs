@@ -221,8 +221,8 @@ namespace SP_Editor
             f.PageOffset = _ptOffset;
             if (f.ShowDialog(this) == DialogResult.OK)
             {
-                Rectangle rect1 = CurrentPage.DestRect;
-                Rectangle rect2 = CurrentPage.SourceRect;
+                Rectangle rcDest = CurrentPage.DestRect;
+                Rectangle rcSource = CurrentPage.SourceRect;
                 if (_pgSetup.SubPageCount > 1 && !_pgSetup.UniteSubPages)
                 {
                     if (f.GTableItems.Count == 0) //只有文本
@@ -238,8 +238,8 @@ namespace SP_Editor
                             else
                             {
                                 pgItem = new MyGraphics.GPageItem();
-                                pgItem.DestRect = rect1;
-                                pgItem.SourceRect = rect2;
+                                pgItem.DestRect = rcDest;
+                                pgItem.SourceRect = rcSource;
                                 pgItem.Background = CreateBackground(_pgSetup);
                                 pgItem.RefreshPreview();
                                 _pageItems.Add(pgItem);
@@ -273,8 +273,8 @@ namespace SP_Editor
                             else
                             {
                                 pgItem = new MyGraphics.GPageItem();
-                                pgItem.DestRect = rect1;
-                                pgItem.SourceRect = rect2;
+                                pgItem.DestRect = rcDest;
+                                pgItem.SourceRect = rcSource;
                                 pgItem.Background = CreateBackground(_pgSetup);
                                 pgItem.RefreshPreview();
                                 _pageItems.Add(pgItem);
@@ -319,8 +319,8 @@ namespace SP_Editor
                         else
                         {
                             MyGraphics.GPageItem pgItem = new MyGraphics.GPageItem();
-                            pgItem.DestRect = rect1;
-                            pgItem.SourceRect = rect2;
+                            pgItem.DestRect = rcDest;
+                            pgItem.SourceRect = rcSource;
                             pgItem.GraphicsItems.Add(g1);
                             pgItem.Background = CreateBackground(_pgSetup);
                             pgItem.RefreshPreview();
@@ -347,8 +347,8 @@ namespace SP_Editor
                         else
                         {
                             MyGraphics.GPageItem pgItem = new MyGraphics.GPageItem();
-                            pgItem.DestRect = rect1;
-                            pgItem.SourceRect = rect2;
+                            pgItem.DestRect = rcDest;
+                            pgItem.SourceRect = rcSource;
                             pgItem.GraphicsItems.Add(g1);
                             pgItem.Background = CreateBackground(_pgSetup);
                             pgItem.RefreshPreview();
@@ -394,8 +394,8 @@ namespace SP_Editor
             f.PageOffset = _ptOffset;
             if (f.ShowDialog(this) == DialogResult.OK)
             {
-                Rectangle rect1 = CurrentPage.DestRect;
-                Rectangle rect2 = CurrentPage.SourceRect;
+                Rectangle rcDest = CurrentPage.DestRect;
+                Rectangle rcSource = CurrentPage.SourceRect;
                 if (_pgSetup.SubPageCount > 1 && !_pgSetup.UniteSubPages)
                 {
                     if (f.GTableItems.Count == 0) //只有文本
@@ -411,8 +411,8 @@ namespace SP_Editor
                             else
                             {
                                 pgItem = new MyGraphics.GPageItem();
-                                pgItem.DestRect = rect1;
-                                pgItem.SourceRect = rect2;
+                                pgItem.DestRect = rcDest;
+                                pgItem.SourceRect = rcSource;
                                 pgItem.Background = CreateBackground(_pgSetup);
                                 pgItem.RefreshPreview();
                                 _pageItems.Add(pgItem);
@@ -446,8 +446,8 @@ namespace SP_Editor
                             else
                             {
                                 pgItem = new MyGraphics.GPageItem();
-                                pgItem.DestRect = rect1;
-                                pgItem.SourceRect = rect2;
+                                pgItem.DestRect = rcDest;
+                                pgItem.SourceRect = rcSource;
                                 pgItem.Background = CreateBackground(_pgSetup);
                                 pgItem.RefreshPreview();
                                 _pageItems.Add(pgItem);
@@ -492,8 +492,8 @@ namespace SP_Editor
                         else
                         {
                             MyGraphics.GPageItem pgItem = new MyGraphics.GPageItem();
-                            pgItem.DestRect = rect1;
-                            pgItem.SourceRect = rect2;
+                            pgItem.DestRect = rcDest;
+                            pgItem.SourceRect = rcSource;
                             pgItem.GraphicsItems.Add(g1);
                             pgItem.Background = CreateBackground(_pgSetup);
                             pgItem.RefreshPreview();
@@ -520,8 +520,8 @@ namespace SP_Editor
                         else
                         {
                             MyGraphics.GPageItem pgItem = new MyGraphics.GPageItem();
-                            pgItem.DestRect = rect1;
-                            pgItem.SourceRect = rect2;
+                            pgItem.DestRect = rcDest;
+                            pgItem.SourceRect = rcSource;
                             pgItem.GraphicsItems.Add(g1);
                             pgItem.Background = CreateBackground(_pgSetup);
                             pgItem.RefreshPreview();
