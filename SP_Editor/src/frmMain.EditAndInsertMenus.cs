@@ -702,7 +702,7 @@ namespace SP_Editor
             if (frame.ShowDialog(this) == DialogResult.OK)
             {
                 Point point;
-                int num;
+                int nSubPageIndex;
                 PageFrame frame2 = (PageFrame) frame.PageFrameOutput.Copy();
                 // With a single sub-page, the frame sits at sub-page 0's location shifted by the
                 // margin and takes the real page size.
@@ -727,9 +727,9 @@ namespace SP_Editor
                     // Their regions are joined, so one invalidation covers all of them.
                     SizeF subPageValidSize = this._pgSetup.GetSubPageValidSize();
                     Region region = new Region(Rectangle.Empty);
-                    for (num = 0; num < this._pgSetup.SubPageCount; num++)
+                    for (nSubPageIndex = 0; nSubPageIndex < this._pgSetup.SubPageCount; nSubPageIndex++)
                     {
-                        point = Point.Round(this._pgSetup.GetSubPageLocation(num));
+                        point = Point.Round(this._pgSetup.GetSubPageLocation(nSubPageIndex));
                         point.Offset(this._ptMargin);
                         PageFrame frame3 = (PageFrame) frame2.Copy();
                         frame3.Position = point;
