@@ -226,8 +226,8 @@ namespace SP_Editor
                     }
                     else
                     {
-                        // nPrintableItems counts the printable items on the page: every non-text item, plus
-                        // text items with non-zero Length.
+                        // nPrintableItems counts the printable items on the page: every non-text item,
+                        // plus text items with non-zero Length.
                         int nPrintableItems = 0;
                         foreach (GBase graphicsItem in gPageItem.GraphicsItems)
                         {

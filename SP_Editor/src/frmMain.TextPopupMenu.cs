@@ -378,8 +378,8 @@ public partial class frmMain : Form
 					break;
 				}
 			}
-			// nSubPageIndex only records whether a sub-page was found; when none was, an error box is shown
-			// and nothing moves.
+			// nSubPageIndex only records whether a sub-page was found; when none was, an error box is
+			// shown and nothing moves.
 			if (nSubPageIndex == -1)
 			{
 				MessageBox.Show(this, "选中文本不在打印区域内，无法完成动作！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
