@@ -1291,10 +1291,7 @@ namespace MyGraphics
             // Returns -1 outside the region, 5 for the top-middle handle, 7 for the bottom-middle
             // handle and 0 anywhere else inside. These are the only handles tested, which matches
             // EndSize changing only the height.
-            Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn , point);
-            rgn.Dispose();
-            if (bIn)
+            if (PointInRgn(GetRgn() , point))
             {
                  PointF pf = _pfLocation;
                  SizeF szf = GetBound().Size;
@@ -1336,10 +1333,7 @@ namespace MyGraphics
         public override bool PtInRgn(PointF point , int nFlags)
         {
             // nFlags is not used; this is the same region test that HitTest performs first.
-            Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn , point);
-            rgn.Dispose();
-            return bIn;
+            return PointInRgn(GetRgn() , point);
         }
 
         //拖动时的图像

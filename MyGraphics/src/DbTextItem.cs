@@ -350,9 +350,7 @@ namespace MyGraphics
         {
             Region rgn = GetRgn();
 
-            bool bIn0 = PointInRgn(rgn, point);
-            rgn.Dispose();
-            if (!bIn0)
+            if (!PointInRgn(rgn, point))
             {
                 return -1;
             }
@@ -361,9 +359,7 @@ namespace MyGraphics
             // Uses the parent's matrix, so body hits follow the group's rotation and flip rather
             // than anything stored on the item.
             rgn.Transform(this._gdtParent.GetMatrix());
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            if (bIn)
+            if (PointInRgn(rgn, point))
             {
                 return 0;
             }
@@ -500,10 +496,7 @@ namespace MyGraphics
 
         public bool PtInRgn(PointF point)
         {
-            Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            return bIn;
+            return PointInRgn(GetRgn(), point);
         }
 
         /// <summary>
@@ -512,9 +505,12 @@ namespace MyGraphics
         /// </summary>
         protected bool PointInRgn(Region rgn, PointF point)
         {
+            // Every caller builds the region for this test alone, so it is released here.
             RectangleF rect = new RectangleF(point, new Size(0, 0));
             rect.Inflate(1, 1);
-            return rgn.IsVisible(rect);
+            bool bIn = rgn.IsVisible(rect);
+            rgn.Dispose();
+            return bIn;
         }
 
         protected bool PointInRgn(Region rgn, PointF point, Graphics graphics)

@@ -462,10 +462,13 @@ namespace MyGraphics
 		protected bool PointInRgn(Region rgn, PointF point)
 		{
 			// Same test as the Graphics overload below, asked of the region itself: a hit is
-			// counted when the region touches the 2 x 2 box centred on the point.
+			// counted when the region touches the 2 x 2 box centred on the point. Every caller
+			// builds the region for this test alone, so it is released here.
 			RectangleF rectangle = new RectangleF(point, new Size(0, 0));
 			rectangle.Inflate(1.0f, 1.0f);
-			return rgn.IsVisible(rectangle);
+			bool bIn = rgn.IsVisible(rectangle);
+			rgn.Dispose();
+			return bIn;
 		}
 
 		protected bool PointInRgn(Region rgn, PointF point, Graphics graphics)

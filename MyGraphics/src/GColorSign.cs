@@ -400,10 +400,7 @@ namespace MyGraphics
         //判断点是否在图形区域内
         public override bool PtInRgn(PointF point)
         {
-            Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            return bIn;
+            return PointInRgn(GetRgn(), point);
         }
 
         /// <summary>
@@ -416,9 +413,7 @@ namespace MyGraphics
             RectangleF rf;
             Region r = this.GetRgn();
 
-            bool bIn0 = PointInRgn(r, point);
-            r.Dispose();
-            if (!bIn0)
+            if (!PointInRgn(r, point))
             {
                 return -1;
             }
@@ -427,9 +422,7 @@ namespace MyGraphics
             // the margin that selection adds in GetRgn.
             r = new Region(this.GetBound());
             r.Transform(GetMatrix());
-            bool bIn = PointInRgn(r, point);
-            r.Dispose();
-            if (bIn)
+            if (PointInRgn(r, point))
             {
                 return 0;
             }

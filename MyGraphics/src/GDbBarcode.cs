@@ -461,10 +461,7 @@ namespace MyGraphics
 		/// </summary>
 		public override int HitTest(PointF point)
 		{
-			Region rgn = GetRgn();
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			if (bIn)
+			if (PointInRgn(GetRgn(), point))
 			{
 				SizeF sf = _sfSize;
 				PointF pt = Location;
@@ -503,10 +500,7 @@ namespace MyGraphics
 
 		public override bool PtInRgn(PointF point, int nFlags)
 		{
-			Region rgn = GetRgn();
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			return bIn;
+			return PointInRgn(GetRgn(), point);
 		}
 
 		public override RectangleF GetBound()

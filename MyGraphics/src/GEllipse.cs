@@ -429,10 +429,7 @@ namespace MyGraphics
 		}
 		public override bool PtInRgn(PointF point)
 		{
-			Region rgn = GetRgn();
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			return bIn;
+			return PointInRgn(GetRgn(), point);
 		}
 
 		public override int HitTest(PointF point)
@@ -440,9 +437,7 @@ namespace MyGraphics
 			Region rgn = GetRgn();
 			// This cheap rejection against the full region (ring plus handles) runs before any
 			// handle test.
-			bool bIn0 = PointInRgn(rgn, point);
-			rgn.Dispose();
-			if (!bIn0) return (int)GHitTestInfo.Nothing;
+			if (!PointInRgn(rgn, point)) return (int)GHitTestInfo.Nothing;
 
 			// Handle squares are checked in a fixed order and the first square that contains the
 			// point wins, so on a small ellipse with overlapping squares the earlier handle is
@@ -515,9 +510,7 @@ namespace MyGraphics
 			// When no handle matched, the point still counts as a body hit only if it lies in the
 			// ring, or in the interior when the ellipse has a fill.
 			rgn = GetEllipseRgn(_fLineWidth, 1f);
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			if (bIn) return (int)GHitTestInfo.Normal;
+			if (PointInRgn(rgn, point)) return (int)GHitTestInfo.Normal;
 			else return (int)GHitTestInfo.Nothing;
 		}
 		public override void EndDrag(float cx, float cy)

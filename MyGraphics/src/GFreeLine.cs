@@ -478,9 +478,7 @@ namespace MyGraphics
         public override bool PtInRgn(PointF point)
         {
             Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            return bIn;
+            return PointInRgn(rgn, point);
         }
 
         /// <summary>
@@ -491,9 +489,7 @@ namespace MyGraphics
         public override int HitTest(PointF point)
         {
             Region rgn0 = GetRgn();
-            bool bIn0 = PointInRgn(rgn0, point);
-            rgn0.Dispose();
-            if (!bIn0)
+            if (!PointInRgn(rgn0, point))
             {
                 return -1;
             }
@@ -593,9 +589,7 @@ namespace MyGraphics
             // margin that miss every handle return -1.
             Region rgn = new Region(GetBound());
             rgn.Transform(GetMatrix());
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            if (bIn)
+            if (PointInRgn(rgn, point))
             {
                 return 0;
             }

@@ -451,10 +451,7 @@ namespace MyGraphics
         {
             // The test goes through GetRgn, so while the picture is selected, points on the
             // handles also count as inside.
-            Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            return bIn;
+            return PointInRgn(GetRgn(), point);
         }
 
         /// <summary>
@@ -470,9 +467,7 @@ namespace MyGraphics
             Region rgn = new Region(rf);
             rgn.Transform(GetMatrix());
 
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            if (bIn)
+            if (PointInRgn(rgn, point) == true)
             {
                 return 0;
             }

@@ -446,10 +446,7 @@ namespace MyGraphics
 
         public override bool PtInRgn(PointF point)
         {
-            Region rgn = GetRgn();
-            bool bIn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            return bIn;
+            return PointInRgn(GetRgn(), point);
         }
 
         /// <summary>
@@ -461,9 +458,7 @@ namespace MyGraphics
         public override int HitTest(PointF point)
         {
             Region rgn = GetRgn();
-            bool inRgn = PointInRgn(rgn, point);
-            rgn.Dispose();
-            if (!inRgn)
+            if (!PointInRgn(rgn, point))
             {
                 return -1;
             }
@@ -472,9 +467,7 @@ namespace MyGraphics
             // so the body check never hides a handle.
             rgn = new Region(this.GetBoundF());
             rgn.Transform(this.GetMatrix());
-            bool inBody = PointInRgn(rgn, point);
-            rgn.Dispose();
-            if (inBody)
+            if (PointInRgn(rgn, point))
             {
                 return 0;
             }

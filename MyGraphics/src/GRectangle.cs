@@ -396,9 +396,7 @@ namespace MyGraphics
 		public override bool PtInRgn(PointF point)
 		{
 			Region rgn = this.GetRgn();
-			bool bIn = this.PointInRgn(rgn, point);
-			rgn.Dispose();
-			return bIn;
+			return this.PointInRgn(rgn, point);
 		}
 
 		/// <summary>
@@ -414,9 +412,7 @@ namespace MyGraphics
 			// top-left, 5 top-middle, 2 top-right, 8 left-middle, 4 bottom-left, 7 bottom-middle,
 			// 3 bottom-right, 6 right-middle. Handles are checked in that order, so on a very
 			// small rectangle where handle boxes overlap, the earlier one wins.
-			bool bIn0 = this.PointInRgn(region, point);
-			region.Dispose();
-			if (!bIn0)
+			if (!this.PointInRgn(region, point))
 			{
 				return -1; //没有选中
 			}
@@ -512,10 +508,7 @@ namespace MyGraphics
 				}
 			}
 			//判断鼠标位置
-			Region rgnBase = this.GetBaseRgn(this._pfLocation, this._sfSize, this._fLineWidth, 1f);
-			bool bIn = this.PointInRgn(rgnBase, point);
-			rgnBase.Dispose();
-			if (bIn)
+			if (this.PointInRgn(this.GetBaseRgn(this._pfLocation, this._sfSize, this._fLineWidth, 1f), point))
 			{
 				return 0;    //移动
 			}

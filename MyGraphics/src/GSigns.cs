@@ -479,10 +479,7 @@ namespace MyGraphics
 		// determine whether there's a point(screen coordinates) in the inner region
 		public override bool PtInRgn(PointF point)
 		{
-			Region rgn = GetRgn();
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			return bIn;
+			return PointInRgn(GetRgn(), point);
 		}
 
 		// determine whether there's a point(screen coordinates) in the selected region
@@ -493,9 +490,7 @@ namespace MyGraphics
 			// Returns -1 outside, 0 on the body, or a handle code: 1 top-left, 2 top-right, 3
 			// bottom-right, 4 bottom-left, 5 top, 6 right, 7 bottom, 8 left. The body is tested
 			// first, so a point in both counts as the body.
-			bool bIn0 = PointInRgn(rgn, point);
-			rgn.Dispose();
-			if (!bIn0)
+			if (!PointInRgn(rgn, point))
 			{
 				return -1;
 			}
@@ -503,9 +498,7 @@ namespace MyGraphics
 			// inner region
 			rgn = new Region(new RectangleF(_pfLocation, _sfSize));
 			rgn.Transform(GetMatrix());
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			if (bIn)
+			if (PointInRgn(rgn, point))
 			{
 				return 0;
 			}

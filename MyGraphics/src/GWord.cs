@@ -198,18 +198,12 @@ namespace MyGraphics
 
 		public override bool PtInRgn(PointF point)
 		{
-			Region rgn = GetRgn();
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			return bIn;
+			return PointInRgn(GetRgn(), point);
 		}
 
 		public override int HitTest(PointF point)
 		{
-			Region rgn = GetRgn();
-			bool bIn = PointInRgn(rgn, point);
-			rgn.Dispose();
-			return bIn ? 0 : -1;
+			return this.PointInRgn(this.GetRgn(), point) ? 0 : -1;
 		}
 
 		public override RectangleF GetBound()

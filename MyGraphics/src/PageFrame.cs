@@ -126,9 +126,7 @@ namespace MyGraphics
 				{
 					Region rgn = new Region(rfInner);
 					rgn.Transform(GetMatrix());
-					bool bIn = PointInRgn(rgn, point);
-					rgn.Dispose();
-					if (bIn)
+					if (PointInRgn(rgn, point))
 					{
 						return -1;
 					}
