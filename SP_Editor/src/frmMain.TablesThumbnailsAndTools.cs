@@ -447,6 +447,7 @@ namespace SP_Editor
                 }
                 grafixTmp.Render();
                 grafixTmp.Dispose();
+                fontTmp.Dispose();
             }
             catch
             {
