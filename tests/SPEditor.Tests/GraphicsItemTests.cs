@@ -183,16 +183,11 @@ namespace SPEditor.Tests
 		}
 
 		/// <summary>
-		/// Saved in an ArrayList with BinaryFormatter and loaded back as the document file does
-		/// (OnReload, then the page's zoom), the item draws exactly as before.
+		/// The item saved in an ArrayList with BinaryFormatter and loaded back as the document file
+		/// does: OnReload, then the page's zoom.
 		/// </summary>
-		[Theory]
-		[MemberData(nameof(Items))]
-		public void SurvivesSavingAndLoading(string name)
+		private static GBase SavedAndLoaded(GBase item)
 		{
-			Case c = Cases[name];
-			GBase item = MakeUnselected(c);
-			item.Angle = 30;
 			BinaryFormatter bf = new BinaryFormatter();
 			MemoryStream ms = new MemoryStream();
 			bf.Serialize(ms, new ArrayList { item });
@@ -200,6 +195,18 @@ namespace SPEditor.Tests
 			GBase loaded = (GBase)((ArrayList)bf.Deserialize(ms))[0];
 			loaded.OnReload();
 			loaded.Zoom(1);
+			return loaded;
+		}
+
+		/// <summary> Saved and loaded back, the item draws exactly as before. </summary>
+		[Theory]
+		[MemberData(nameof(Items))]
+		public void SurvivesSavingAndLoading(string name)
+		{
+			Case c = Cases[name];
+			GBase item = MakeUnselected(c);
+			item.Angle = 30;
+			GBase loaded = SavedAndLoaded(item);
 
 			Assert.Equal(item.ObjectID, loaded.ObjectID);
 			using (Bitmap before = Render(item))
@@ -292,13 +299,7 @@ namespace SPEditor.Tests
 		{
 			GBase item = MakeUnselected(Cases[name]);
 			item.LineProperty = new LineProperties { _nCompoundArrayIndex = 1, _fWidth = 6 };
-			BinaryFormatter bf = new BinaryFormatter();
-			MemoryStream ms = new MemoryStream();
-			bf.Serialize(ms, new ArrayList { item });
-			ms.Position = 0;
-			GBase loaded = (GBase)((ArrayList)bf.Deserialize(ms))[0];
-			loaded.OnReload();
-			loaded.Zoom(1);
+			GBase loaded = SavedAndLoaded(item);
 			using (Bitmap before = Render(item))
 			using (Bitmap after = Render(loaded))
 				Assert.True(Same(before, after));

@@ -186,8 +186,8 @@ namespace SPEditor.Tests
 			}
 		}
 
-		/// <summary> Previews the page, a rectangle within x 30 to 400, y 0 to 190 of the page bitmap. </summary>
-		private static void AssertPreviewShowsOnlyTheRectangle(MainWindow w)
+		/// <summary> File > Print Preview, closed again: a copy of the page bitmap it rendered. </summary>
+		private static Bitmap PreviewBitmap(MainWindow w)
 		{
 			Bitmap bmp = null;
 			Assert.Equal(1, Dialogs(() => Click(w, "mniFilePreview_Click"), dlg =>
@@ -195,6 +195,13 @@ namespace SPEditor.Tests
 				bmp = new Bitmap((Bitmap)dlg.GetType().GetField("_bmpPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg));
 				Ctl<Button>(dlg, "btnClose").PerformClick();
 			}));
+			return bmp;
+		}
+
+		/// <summary> Previews the page, a rectangle within x 30 to 400, y 0 to 190 of the page bitmap. </summary>
+		private static void AssertPreviewShowsOnlyTheRectangle(MainWindow w)
+		{
+			Bitmap bmp = PreviewBitmap(w);
 			for (int x = 0; x < bmp.Width; x++)
 			{
 				for (int y = 0; y < bmp.Height; y++)
@@ -228,12 +235,7 @@ namespace SPEditor.Tests
 			{
 				MainWindow.Answer<frmInsertBackgound>(() => Click(w, "mniInsertBackground_Click"), DialogResult.OK,
 					dlg => Ctl<ComboBox>(dlg, "cmbKind").SelectedIndex = 1);
-				Bitmap bmp = null;
-				Assert.Equal(1, Dialogs(() => Click(w, "mniFilePreview_Click"), dlg =>
-				{
-					bmp = new Bitmap((Bitmap)dlg.GetType().GetField("_bmpPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg));
-					Ctl<Button>(dlg, "btnClose").PerformClick();
-				}));
+				Bitmap bmp = PreviewBitmap(w);
 				Assert.Contains(Enumerable.Range(0, bmp.Width), x => Enumerable.Range(bmp.Height - 8, 8)
 					.Any(y => bmp.GetPixel(x, y).ToArgb() == Color.Black.ToArgb()));
 			}
