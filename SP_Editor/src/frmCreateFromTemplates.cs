@@ -97,6 +97,7 @@ namespace SP_Editor
 					using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
 					{
 						BinaryFormatter binFmt = new BinaryFormatter();
+						binFmt.Binder = new DocumentBinder();
 						if ((string)binFmt.Deserialize(fs) != _strGUID || (float)binFmt.Deserialize(fs) > _fVersion)
 						{
 							throw new InvalidDataException();

@@ -44,6 +44,7 @@ namespace SP_Editor
                     return false;
                 }
                 BinaryFormatter myBinaryFormat = new BinaryFormatter();
+                myBinaryFormat.Binder = new DocumentBinder();
                 System.Object ogj = myBinaryFormat.Deserialize(_fsCurrentFile);
                 float fFlag = 0;
                 if (ogj.GetType() == typeof(float))

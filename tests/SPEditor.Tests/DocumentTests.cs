@@ -1,8 +1,8 @@
 /*
  * Documents, pages, templates and Help > About, driven through frmMain's menu handlers with the
  * dialogs they open answered: a two-page document saved and opened again in a fresh window and
- * from the command line, a file that isn't .sps refused, a template saved and read back, new
- * pages added, the about box.
+ * from the command line, a file that isn't .sps refused and one holding another kind of object
+ * refused unbuilt, a template saved and read back, new pages added, the about box.
  */
 using System;
 using System.Collections;
@@ -195,6 +195,47 @@ namespace SPEditor.Tests
 				// The file dialog, then the message that refuses the file.
 				Assert.Equal(2, Dialogs(() => Click(w, "mniFileOpen_Click"), Accept, dlg => dlg.DialogResult = DialogResult.OK));
 				Assert.Equal("", w.Field<string>("_strFullDocPath"));
+				Assert.Empty(((GPageItem)Assert.Single(Pages(w))).GraphicsItems);
+			}
+		}
+
+		[Serializable]
+		private class NotOfADocument
+		{
+			public static bool Built;
+
+			[System.Runtime.Serialization.OnDeserialized]
+			private void Done(System.Runtime.Serialization.StreamingContext context)
+			{
+				Built = true;
+			}
+		}
+
+		/// <summary> A document whose page list holds an object of another kind is refused before that object is built. </summary>
+		[Fact]
+		public void FileHoldingAnotherTypeIsRefusedUnbuilt()
+		{
+			string path = TempFile("两页.sps");
+			SaveTwoPages(path);
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			object[] parts = new object[3];
+			using (FileStream fs = File.OpenRead(path))
+			{
+				for (int i = 0; i < 3; i++)
+				{
+					parts[i] = bf.Deserialize(fs);
+				}
+			}
+			using (FileStream fs = File.Create(path))
+			{
+				Array.ForEach(parts, part => bf.Serialize(fs, part));
+				bf.Serialize(fs, new ArrayList { new NotOfADocument() });
+			}
+			using (MainWindow w = new MainWindow())
+			{
+				w.Field<OpenFileDialog>("openFileDialog").FileName = path;
+				Assert.Equal(2, Dialogs(() => Click(w, "mniFileOpen_Click"), Accept, dlg => dlg.DialogResult = DialogResult.OK));
+				Assert.False(NotOfADocument.Built);
 				Assert.Empty(((GPageItem)Assert.Single(Pages(w))).GraphicsItems);
 			}
 		}
