@@ -687,7 +687,7 @@ namespace SP_Editor
         /// </summary>
         private void LoadLatestFiles()
         {
-            Winreg.RegistryKey registryKey = Winreg.Registry.LocalMachine.OpenSubKey("SOFTWARE\\SP Editor Files");
+            Winreg.RegistryKey registryKey = Winreg.Registry.CurrentUser.OpenSubKey("SOFTWARE\\SP Editor Files");
             if (registryKey == null)
             {
                 return;
@@ -735,14 +735,14 @@ namespace SP_Editor
                 _lsLatestFiles.RemoveAt(0);
             }
             _lsLatestFiles.Add(strPath);
-            // The key is opened for writing under LocalMachine and created if missing, so this
-            // call needs write access to that hive.
+            // The key is the user's own, opened for writing and created if missing, so any user
+            // may write it.
             Winreg.RegistryKey registryKey =
-                Winreg.Registry.LocalMachine.OpenSubKey("SOFTWARE\\SP Editor Files", true);
+                Winreg.Registry.CurrentUser.OpenSubKey("SOFTWARE\\SP Editor Files", true);
             if (registryKey == null)
             {
                 registryKey =
-                    Winreg.Registry.LocalMachine.CreateSubKey("SOFTWARE\\SP Editor Files",
+                    Winreg.Registry.CurrentUser.CreateSubKey("SOFTWARE\\SP Editor Files",
                         Winreg.RegistryKeyPermissionCheck.ReadWriteSubTree);
             }
             // The old numbered values are deleted, then the whole list is written back as

@@ -142,6 +142,11 @@ namespace SPEditor.Tests
 		{
 			string path = TempFile("两页.sps");
 			SaveTwoPages(path);
+			// The file is among the recent files that the user, admin or not, keeps.
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\SP Editor Files"))
+			{
+				Assert.Contains(path, key.GetValueNames().Select(name => key.GetValue(name)));
+			}
 			using (MainWindow w = new MainWindow())
 			{
 				w.Field<OpenFileDialog>("openFileDialog").FileName = path;

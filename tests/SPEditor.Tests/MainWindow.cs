@@ -18,7 +18,7 @@ namespace SPEditor.Tests
 	{
 		static MainWindow()
 		{
-			// Mono keeps HKLM (the page setup, the recent files) under MONO_REGISTRY_PATH: the
+			// Mono keeps HKLM (the page setup) under MONO_REGISTRY_PATH: the
 			// tests get a store of their own.
 			string dir = Path.Combine(Path.GetTempPath(), "speditor-tests-" + Process.GetCurrentProcess().Id);
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", dir);
