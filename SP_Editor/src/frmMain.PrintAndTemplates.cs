@@ -22,6 +22,7 @@ namespace SP_Editor
     using System.Drawing.Drawing2D;
     using System.Drawing.Printing;
     using System.IO;
+    using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
     using SPControls;
@@ -394,10 +395,10 @@ namespace SP_Editor
             frmPtSetup.PageCount = _pageItems.Count;
             if (frmPtSetup.ShowDialog(this) == DialogResult.OK)
             {
-                // The selected pages are checked as one run: it starts at the first selected index
-                // and is as long as the selection. If nothing printable is found, the job ends
-                // before any setup is applied.
-                if (!CheckPage((int)frmPtSetup.PrintSetup.PageIndexs[0], frmPtSetup.PrintSetup.PageIndexs.Count))
+                // Each selected page is checked on its own, so pages left out of the selection
+                // play no part. If nothing printable is found, the job ends before any setup is
+                // applied.
+                if (!frmPtSetup.PrintSetup.PageIndexs.Cast<int>().Any(page => CheckPage(page, 1)))
                 {
                     MessageBox.Show("无打印内容！", "信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;

@@ -1452,6 +1452,7 @@ namespace SP_Editor
                 {
                     MessageBox.Show("无可用设备！\n请检查设备电源是否打开、USB连线是否正确连接、驱动是否被正确安装！",
                         "信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    UsbCtrlFunc.CloseHandle(hDev);
                     return;
                 }
 
@@ -1464,6 +1465,7 @@ namespace SP_Editor
                     {
                         MessageBox.Show("无可用设备！\n请检查设备电源是否打开、USB连线是否正确连接、驱动是否被正确安装！",
                             "信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        UsbCtrlFunc.CloseHandle(hDev);
                         return;
                     }
 
@@ -1479,6 +1481,7 @@ namespace SP_Editor
                 {
                     MessageBox.Show("无可用设备！\n请检查设备电源是否打开、USB连线是否正确连接、驱动是否被正确安装！",
                         "信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    UsbCtrlFunc.CloseHandle(hDev);
                     return;
                 }
             }
@@ -1489,7 +1492,9 @@ namespace SP_Editor
                 return;             
             }
 
-            // Every check passed, so the form closes with OK for the caller to act on.
+            // Every check passed: the device is let go, and the form closes with OK for the caller
+            // to act on.
+            UsbCtrlFunc.CloseHandle(hDev);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

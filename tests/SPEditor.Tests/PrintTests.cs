@@ -259,21 +259,70 @@ namespace SPEditor.Tests
 		/// </summary>
 		internal static byte[] Print(MainWindow w, Action<Form> fill = null)
 		{
+			return WithPrinter(() => Assert.Equal(2, Dialogs(() => Click(w, "mniFilePrint_Click"), dlg =>
+			{
+				fill?.Invoke(dlg);
+				Ctl<Button>(dlg, "btnOK").PerformClick();
+			}, dlg => Assert.IsType<frmPrintCtrl>(dlg))));
+		}
+
+		/// <summary> Runs run with the stand-in printer attached; returns what it was sent. </summary>
+		private static byte[] WithPrinter(Action run)
+		{
 			string dir = TempFile("printer");
 			Directory.CreateDirectory(dir);
 			Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, dir);
 			try
 			{
-				Assert.Equal(2, Dialogs(() => Click(w, "mniFilePrint_Click"), dlg =>
-				{
-					fill?.Invoke(dlg);
-					Ctl<Button>(dlg, "btnOK").PerformClick();
-				}, dlg => Assert.IsType<frmPrintCtrl>(dlg)));
-				return File.ReadAllBytes(Path.Combine(dir, UsbCtrlFunc.OUTPUT_FILE));
+				run();
+				string file = Path.Combine(dir, UsbCtrlFunc.OUTPUT_FILE);
+				return File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
 			}
 			finally
 			{
 				Environment.SetEnvironmentVariable(UsbCtrlFunc.PRINTER_DIR_VARIABLE, null);
+			}
+		}
+
+		[Fact]
+		public void PrintingFromThePreviewLeavesNoDeviceOpen()
+		{
+			IDictionary openDevs = (IDictionary)typeof(UsbCtrlFunc).GetField("_openDevs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			int open = openDevs.Count;
+			using (MainWindow w = new MainWindow())
+			{
+				FillFirstPage(w);
+				byte[] sent = WithPrinter(() => Assert.Equal(2, Dialogs(() => Click(w, "mniFilePreview_Click"),
+					dlg => Ctl<Button>(dlg, "btnPrint").PerformClick(), dlg => Assert.IsType<frmPrintCtrl>(dlg))));
+				Assert.NotEmpty(sent);
+			}
+			Assert.Equal(open, openDevs.Count);
+		}
+
+		/// <summary> Chromatic print of pages 1 and 3 when only page 2 holds anything. </summary>
+		[Fact]
+		public void ChromaticPrintChecksOnlyTheSelectedPages()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				Click(w, "popPreviewNewPage_Click");
+				Click(w, "popPreviewNewPage_Click");
+				((GPageItem)w.Field<ArrayList>("_pageItems")[1]).GraphicsItems.Add(new GRectangle { Location = new PointF(30, 20), Size = new SizeF(120, 60) });
+				string text = null;
+				WithPrinter(() => Assert.Equal(3, Dialogs(() => Click(w, "mniFilePrintChromatic_Click"),
+					dlg => dlg.DialogResult = DialogResult.Yes,
+					dlg =>
+					{
+						Ctl<RadioButton>(dlg, "rdoPages").Checked = true;
+						Ctl<TextBox>(dlg, "txtPages").Text = "3,1";
+						Ctl<Button>(dlg, "btnOK").PerformClick();
+					},
+					dlg =>
+					{
+						text = MessageText(dlg);
+						dlg.DialogResult = DialogResult.OK;
+					})));
+				Assert.Equal("无打印内容！", text);
 			}
 		}
 
