@@ -896,6 +896,7 @@ namespace SP_Editor
 			Region rgn = new Region(Rectangle.Empty);
 
 			DataRecord drs = new DataRecord(DataRecordType.DRTObjectList1);
+			System.Collections.ArrayList lsOriginal = (System.Collections.ArrayList)_gItems.Clone();
 			// Walking the selection backwards and appending each item puts the first selected item
 			// last: with _gItems A,B,C,D and B,D selected, D is moved first (still A,B,C,D), then
 			// B, giving A,C,D,B.
@@ -904,9 +905,10 @@ namespace SP_Editor
 				gItem = (GBase)_selectedItems[i];
 
 				idx = _gItems.IndexOf(gItem);
-				// The index is recorded before the move, including -1 for an item not found in
-				// _gItems, which is then left where it is.
-				drs.AddItem2List(idx, gItem);
+				// The index from before the whole move is recorded, for undo to put the item
+				// back at, including -1 for an item not found in _gItems, which is then left where
+				// it is.
+				drs.AddItem2List(lsOriginal.IndexOf(gItem), gItem);
 
 				// Regions are collected here without conversion and turned into client coordinates
 				// once, with RegionToClient, when invalidating.

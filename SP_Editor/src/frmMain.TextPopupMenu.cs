@@ -57,17 +57,18 @@ public partial class frmMain : Form
 			int nIndex = 0;
 			Region region = new Region(Rectangle.Empty);
 			MyGraphics.DataRecord dataRecord = new MyGraphics.DataRecord(MyGraphics.DataRecordType.DRTObjectList2);
+			System.Collections.ArrayList lsOriginal = (System.Collections.ArrayList)_gItems.Clone();
 			// Each selected item is removed and inserted at index 0 in selection order, so the
 			// last one selected ends lowest. Example: _gItems [A,B,C,D] with C then D selected
 			// becomes [C,A,B,D] and then [D,C,A,B].
 			for (int i = 0; i < _selectedItems.Count; i++)
 			{
 				item = (MyGraphics.GBase)_selectedItems[i];
-				// The index is read before removal and stored in the undo record with the item.
-				// The record gets an entry even when IndexOf returns -1, but the list only changes
-				// for items it actually holds.
+				// The undo record keeps the item's index from before the whole move, which undo
+				// puts it back at. It gets an entry even when IndexOf returns -1, but the list
+				// only changes for items it actually holds.
 				nIndex = _gItems.IndexOf(item);
-				dataRecord.AddItem2List(nIndex, item);
+				dataRecord.AddItem2List(lsOriginal.IndexOf(item), item);
 				region.Union(item.GetRgn());
 				if (nIndex != -1)
 				{

@@ -483,6 +483,22 @@ namespace SPEditor.Tests
 				Assert.Equal(3, c.Items.Count);
 				Assert.Same(first, c.Items[2]);
 				Assert.Equal(new object[] { second, third }, c.Items.Cast<object>().Take(2).OrderBy(o => ((GBase)o).Location.Y));
+				c.Command("mniEditUndo");
+
+				// The third picked, then the first as with Ctrl held: undo puts each back in its place.
+				MethodInfo select = typeof(frmMain).GetMethod("SetSelectedItems", BindingFlags.NonPublic | BindingFlags.Instance);
+				foreach (string command in new[] { "tsbLayoutSend2Bottom", "tsbLayoutSend2Top" })
+				{
+					c.Click(300, 300);
+					c.Click(200, 135);
+					first.IsSelected = true;
+					select.Invoke(w.Form, new object[] { first, Keys.ControlKey });
+					Assert.Equal(new object[] { third, first }, c.Selected.Cast<object>());
+					DocumentTests.Click(w, command + "_Click");
+					Assert.NotEqual(new object[] { first, second, third }, c.Items.Cast<object>());
+					c.Command("mniEditUndo");
+					Assert.Equal(new object[] { first, second, third }, c.Items.Cast<object>());
+				}
 
 				// A mirrored line swaps its ends about its centre.
 				c.Command("tsbToolsLine");
