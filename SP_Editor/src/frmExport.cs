@@ -750,16 +750,13 @@ namespace SP_Editor
                                             fWidth = 0;
                                             i = s.IndexOf('\a', i);
                                             lstByte.Clear();
+                                            iAll++;
 
-                                            // In this branch the row-end test is made before iAll
-                                            // is incremented, unlike the other cell-ending
-                                            // branches.
                                             if (iAll % 3 == 0)
                                             {
                                                 fc.text[fc.used_memory] = (byte)0x0A;
                                                 fc.used_memory += 1;
                                             }
-                                            iAll++;
                                             #endregion
                                         }
                                         else if (bCodes[0] == 0x07)

@@ -232,8 +232,7 @@ namespace SP_Editor
             }
             else
             {
-                // Whole-document mode checks only text labels; tables are passed over and the
-                // cursor still moves on.
+                // Whole-document mode checks labels and tables page by page.
                 GPageItem pageItem = (GPageItem)_pageItems[_nCurrrentPage];
                 while (_nItemIndex < pageItem.GraphicsItems.Count)
                 {
@@ -243,6 +242,15 @@ namespace SP_Editor
                         GText text = item as GText;
                         text.Parent = _pnlView;
                         if (text.Find(tbxFindFind.Text, chkFindFullText.Checked, chkFindUL.Checked) == 1)
+                        {
+                            break;
+                        }
+                    }
+                    else if (item.ObjectID == ObjectIDs.Table)
+                    {
+                        GTable table = (GTable)item;
+                        table.Parent = _pnlView;
+                        if (table.Find(tbxFindFind.Text, chkFindFullText.Checked, chkFindUL.Checked) == 1)
                         {
                             break;
                         }

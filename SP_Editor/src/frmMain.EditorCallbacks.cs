@@ -561,10 +561,10 @@ namespace SP_Editor
 					curTsmi = tsmTableAlignCenterLeft;
 					break;
 				case TableTextAlign.CenterCenter:
-					curTsmi = tsmTableAlignCenterLeft;
+					curTsmi = tsmTableAlignCenterCenter;
 					break;
 				case TableTextAlign.CenterRight:
-					curTsmi = tsmTableAlignCenterLeft;
+					curTsmi = tsmTableAlignCenterRight;
 					break;
 
 				case TableTextAlign.BottomLeft:

@@ -109,6 +109,15 @@ namespace SPEditor.Tests
 				Assert.True(text.Left > cell.Left + cell.Width / 6, "right");
 				Assert.True(text.Top > cell.Top + cell.Height / 4, "bottom");
 				Assert.Equal(TableTextAlign.CenterLeft, table.LSCell[1].Align);
+
+				// The alignment menu follows the cell: the next one's, then the first's again.
+				typeof(frmMain).GetMethod("TableAlignButton_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(w.Form, new object[] { w.Field<ToolStripMenuItem>("tsmTableAlignCenterCenter"), System.EventArgs.Empty });
+				TextTests.Type(w, "\t");
+				Assert.True(w.Field<ToolStripMenuItem>("tsmTableAlignCenterLeft").Checked);
+				Mouse(w, "MouseDown", cell.Left + cell.Width / 6, cell.Top + cell.Height / 4);
+				Mouse(w, "MouseUp", cell.Left + cell.Width / 6, cell.Top + cell.Height / 4);
+				Assert.True(w.Field<ToolStripMenuItem>("tsmTableAlignCenterCenter").Checked);
 			}
 		}
 
@@ -227,6 +236,49 @@ namespace SPEditor.Tests
 				Assert.Equal("dog", table.LSCell[0].Text.ToString());
 				Assert.Equal("dog and Cat", table.LSCell[1].Text.ToString());
 			}
+		}
+
+		[Fact]
+		public void FindOverTheWholeDocumentReachesTheCells()
+		{
+			using (MainWindow w = new MainWindow())
+			{
+				GTable table = InsertTable(w);
+				TextTests.Type(w, "\tcat\x1b");
+				DocumentTests.Click(w, "mniEditFind_Click");
+				frmFindReplace ffr = w.Field<frmFindReplace>("ffr");
+				try
+				{
+					DocumentTests.Ctl<TextBox>(ffr, "tbxFindFind").Text = "cat";
+					DocumentTests.Ctl<ComboBox>(ffr, "cmbFindRange").SelectedIndex = 1;
+					Assert.Equal(0, DocumentTests.Dialogs(() => DocumentTests.Ctl<Button>(ffr, "btnFind").PerformClick()));
+					Assert.True(table.IsSelected);
+				}
+				finally
+				{
+					ffr.Close();
+				}
+			}
+		}
+
+		/// <summary> File > Export as a grid: a cell of two lines ends at its line break, and rows still end after every third cell. </summary>
+		[Fact]
+		public void ExportedGridEndsARowAfterEveryThirdCell()
+		{
+			string path = DocumentTests.TempFile("表格.spf");
+			using (MainWindow w = new MainWindow())
+			{
+				InsertTable(w);
+				TextTests.Type(w, "A\rB\tC\x1b");
+				Assert.Equal(2, DocumentTests.Dialogs(() => DocumentTests.Click(w, "mniFileExport_Click"), dlg =>
+				{
+					DocumentTests.Ctl<RadioButton>(dlg, "rdoGrid").Checked = true;
+					DocumentTests.Ctl<TextBox>(dlg, "tbxPath").Text = path;
+					dlg.BeginInvoke(new System.Action(DocumentTests.Ctl<Button>(dlg, "btnOK").PerformClick));
+				}, dlg => dlg.DialogResult = DialogResult.OK));
+			}
+			string bytes = System.BitConverter.ToString(System.IO.File.ReadAllBytes(path));
+			Assert.Contains("08-41-08-43-08-0A-08-08-08-0A", bytes);
 		}
 
 		[Fact]
