@@ -155,14 +155,16 @@ namespace SP_Editor
                 else if (this.CanPaste())
                 {
                     // The clipboard is expected to hold an ArrayList of GBase items. A null or
-                    // empty list ends the paste with nothing added.
+                    // empty list ends the paste with nothing added, and later pastes still run.
                     ArrayList data = GetClipboardItems();
                     if (data == null)
                     {
+                        this._bWorkComplete = true;
                         return;
                     }
                     if (data.Count == 0)
                     {
+                        this._bWorkComplete = true;
                         return;
                     }
                     // The current selection is cleared, but its region is kept in region, so the
@@ -737,7 +739,7 @@ namespace SP_Editor
                         frame3.IsSelected = false;
                         frame3.Zoom(this._fZoom);
                         this._gItems.Add(frame3);
-                        this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, frame2);
+                        this.AddUndo(MyGraphics.DataRecordType.DRTObjectAdd, this._gItems.Count - 1, frame3);
                         region.Union(frame3.GetRgn());
                     }
                     this.pnlView.Invalidate(this.RegionToClient(region));
