@@ -750,10 +750,10 @@ namespace MyGraphics
 
 		public PointF[] TransformRectangleF(RectangleF rf, float fAngle, RotateFlipType type)
 		{
-			// The shortcut tests the object's _fAngle together with type. When both are unset, the
-			// four corners come back untouched, top-left first and clockwise, whatever fAngle
-			// holds. Otherwise rf is rotated and mirrored about its own top-left corner.
-			if ((_fAngle == 0) && (type == RotateFlipType.RotateNoneFlipNone))
+			// When fAngle and type are both unset, the four corners come back untouched, top-left
+			// first and clockwise. Otherwise rf is rotated and mirrored about its own top-left
+			// corner.
+			if ((fAngle == 0) && (type == RotateFlipType.RotateNoneFlipNone))
 			{
 				PointF[]		pfPoints = new PointF[4];
 				pfPoints[0] = rf.Location;
@@ -900,6 +900,9 @@ namespace MyGraphics
 			{
 				float		fLength	= 0;
 				float		fCross	= 0;
+				// A negative angle, which the Angle setter keeps, is taken to its turn in 0 to 360
+				// for the quadrant tests below: -100 is 260.
+				fAngle = (fAngle % 360 + 360) % 360;
 				if (nHitTest == 1)
 				{
 					// In a square the side equals the diagonal times sin 45°: a diagonal of 10
@@ -908,8 +911,7 @@ namespace MyGraphics
 					// The quadrant of fAngle picks the signs, because each edge contributes only
 					// its absolute x and y components. (|dx|, |dy|) / fLength is a unit vector, so
 					// each neighbour lands exactly fCross from the kept corner. A neighbour lying
-					// on the kept corner gives fLength 0 and a division by zero. fAngle is not
-					// reduced here, so values above 360 or below 0 take the last branch.
+					// on the kept corner gives fLength 0 and a division by zero.
 					if (fAngle >= 0 && fAngle <= 90)
 					{
 						fLength	= GetLen(pfPoints[2], pfPoints[1]);

@@ -84,7 +84,7 @@ namespace MyGraphics
 		{
 			get
 			{
-				return false;
+				return true;
 			}
 		}
 		/// <summary>

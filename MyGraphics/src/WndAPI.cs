@@ -646,14 +646,15 @@ namespace MyGraphics
 		}
 		/// <summary>
 		/// Asks the system for the message text of an error code, such as one from GetLastError,
-		/// with inserts ignored and in the neutral default language; strMsg starts empty and is
-		/// returned as the native call leaves it.
+		/// with inserts ignored and in the neutral default language; the system allocates the
+		/// buffer that strMsg receives.
 		/// </summary>
 		unsafe public static string FormatMessage(uint dwMessageId)  
 		{
 			string strMsg = "";																
 			FormatMessage((int)WndAPI.FormatMessageFlags.FORMAT_MESSAGE_FROM_SYSTEM|
-				(int)WndAPI.FormatMessageFlags.FORMAT_MESSAGE_IGNORE_INSERTS,
+				(int)WndAPI.FormatMessageFlags.FORMAT_MESSAGE_IGNORE_INSERTS|
+				(int)WndAPI.FormatMessageFlags.FORMAT_MESSAGE_ALLOCATE_BUFFER,
 				IntPtr.Zero,
 				(int)dwMessageId,
 				MAKELANGID(LANG_NEUTRAL,SUBLANG_DEFAULT),ref strMsg,0,0);
@@ -1028,10 +1029,10 @@ namespace MyGraphics
 				size.cx = rect.Right ;
 				size.cy = rect.Bottom;
 				int Mode = WndAPI.SetMapMode(hdc,(int) WndAPI.MappingModes.MM_ANISOTROPIC);
-				bool boolResult = WndAPI.SetWindowExtEx(hdc,0,0,ref size);
-				size.cx = (int)(size.cx *fAngle);
-				size.cy = (int)(size.cy *fAngle);
-				boolResult = WndAPI.SetViewportExtEx(hdc, 0, 0, ref size);
+				bool boolResult = WndAPI.SetWindowExtEx(hdc, size.cx, size.cy, ref size);
+				size.cx = (int)(rect.Right *fAngle);
+				size.cy = (int)(rect.Bottom *fAngle);
+				boolResult = WndAPI.SetViewportExtEx(hdc, size.cx, size.cy, ref size);
 
 				
 			}

@@ -276,6 +276,21 @@ namespace SPEditor.Tests
 			Assert.Equal(1, item.HitTest(new PointF(23, 17)));
 		}
 
+		/// <summary> A corner dragged with Shift squares a rectangle turned by -100° as it does one turned by 260°. </summary>
+		[Fact]
+		public void SquaringTakesANegativeAngleAsItsTurn()
+		{
+			PointF[] corners = new PointF[2];
+			for (int i = 0; i < 2; i++)
+			{
+				GRectangle rect = new GRectangle { Location = new PointF(100, 100), Size = new SizeF(80, 40), Angle = i == 0 ? -100 : 260 };
+				rect.EndSize(-20, -10, 1, Keys.ShiftKey);
+				corners[i] = rect.Location;
+			}
+			Assert.Equal(corners[1].X, corners[0].X, 1);
+			Assert.Equal(corners[1].Y, corners[0].Y, 1);
+		}
+
 		[Fact]
 		public void ImageKeepsItsTransparentPixels()
 		{
