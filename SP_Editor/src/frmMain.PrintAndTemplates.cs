@@ -78,6 +78,8 @@ namespace SP_Editor
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
+                // Reached once the device answers again; it is let go, as after a first open.
+                UsbCtrlFunc.CloseHandle(devHandle);
             }
             else
             {
@@ -297,6 +299,7 @@ namespace SP_Editor
                     MessageBox.Show("无可用设备！\n请检查设备电源是否打开、USB连线是否正确连接！", "信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
+                UsbCtrlFunc.CloseHandle(devHandle);
             }
             else
             {
