@@ -78,15 +78,10 @@ namespace SP_Editor
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                // Reached once the device answers again; it is let go, as after a first open.
-                UsbCtrlFunc.CloseHandle(devHandle);
             }
-            else
-            {
-                // The first open succeeded, so the handle was only a reachability test and is
-                // closed at once.
-                UsbCtrlFunc.CloseHandle(devHandle);
-            }
+            // The open handle, first or after the reset, was only a reachability test and is
+            // closed at once.
+            UsbCtrlFunc.CloseHandle(devHandle);
             DataTable dataTable = null;
             // With the filter button on, the grid is bound to a DataView. ToTable turns the
             // visible, filtered rows into the table used for the merge.
@@ -299,12 +294,8 @@ namespace SP_Editor
                     MessageBox.Show("无可用设备！\n请检查设备电源是否打开、USB连线是否正确连接！", "信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                UsbCtrlFunc.CloseHandle(devHandle);
             }
-            else
-            {
-                UsbCtrlFunc.CloseHandle(devHandle);
-            }
+            UsbCtrlFunc.CloseHandle(devHandle);
             bool bHasSN = false;
             GBase gBase = null;
             DataTable dataTable = null;
